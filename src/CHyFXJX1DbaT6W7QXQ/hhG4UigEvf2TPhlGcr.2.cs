@@ -1,0 +1,464 @@
+using System;
+using System.Net.Security;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Drawing.Drawing2D;
+using Microsoft.Win32;
+using System.Xml;
+using System.Security.Cryptography;
+using System.Text;
+namespace CHyFXJX1DbaT6W7QXQ
+{
+    internal partial class hhG4UigEvf2TPhlGcr
+    {
+		/// <summary>
+		/// Replaces control characters, the slash and both parentheses with single spaces, then
+		/// swaps each list entry for s_Replace. Each substitution keeps one character as one, so a
+		/// value like "a(b)" becomes "a b" after trimming.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void CleanValue(ref string sVal, List<string> m_list, string s_Replace, string s_Remember)
+        {
+            try
+            {
+                // Null or empty values are left as they are, and any exception inside is
+                // swallowed, so the caller always gets either the cleaned value or its value from
+                // before the failing step.
+                if (!string.IsNullOrEmpty(sVal))
+                {
+                    sVal = sVal.Replace('\b', ' ');
+                    sVal = sVal.Replace('\0', ' ');
+                    sVal = sVal.Replace('\t', ' ');
+                    sVal = sVal.Replace('\r', ' ');
+                    sVal = sVal.Replace('\a', ' ');
+                    sVal = sVal.Replace('\v', ' ');
+                    sVal = sVal.Replace('\x0002', ' ');
+                    sVal = sVal.Replace('\x002F', ' ');
+                    sVal = sVal.Replace('\x0003', ' ');
+                    sVal = sVal.Replace('(', ' ');
+                    sVal = sVal.Replace(')', ' ');
+                    sVal = sVal.Replace('\x0014', ' ');
+                    sVal = sVal.Replace('\x001b', ' ');
+                    sVal = sVal.Replace('\x0010', ' ');
+                    sVal = sVal.Replace('\x0012', ' ');
+                    sVal = sVal.Replace('\x0015', ' ');
+                    sVal = sVal.Replace('\x0019', ' ');
+                    sVal = sVal.Replace('\x0004', ' ');
+                    sVal = sVal.Replace('\x0011', ' ');
+                    sVal = sVal.Replace('\x0016', ' ');
+                    sVal = sVal.Replace('\x000f', ' ');
+                    sVal = sVal.Replace('\x0019', ' ');
+                    sVal = sVal.Replace('\x000e', ' ');
+                    sVal = sVal.Replace('\x0012', ' ');
+                    sVal = sVal.Replace('\x0013', ' ');
+                    if (m_list.Count > 0)
+                    {
+                        for (int i = 0; i < (m_list.Count - 1); i++)
+                        {
+                            try
+                            {
+                                // Entries equal to s_Remember, and the literal "n", are never
+                                // replaced, so that token survives in the value even when it also
+                                // appears in the list.
+                                if (m_list[i] != s_Remember && m_list[i] != "n")
+                                {
+                                    // Each replacement works on the output of the one before, so
+                                    // an s_Replace that contains a later list entry gets replaced
+                                    // again on a later pass.
+                                    sVal = sVal.Replace(m_list[i], s_Replace);
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                    // Trim runs last so the spaces produced by the control-character and list
+                    // replacements at either end are removed too. An input made only of those
+                    // characters comes back as an empty string.
+                    sVal = sVal.Trim();
+                }
+            }
+            catch
+            {
+            }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string DecodeBase64Text(string val)
+        {
+            // Line breaks in wrapped Base64 become spaces, which FromBase64String skips as
+            // whitespace. Input that is still not valid Base64 makes FromBase64String throw a
+            // FormatException, and this method does not catch it.
+            val = val.Replace('\n', ' ');
+            byte[] encodedDataAsBytes = System.Convert.FromBase64String(val);
+            string returnValue = System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
+            // NUL characters left by the decoded bytes are turned into spaces so the text can be
+            // placed in markup and string fields that stop at NUL.
+            returnValue = returnValue.Replace('\0', ' ');
+            return returnValue;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public byte[] DecodeBase64Bytes(string val)
+        {
+            // Unlike DecodeBase64Text, this keeps the raw bytes and passes embedded line breaks
+            // straight to FromBase64String.
+            byte[] encodedDataAsBytes = System.Convert.FromBase64String(val);
+            return encodedDataAsBytes;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public PelmeVan.NodeDataValue CreateNodeDataValue(string name, string val, string type)
+        {
+            PelmeVan.NodeDataValue return_val = new PelmeVan.NodeDataValue();
+            return_val.Key = name;
+            return_val.Value = val;
+            return_val.type = type;
+            return return_val;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string ConvertTable(System.Xml.XmlNode xml)
+        {
+            // Only the id and width attributes of the source element are copied onto the table
+            // tag, and each one is followed by a space, so a table with both reads <table id="t1"
+            // width="100" >.
+            string adobe_xml = "<table>";
+            string strAttributes2 = "";
+            if (xml.Attributes.Count > 0)
+            {
+                for (int i = 0; i < xml.Attributes.Count; i++)
+                {
+                    System.Xml.XmlAttribute attribute = xml.Attributes[i];
+                    string strAttributes = attribute.Name;
+                    if (strAttributes == "id")
+                    {
+                        strAttributes2 += attribute.Name + "=\"" + attribute.Value + "\" ";
+                    }
+                    else if (strAttributes == "width")
+                    {
+                        strAttributes2 += attribute.Name + "=\"" + attribute.Value + "\" ";
+                    }
+                }
+            }
+            adobe_xml += strAttributes2 + ">";
+            foreach (System.Xml.XmlNode subxml in xml.ChildNodes)
+            {
+                if (subxml.Name == "tbody")
+                {
+                    string str = subxml.InnerXml;
+                    // Each section repeats the same cleanup: empty font, div and font elements
+                    // that carry no content are removed before the section's inner markup is
+                    // copied between new section tags.
+                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = str.Replace("<font size=\"3\"/>", "");
+                    str = str.Replace("<div/>", "");
+                    str = str.Replace("<font/>", "");
+                    adobe_xml += "<tbody>" + str + "</tbody>";
+                }
+                else if (subxml.Name == "thead")
+                {
+                    string str = subxml.InnerXml;
+                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = str.Replace("<font size=\"3\"/>", "");
+                    str = str.Replace("<div/>", "");
+                    str = str.Replace("<font/>", "");
+                    adobe_xml += "<thead>" + str + "</thead>";
+                }
+                else if (subxml.Name == "tfoot")
+                {
+                    string str = subxml.InnerXml;
+                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = str.Replace("<font size=\"3\"/>", "");
+                    str = str.Replace("<div/>", "");
+                    str = str.Replace("<font/>", "");
+                    adobe_xml += "<tfoot>" + str + "</tfoot>";
+                }
+                else if (subxml.Name == "col")
+                {
+                    string str = subxml.InnerXml;
+                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = str.Replace("<font size=\"3\"/>", "");
+                    str = str.Replace("<div/>", "");
+                    str = str.Replace("<font/>", "");
+                    adobe_xml += "<col>" + str + "</col>";
+                }
+                else if (subxml.Name == "tr")
+                {
+                    string strAttributes = "";
+                    if (subxml.Attributes.Count > 0)
+                    {
+                        for (int i = 0; i < subxml.Attributes.Count; i++)
+                        {
+                            System.Xml.XmlAttribute attribute = subxml.Attributes[i];
+                            string strAttributes04 = attribute.Name;
+                            if (strAttributes04 == "valign")
+                            {
+                                strAttributes = attribute.Value + "";
+                            }
+                        }
+                    }
+                    adobe_xml += strAttributes + "";
+                }
+                else
+                {
+                    string str = subxml.InnerXml;
+                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = str.Replace("<font size=\"3\"/>", "");
+                    str = str.Replace("<div/>", "");
+                    str = str.Replace("<font/>", "");
+                    adobe_xml += "<tr>" + str + "</tr>";
+                }
+            }
+            return adobe_xml;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string ConvertNodeText(XmlNode xmlNode)
+        {
+            // Walks the children of a rich-text node and builds markup text recursively. With
+            // NewLine set, a line break follows every recognised child, including char, span and
+            // symbol, which add nothing else.
+            string xmlValue = "";
+            bool NewLine = true;//enable new line after some nodes
+            foreach (XmlNode xx in xmlNode.ChildNodes)
+            {
+                if (xx.Name == "paragraph")
+                {
+                    // A paragraph without children adds nothing at all, not even the line break.
+                    if (xx.HasChildNodes)
+                    {
+                        xmlValue += ConvertNodeText(xx);
+                        if (NewLine)
+                        {
+                            xmlValue += Environment.NewLine;
+                        }
+                    }
+                }
+                else if (xx.Name == "char")
+                {
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "span")
+                {
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "symbol")
+                {
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "bodytext")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        // A bodytext child is always wrapped in a paragraph element, whether or
+                        // not it has children of its own.
+                        xmlValue += "<paragraph>" + ConvertNodeText(xx) + "</paragraph>";
+                    }
+                    else
+                    {
+                        xmlValue += "<paragraph>" + xx.InnerText + "</paragraph>";
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "n")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        string x1 = ConvertNodeText(xx);
+                        // When recursion yields nothing, the element's plain InnerText is used
+                        // instead, so text held directly inside the node is not lost.
+                        if (string.IsNullOrEmpty(x1))
+                        {
+                            xmlValue += xx.InnerText;
+                        }
+                        else
+                        {
+                            xmlValue += x1;
+                        }
+                    }
+                    else
+                    {
+                        xmlValue += xx.InnerText;
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "r")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        xmlValue += ConvertNodeText(xx);
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "textdisplay")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        // A textdisplay element is handed to ConvertTable, which treats the
+                        // element itself as the table root.
+                        xmlValue += ConvertTable(xx);
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "richtext")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        string x1 = ConvertNodeText(xx);
+                        if (string.IsNullOrEmpty(x1))
+                        {
+                            xmlValue += xx.InnerText;
+                        }
+                        else
+                        {
+                            // Non-empty converted content of richtext, blob and ole2link is
+                            // wrapped in bodytext. Empty converted content falls back to the raw
+                            // InnerText without the wrapper.
+                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                        }
+                    }
+                    else
+                    {
+                        // A richtext node without children copies its InnerXml, while blob and
+                        // ole2link copy InnerText in the same case.
+                        xmlValue += "<bodytext>" + xx.InnerXml + "</bodytext>";
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "blob")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        string x1 = ConvertNodeText(xx);
+                        if (string.IsNullOrEmpty(x1))
+                        {
+                            xmlValue += xx.InnerText;
+                        }
+                        else
+                        {
+                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                        }
+                    }
+                    else
+                    {
+                        xmlValue += "<bodytext>" + xx.InnerText + "</bodytext>";
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "ole2link")
+                {
+                    if (xx.HasChildNodes)
+                    {
+                        string x1 = ConvertNodeText(xx);
+                        if (string.IsNullOrEmpty(x1))
+                        {
+                            xmlValue += xx.InnerText;
+                        }
+                        else
+                        {
+                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                        }
+                    }
+                    else
+                    {
+                        xmlValue += "<bodytext>" + xx.InnerText + "</bodytext>";
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else if (xx.Name == "bitmap")
+                {
+                    string xmlcomment = "";
+                    if (xx.Attributes.Count > 0)
+                    {
+                        for (int i1 = 0; i1 < xx.Attributes.Count; i1++)
+                        {
+                            System.Xml.XmlAttribute attribute = xx.Attributes[i1];
+                            string strAttributes = attribute.Name;
+                            if (strAttributes == "href")
+                            {
+                                // Only href and width are carried over to the bitmap tag. Their
+                                // values are copied as they stand, without escaping.
+                                xmlcomment += attribute.Name + "=\"" + attribute.Value + "\" ";
+                            }
+                            else if (strAttributes == "width")
+                            {
+                                xmlcomment += attribute.Name + "=\"" + attribute.Value + "\" ";
+                            }
+                        }
+                    }
+                    if (xx.HasChildNodes)
+                    {
+                        xmlValue += "<bitmap " + xmlcomment + ">" + ConvertNodeText(xx) + "</bitmap>";
+                    }
+                    else
+                    {
+                        xmlValue += "<bitmap " + xmlcomment + ">" + xx.InnerText + "</bitmap>";
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+                else
+                {
+                    // Any element name not listed above is flattened to its converted content, or
+                    // to its InnerText when that comes out empty, with no wrapper tags.
+                    if (xx.HasChildNodes)
+                    {
+                        string x1 = ConvertNodeText(xx);
+                        if (string.IsNullOrEmpty(x1))
+                        {
+                            xmlValue += xx.InnerText;
+                        }
+                        else
+                        {
+                            xmlValue += x1;
+                        }
+                    }
+                    else
+                    {
+                        xmlValue += xx.InnerText;
+                    }
+                    if (NewLine)
+                    {
+                        xmlValue += Environment.NewLine;
+                    }
+                }
+            }
+            // Clean up string
+            xmlValue = xmlValue.Replace("<char/>", "");
+            // Runs after every child has been appended, so it also removes a paragraph wrapper
+            // that holds nothing but the line break added after an empty nested result, such as a
+            // bodytext whose children all produced empty text.
+            xmlValue = xmlValue.Replace("<paragraph>" + Environment.NewLine + "</paragraph>", "");
+            return xmlValue;
+        }
+    }
+}

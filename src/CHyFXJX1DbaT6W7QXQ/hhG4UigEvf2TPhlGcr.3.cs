@@ -1,0 +1,235 @@
+namespace CHyFXJX1DbaT6W7QXQ
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Linq.Expressions;
+
+    internal partial class hhG4UigEvf2TPhlGcr
+    {
+        private string[] kJ7cMkqNIH;
+        private List<string> EP1cqKbcnG;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string PJ0c4bJGgY(List<PelmeVan.NodeDataValue> nodeValues, string fieldName)
+        {
+            string result = "";
+            string key, value;
+            // Order matters: the special-field branches all break on their first match, so earlier
+            // nodes win for those fields. The fallback branch does not break, so for other fields
+            // the last matching node wins.
+            foreach (PelmeVan.NodeDataValue node in nodeValues)
+            {
+                key = node.Key.ToLower();
+                value = node.Value;
+                // Each raw value passes through F9Nci4kN6s before any branch examines it, so every
+                // later Replace and Contains check sees the value it returns.
+                value = F9Nci4kN6s(value);
+
+                // Both tests are required: a key containing the field name is not enough unless
+                // fieldName is exactly this literal, compared with its case intact.
+                if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740))
+                {
+                    // Three different substrings are mapped to the same replacement here, while
+                    // the other branches map only two. The first replacement runs only in this
+                    // branch.
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1396), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740)))
+                    {
+                        try
+                        {
+                            // Drops everything before the first occurrence of the marker but keeps
+                            // the marker itself. The marker was just confirmed present, so IndexOf
+                            // is non-negative, and the empty catch leaves result as the whole
+                            // replaced value if anything fails.
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740)));
+                        }
+                        catch { }
+                    }
+                    // The trimmed text is finally passed to oV5cSl3wud with a second literal,
+                    // which differs from the marker used for the cut above.
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14784));
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48258))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48286)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48286)));
+                        }
+                        catch { }
+                    }
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48314));
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48344))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638)));
+                        }
+                        catch { }
+                    }
+                    // In this branch and the two that follow, the same literal serves as both the
+                    // cut marker and the argument to oV5cSl3wud.
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638));
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10128))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360)));
+                        }
+                        catch { }
+                    }
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360));
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10144))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378)));
+                        }
+                        catch { }
+                    }
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378));
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10230))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598)));
+                        }
+                        catch { }
+                    }
+
+                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598));
+
+                    // Only this branch among the special fields adds a CWNc0DpPM5 pass after
+                    // oV5cSl3wud.
+                    result = CWNc0DpPM5(result);
+                    break;
+                }
+                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9728) && key.ToLower().StartsWith(fieldName.ToLower()))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    // Two markers are tried in order, and the first one found wins. If neither is
+                    // present the whole replaced value is returned unchanged.
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684)));
+                        }
+                        catch { }
+                        // If Substring threw, result still holds the previous node's value or the
+                        // empty string, because this branch does not preload result before the
+                        // try.
+                        result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684));
+                        break;
+                    }
+
+                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670)))
+                    {
+                        try
+                        {
+                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670)));
+                        }
+                        catch { }
+                        result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670));
+                        break;
+                    }
+                    else
+                    {
+                        result = value;
+                        break;
+                    }
+                }
+
+                else if (node.Key.Contains(fieldName))
+                {
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    result = value;
+                    // Nodes of this type go through CWNc0DpPM5 with failures ignored. All other
+                    // nodes go through oV5cSl3wud keyed by the lowercased field name.
+                    if (node.type == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(47360))
+                    {
+                        try
+                        {
+                            result = CWNc0DpPM5(result);
+                        }
+                        catch { }
+                    }
+                    else
+                    {
+                        result = oV5cSl3wud(result, fieldName.ToLower());
+                    }
+                }
+            }
+            return result;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public hhG4UigEvf2TPhlGcr()
+        {
+            // Every constructor in these files makes this call first, before any field is set.
+            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
+            // Seventeen literals held for use elsewhere in the class; this method does not read
+            // them.
+            kJ7cMkqNIH = new string[] {
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48406),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48432),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48458),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48488),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48520),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48548),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48596),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48622),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48648),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48674),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48700),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48726),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48752),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48784),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48828),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48870),
+                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48918)
+            };
+
+            EP1cqKbcnG = new List<string>();
+        }
+    }
+}

@@ -1,0 +1,753 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.IO;
+using Aspose.Email;
+using System.Text;
+using System.Reflection;
+using xt.Model;
+using xt.Util;
+
+namespace PelmeVan
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Reports whether a name contains any of the listed terms. The result is true on the first
+        /// hit and false when nothing matches. A null name throws at the first ToLower call.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsMail(string e)
+        {
+            bool i = false;
+
+            // Each check lower-cases the name and looks for a term anywhere in it, so any name
+            // that contains a term counts, not only exact matches. Every branch gives the same
+            // result, so the order of the checks does not change the outcome.
+            if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28808)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28862)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28896)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28918)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28996)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29036)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29078)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29126)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29172)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29198)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29226)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29246)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29266)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29288)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29310)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29324)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29338)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29352)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29368)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29384)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29404)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29424)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29448)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29484)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29504)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29534)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29550)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29560)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29584)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29612)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29628)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29504)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29658)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29674)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29704)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29716)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29736)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29766)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29780)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29808)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29824)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29846)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29880)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29914)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29940)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29964)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29980)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30004)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30058)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30078)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30104)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30144)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30172)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30210)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30252)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30284)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30322)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30352)))
+            {
+                i = true;
+            }
+            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30376)))
+            {
+                i = true;
+            }
+            // The result is false only when none of the terms appear in the lower-cased name.
+            return i;
+        }
+
+        /// <summary>
+        /// Maps a folder name, and for some branches also the full path, to an index in the tree's
+        /// image list. The first matching branch wins, and any name not listed falls through to
+        /// index 10.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private int getImageIndex(string imagePath, string path)
+        {
+            int imageIndex = 0;
+
+            // Index 0 is also the image that root nodes get when they are added, so a folder named
+            // like the product looks the same as a root.
+            if (imagePath == this.ProductName)
+            {
+                imageIndex = 0;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6600) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6614))
+            {
+                imageIndex = 3;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6644) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1030))
+            {
+                imageIndex = 10;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6656))
+            {
+                imageIndex = 9;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6700))
+            {
+                imageIndex = 7;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1000))
+            {
+                imageIndex = 5;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6720))
+            {
+                imageIndex = 10;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1054))
+            {
+                imageIndex = 4;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(962) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1324)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6742)))
+            {
+                imageIndex = 2;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(942) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1116)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6768)))
+            {
+                imageIndex = 1;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1248) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1274)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6802)))
+            {
+                imageIndex = 8;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(982) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6834)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6860)))
+            {
+                imageIndex = 6;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6590))
+            {
+                imageIndex = 10;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6886) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6904) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1216) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1228)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6920)))
+            {
+                imageIndex = 9;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6940))
+            {
+                imageIndex = 10;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6960))
+            {
+                imageIndex = 10;
+            }
+            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6984))
+            {
+                imageIndex = 10;
+            }
+            else
+            {
+                // This is the default icon. The listed branches that also return 10 only make the
+                // mapping explicit.
+                imageIndex = 10;
+            }
+            return imageIndex;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetASEPOSELicense()
+        {
+            // Both the inner and outer catch discard every error. If the licence cannot be
+            // applied, the method returns silently, no licence is set, and nothing is reported.
+            try
+            {
+                try
+                {
+                    // The embedded value goes through two transformations before it becomes the
+                    // licence text. The order matters: the output of the first call is the input
+                    // of the second.
+                    string e = c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30420);
+                    Aspose.Email.License x = new Aspose.Email.License();
+                    e = NMeTsMHJXj(e);
+                    string y = b9KTfm2XPo(e);
+                    // The licence text is handed to the library as a UTF-8 byte stream, because
+                    // SetLicense reads from a stream here.
+                    System.IO.Stream @as = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(y));
+                    // A new MemoryStream already starts at position 0. The seek only guarantees
+                    // that the library reads from the beginning.
+                    @as.Seek(0L, System.IO.SeekOrigin.Begin);
+                    x.SetLicense(@as);
+                    @as.Close();
+                }
+                catch
+                {
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void browse_Click(object e, System.EventArgs i)
+        {
+            try
+            {
+                // The dialog receives the current source list and the pd value before it is shown,
+                // so it works on the same list that UpdateTreeView later reads.
+                var dialog = new BrowseLoadDialog();
+                dialog.Owner = this;
+                dialog.pd = pd;
+                dialog.StartPosition = FormStartPosition.CenterScreen;
+                dialog.sourceFileListData = JkkcIjNu7f;
+                // This handler runs when the modal dialog closes, before ShowDialog returns. Nodes
+                // are added only if the dialog collected at least one root folder.
+                dialog.FormClosed += (sender, args) =>
+                {
+                    if (dialog.addRootFolderList.Count > 0)
+                    {
+                        foreach (var sourceFile in dialog.addRootFolderList)
+                        {
+                            // Invoke marshals the node insertion to the thread that owns the tree.
+                            // Each root uses its file path as both key and text, with image 0.
+                            jgtDojlpen.Invoke(new MethodInvoker(() =>
+                            {
+                                jgtDojlpen.Nodes.Add(sourceFile.FilePath, sourceFile.FilePath, 0, 0);
+                            }));
+                           
+                        }
+
+                        // The tree is refreshed from JkkcIjNu7f after the roots are added, and
+                        // then fully expanded.
+                        UpdateTreeView(jgtDojlpen.Nodes, JkkcIjNu7f);
+                        jgtDojlpen.Invoke(new MethodInvoker(() =>
+                        {
+                            jgtDojlpen.ExpandAll();
+                        }));
+                    }
+                   
+                };
+                // ShowDialog blocks until the dialog closes. Any exception from building or
+                // showing the dialog is shown to the user as a message box instead of being
+                // rethrown.
+                dialog.ShowDialog();
+            }
+            catch (System.Exception ef)
+            {
+                MessageBox.Show(ef.Message);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void jgtDojlpen_AfterCheck(object e, System.Windows.Forms.TreeViewEventArgs i)
+        {
+            // autoCheckBox is set to true around the propagation call and set back to false
+            // afterwards. If the call throws, it stays true.
+            jgtDojlpen.Invoke(new MethodInvoker(() =>
+            {
+                autoCheckBox.Checked = true;
+            }));
+            // The node's new checked state is passed on unchanged.
+            if (i.Node.Checked)
+                V0KTYAR7YP(i.Node, true);
+            else
+                V0KTYAR7YP(i.Node, false);
+            jgtDojlpen.Invoke(new MethodInvoker(() =>
+            {
+                autoCheckBox.Checked = false;
+            }));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdateTreeView(string path)
+        {
+            // The tree is cleared and rebuilt from scratch, so every call replaces all existing
+            // nodes, including the roots added elsewhere.
+            jgtDojlpen.Nodes.Clear();
+
+            // When the source list is null, the tree is simply left empty.
+            if (JkkcIjNu7f != null)
+            {
+                foreach (var sourceFile in JkkcIjNu7f)
+                {
+                    string rootPath = sourceFile.FilePath;
+                    var rootFolderNode = jgtDojlpen.Nodes.Add(rootPath, rootPath, 0, 0);
+
+                    // The field holds the current file's folder list while the tree is built, and
+                    // it is written back to that same file at the end.
+                    d2ocyj5FQ6 = sourceFile.FolderList;
+                    if (d2ocyj5FQ6 != null)
+                    {
+                        // Folder paths are split on backslashes, and the same character is used to
+                        // build the node keys below.
+                        char splitPath = '\\';
+                        foreach (var node in d2ocyj5FQ6)
+                        {
+                            // The path argument selects a filter. With this value, every folder
+                            // with a non-null path is shown. The other branches also require the
+                            // folder's type to contain a given term.
+                            if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6590))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+
+                                if (nodePath != null)
+                                {
+                                    // The root path is removed so that only the segments below the
+                                    // root become nodes. Replace removes every occurrence of the
+                                    // root path, not just a leading one.
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    // A path that begins with a separator yields an empty first
+                                    // segment, and doubled separators yield empty segments in the
+                                    // middle. These are skipped by the check below.
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach(var link in links)
+                                    {
+                                        if(link != "")
+                                        {
+                                            // Three fixed substrings are removed from each segment
+                                            // before it is used as a display name and as part of
+                                            // the key.
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            // The key accumulates every segment so far. For
+                                            // example, the segments "Inbox" and "Sub" give the
+                                            // keys "Inbox\" and then "Inbox\Sub\". Equal folder
+                                            // names under different parents therefore get
+                                            // different keys.
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);                                          
+                                            // Find searches the whole subtree under the root by
+                                            // key. A folder already created for an earlier entry
+                                            // is reused instead of duplicated.
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                // The first new segment hangs directly under the
+                                                // root. Later segments hang under the node from the
+                                                // previous step, so the nesting follows the path
+                                                // order.
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                // When keys repeat, the first node found becomes the
+                                                // parent for the next segment.
+                                                folder = folderNodes[0];
+                                            }
+                                            // Each node on the path is expanded as it is reached.
+                                            // ExpandAll at the end expands the rest.
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(514))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+                                // In the typed branches, the folder's type is lower-cased and must
+                                // contain the term. Folders of other types produce no nodes, so a
+                                // root can end up with no children.
+                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(514)))
+                                {
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach (var link in links)
+                                    {
+                                        if (link != "")
+                                        {
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                folder = folderNodes[0];
+                                            }
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1096))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+                                // This branch is selected by one value, but the type it filters on
+                                // is a different value.
+                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(568)))
+                                {
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach (var link in links)
+                                    {
+                                        if (link != "")
+                                        {
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                folder = folderNodes[0];
+                                            }
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7024))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(544)))
+                                {
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach (var link in links)
+                                    {
+                                        if (link != "")
+                                        {
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                folder = folderNodes[0];
+                                            }
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(532))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(532)))
+                                {
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach (var link in links)
+                                    {
+                                        if (link != "")
+                                        {
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                folder = folderNodes[0];
+                                            }
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1170))
+                            {
+                                string dirPath = "";
+                                TreeNode folder = null;
+                                string nodePath = node.folderpath;
+                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1170)))
+                                {
+                                    nodePath = nodePath.Replace(rootPath, "");
+                                    string[] links = nodePath.Split(splitPath);
+                                    foreach (var link in links)
+                                    {
+                                        if (link != "")
+                                        {
+                                            string folderName = link
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
+                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                            dirPath += folderName + splitPath;
+
+                                            int imageIndex = getImageIndex(folderName);
+                                            TreeNode[] folderNodes = rootFolderNode.Nodes.Find(dirPath, true);
+                                            if (folderNodes.Length == 0)
+                                            {
+                                                if (folder == null)
+                                                    folder = rootFolderNode.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                                else
+                                                    folder = folder.Nodes.Add(dirPath, folderName, imageIndex, imageIndex);
+                                            }
+                                            else
+                                            {
+                                                folder = folderNodes[0];
+                                            }
+                                            folder.Expand();
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        // The same list reference is written back, so any changes made to its
+                        // items while the tree was built are kept.
+                        sourceFile.FolderList = d2ocyj5FQ6;
+                    }
+                }
+                // Everything is expanded once at the end, including roots whose children were
+                // added without their own Expand call.
+                jgtDojlpen.ExpandAll();
+            }
+        }
+    }
+}

@@ -1,0 +1,455 @@
+using System.Windows.Forms;
+
+namespace PelmeVan
+{
+	public partial class Form1 : Form
+	{
+		private void OutlookBar_ButtonClick(object e, OutlookStyleControls.OutlookBar.ButtonClickEventArgs i)
+		{
+			// A button missing from the bar gives -1 and falls to the default, which shows Mail.
+			int num = IipDLMB2dj.Buttons.IndexOf(i.SelectedButton);
+			int num2 = num;
+			switch (num2)
+			{
+			case 0:
+				ShowFolderView("Mail");
+				myDDtTrQAJ.Text = "Mail";
+				break;
+			case 1:
+				ShowFolderView("Contacts");
+				myDDtTrQAJ.Text = "Contacts";
+				break;
+			case 2:
+				ShowFolderView("Task");
+				myDDtTrQAJ.Text = "Task";
+				break;
+			case 3:
+				ShowFolderView("Calendar");
+				myDDtTrQAJ.Text = "Calendar";
+				break;
+			case 4:
+				ShowFolderView("Notes");
+				myDDtTrQAJ.Text = "Notes";
+				break;
+			case 5:
+				ShowFolderView("JournalEntry");
+				// The view name has no space, but the label does.
+				myDDtTrQAJ.Text = "Journal Entry";
+				break;
+			default:
+				ShowFolderView("Mail");
+				myDDtTrQAJ.Text = "Mail";
+				break;
+			}
+		}
+
+		private void BackgroundWorker1_DoWork(object e, System.ComponentModel.DoWorkEventArgs i)
+		{
+			// DoWork runs off the UI thread, so control changes are marshalled through Invoke. The
+			// direct branch covers a call made on the UI thread.
+			if (jgtDojlpen.InvokeRequired)
+			{
+				TreeView invokable = jgtDojlpen;
+				invokable.Invoke((MethodInvoker)delegate
+				{
+					jgtDojlpen.Enabled = false;
+					b9IDq4gZIl.Visible = true;
+					GTaDmoPGFB.Active = true;
+					l0mDw72DH2.Text = "Process is running...";
+				});
+			}
+			else
+			{
+				jgtDojlpen.Enabled = false;
+				b9IDq4gZIl.Visible = true;
+				GTaDmoPGFB.Active = true;
+				l0mDw72DH2.Text = "Process is running...";
+			}
+			// Runs on the calling thread. Each loader marshals its own list and progress updates.
+			ProcessFolder(c0WcW4HCLD);
+			if (jgtDojlpen.InvokeRequired)
+			{
+				TreeView invokable2 = jgtDojlpen;
+				invokable2.Invoke((MethodInvoker)delegate
+				{
+					jgtDojlpen.Enabled = true;
+					b9IDq4gZIl.Visible = false;
+					GTaDmoPGFB.Active = false;
+					plaD26ZeXa.Visible = false;
+					l0mDw72DH2.Text = "Property";
+					fUVDl7mXAY.Text = "";
+					plaD26ZeXa.Visible = false;
+				});
+				return;
+			}
+			jgtDojlpen.Enabled = true;
+			b9IDq4gZIl.Visible = false;
+			GTaDmoPGFB.Active = false;
+			plaD26ZeXa.Visible = false;
+			l0mDw72DH2.Text = "Process is running...";
+			fUVDl7mXAY.Text = "";
+			plaD26ZeXa.Visible = false;
+		}
+
+		/// <summary>
+		/// A null folder does nothing. Any exception from a loader is shown to the user rather than
+		/// rethrown.
+		/// </summary>
+		private void ProcessFolder(FolderList folder)
+		{
+			try
+			{
+				if (folder != null)
+				{
+					ktBcg8oSDF = folder.foldername;
+					// The checks are ordinary case-sensitive substring tests, run in this order. A
+					// name containing "IPM.Note" loads as mail even if it also contains a later
+					// keyword.
+					if (ktBcg8oSDF.IndexOf("IPM.Note") != -1)
+					{
+						LoadMails(ktBcg8oSDF);
+					}
+					else if (ktBcg8oSDF.IndexOf("Exchange") != -1)
+					{
+						// Both "Exchange" views and the exact name "ROOT" are read as
+						// appointments.
+						LoadAppointments(ktBcg8oSDF);
+					}
+					else if (ktBcg8oSDF == "ROOT")
+					{
+						LoadAppointments(ktBcg8oSDF);
+					}
+					else if (ktBcg8oSDF.IndexOf("Task") != -1)
+					{
+						// Task and Notes views share one loader.
+						LoadTasks(ktBcg8oSDF);
+					}
+					else if (ktBcg8oSDF.IndexOf("Notes") != -1)
+					{
+						LoadTasks(ktBcg8oSDF);
+					}
+					else
+					{
+						LoadFolderItems(ktBcg8oSDF);
+					}
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Windows.Forms.MessageBox.Show(ex.Message, pd.pd_title);
+			}
+		}
+
+		/// <summary>
+		/// Reduces an attachment name to its last path segment so the file lands directly in the
+		/// row's folder; "C:\docs\a.pdf" becomes "a.pdf". Returns null when nothing usable is left.
+		/// </summary>
+		private static string AttachmentFileName(string name)
+		{
+			string fileName = System.IO.Path.GetFileName(name);
+			// Names made only of spaces and dots, such as ".." or " . ", count as empty.
+			if (string.IsNullOrEmpty(fileName) || fileName.Trim().Trim('.').Length == 0)
+			{
+				return null;
+			}
+			return fileName;
+		}
+
+		private string ToUTF8(string p_64String)
+		{
+			// Throws FormatException if the input is not valid Base64.
+			byte[] bytes = System.Convert.FromBase64String(p_64String);
+			return System.Text.Encoding.UTF8.GetString(bytes);
+		}
+
+		private void LoadAppointments(string e)
+		{
+			try
+			{
+				if (YAbctQJjRw != null)
+				{
+					Domino.NotesViewEntryCollection notesViewCollection = YAbctQJjRw.GetView(e).AllEntries;
+					string szBody = "";
+					string szFrom = "";
+					string locations = "";
+					string szSubject = "";
+					string szSendby = "";
+					string szEndDate = "";
+					string text4 = "";
+					string text5 = "";
+					string text6 = "";
+					int num = 0;
+					if (jgtDojlpen.InvokeRequired)
+					{
+						TreeView invokable = jgtDojlpen;
+						invokable.Invoke((MethodInvoker)delegate
+						{
+							jgtDojlpen.Enabled = false;
+							b9IDq4gZIl.Visible = true;
+							l0mDw72DH2.Text = "Process is running...";
+							OXCDHDi4Sn.Value = 0;
+							plaD26ZeXa.Visible = false;
+						});
+					}
+					else if (notesViewCollection.Count > 100)
+					{
+						OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+						plaD26ZeXa.Visible = true;
+					}
+					// Domino view entry positions start at 1, so the loop runs from 1 to Count
+					// inclusive.
+					for (int rowCount = 1; rowCount <= notesViewCollection.Count; rowCount++)
+					{
+						// Each row's document is read once, and every field comes from it.
+						Domino.NotesViewEntry nthEntry = notesViewCollection.GetNthEntry(rowCount);
+						Domino.NotesDocument document = nthEntry.Document;
+						szFrom = GetItemString(document.GetItemValue("SendTo"));
+						locations = GetItemString(document.GetItemValue("Location"));
+						szSubject = GetItemString(document.GetItemValue("Subject"));
+						szSendby = GetItemString(document.GetItemValue("StartDateTime"));
+						szEndDate = GetItemString(document.GetItemValue("EndDateTime"));
+						text4 = GetItemString(document.GetItemValue("$StartTimeZone"));
+						text5 = GetItemString(document.GetItemValue("$EndTimeZone"));
+						szBody = GetItemString(document.GetItemValue("Body"));
+						System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
+						if (document.HasEmbedded)
+						{
+							object[] array = (object[])document.Items;
+							foreach (Domino.NotesItem notesItem in array)
+							{
+								// Only the Body item is examined. Its first value is treated as
+								// the attachment name.
+								if (!notesItem.Name.Equals("Body"))
+								{
+									continue;
+								}
+								object[] array2 = (object[])notesItem.Values;
+								string text7 = array2[0].ToString();
+								string attachmentName = AttachmentFileName(text7);
+								if (attachmentName == null)
+								{
+									continue;
+								}
+								// The row number is appended directly to the prefix, so row 12
+								// writes into prefix + "12". CreateDirectory does nothing if the
+								// folder already exists.
+								string text8 = d3IcG90wLf + rowCount;
+								System.IO.Directory.CreateDirectory(text8);
+								string text9 = text8 + "\\" + attachmentName;
+								AttachmentList attachmentList = new AttachmentList();
+								attachmentList.fileName = text7;
+								attachmentList.filepath = text9;
+								list.Add(attachmentList);
+								// Extracts by the stored name, which may include path parts. The
+								// target is the trimmed name inside the row folder.
+								document.GetAttachment(array2[0].ToString()).ExtractFile(text9);
+							}
+						}
+						num++;
+						StFcKUQKS5 = new clsMessageHeader
+						{
+							no = num,
+							szFrom = szFrom,
+							locations = locations,
+							szSubject = szSubject,
+							htmlbody = szBody,
+							szDate = text6,
+							startdate = szSendby,
+							enddate = szEndDate,
+							szTYPE = "Appointment"
+						};
+						// "Attachment" is set only when at least one file was extracted for this
+						// entry.
+						if (list.Count > 0)
+						{
+							StFcKUQKS5.szATTSTAT = "Attachment";
+							StFcKUQKS5.List_Attachment = list;
+						}
+						else
+						{
+							StFcKUQKS5.szATTSTAT = "File";
+						}
+						StFcKUQKS5.startdate_timezone = text4;
+						StFcKUQKS5.enddate_timezone = text5;
+						hD1cNd88tP.Add(StFcKUQKS5);
+						if (HJJDuaa0Px.InvokeRequired)
+						{
+							Paravit.FastObjectListView invokable2 = HJJDuaa0Px;
+							// Invoke blocks until the UI thread has run the delegate, so the
+							// shared header field and rowCount still refer to this entry when it
+							// is added.
+							invokable2.Invoke((MethodInvoker)delegate
+							{
+								HJJDuaa0Px.AddObject(StFcKUQKS5);
+								OXCDHDi4Sn.Value = rowCount;
+							});
+						}
+						else
+						{
+							HJJDuaa0Px.AddObject(StFcKUQKS5);
+							OXCDHDi4Sn.Value = rowCount;
+						}
+					}
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+			}
+		}
+
+		private void LoadTasks(string e)
+		{
+			try
+			{
+				// Starts a fresh result list for every task load.
+				if (hD1cNd88tP.Count > 0)
+				{
+					hD1cNd88tP = new System.Collections.Generic.List<clsMessageHeader>();
+				}
+				if (YAbctQJjRw != null)
+				{
+					Domino.NotesView notesView = YAbctQJjRw.GetView(e);
+					Domino.NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
+					string szBody = "";
+					string text2 = "";
+					string text3 = "";
+					string szEndDate = "";
+					string szFrom = "";
+					string szSubject = "";
+					string text4 = "";
+					string text5 = "";
+					int num = 0;
+					System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
+					if (jgtDojlpen.InvokeRequired)
+					{
+						TreeView invokable = jgtDojlpen;
+						invokable.Invoke((MethodInvoker)delegate
+						{
+							jgtDojlpen.Enabled = false;
+							b9IDq4gZIl.Visible = true;
+							l0mDw72DH2.Text = "Process is running...";
+							OXCDHDi4Sn.Value = 0;
+						});
+					}
+					else if (notesViewCollection.Count > 100)
+					{
+						OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+						plaD26ZeXa.Visible = true;
+					}
+					for (int rowCount = 1; rowCount <= notesViewCollection.Count; rowCount++)
+					{
+						// Checked once per row, so a stop takes effect between entries. Rows
+						// already added stay in the list and the view.
+						if (bcTcVjOkEd)
+						{
+							break;
+						}
+						Domino.NotesViewEntry nthEntry = notesViewCollection.GetNthEntry(rowCount);
+						Domino.NotesDocument document = nthEntry.Document;
+						System.Array array = (System.Array)document.Items;
+						foreach (Domino.NotesItem notesItem in array)
+						{
+							if (notesItem.Name == "SendTo")
+							{
+								szFrom = notesItem.Text;
+							}
+							if (notesItem.Name == "Subject")
+							{
+								szSubject = notesItem.Text;
+							}
+							if (notesItem.Name == "StartDateTime")
+							{
+								// The start time fills both the date and the start-date columns.
+								text2 = notesItem.Text;
+								text3 = text2;
+							}
+							if (notesItem.Name == "EndDateTime")
+							{
+								szEndDate = notesItem.Text;
+							}
+							if (notesItem.Name == "$StartTimeZone")
+							{
+								text4 = notesItem.Text;
+							}
+							if (notesItem.Name == "$EndTimeZone")
+							{
+								text5 = notesItem.Text;
+							}
+							list = new System.Collections.Generic.List<AttachmentList>();
+							if (!document.HasEmbedded)
+							{
+								continue;
+							}
+							object[] array2 = (object[])document.Items;
+							foreach (Domino.NotesItem notesItem2 in array2)
+							{
+								if (!notesItem2.Name.Equals("Body"))
+								{
+									continue;
+								}
+								object[] array3 = (object[])notesItem2.Values;
+								string text6 = array3[0].ToString();
+								string attachmentName = AttachmentFileName(text6);
+								if (attachmentName == null)
+								{
+									continue;
+								}
+								string text7 = d3IcG90wLf + rowCount;
+								System.IO.Directory.CreateDirectory(text7);
+								string text8 = text7 + "\\" + attachmentName;
+								AttachmentList attachmentList = new AttachmentList();
+								attachmentList.fileName = text6;
+								attachmentList.filepath = text8;
+								list.Add(attachmentList);
+								document.GetAttachment(array3[0].ToString()).ExtractFile(text8);
+							}
+						}
+						num++;
+						StFcKUQKS5 = new clsMessageHeader
+						{
+							no = num,
+							szFrom = szFrom,
+							szSubject = szSubject,
+							htmlbody = szBody,
+							szDate = text2,
+							startdate = text3,
+							enddate = szEndDate,
+							szTYPE = "Calendar"
+						};
+						if (list.Count > 0)
+						{
+							StFcKUQKS5.szATTSTAT = "Attachment";
+							StFcKUQKS5.List_Attachment = list;
+						}
+						else
+						{
+							StFcKUQKS5.szATTSTAT = "File";
+						}
+						StFcKUQKS5.startdate_timezone = text4;
+						StFcKUQKS5.enddate_timezone = text5;
+						hD1cNd88tP.Add(StFcKUQKS5);
+						if (HJJDuaa0Px.InvokeRequired)
+						{
+							Paravit.FastObjectListView invokable2 = HJJDuaa0Px;
+							invokable2.Invoke((MethodInvoker)delegate
+							{
+								HJJDuaa0Px.AddObject(StFcKUQKS5);
+								OXCDHDi4Sn.Value = rowCount;
+							});
+						}
+						else
+						{
+							HJJDuaa0Px.AddObject(StFcKUQKS5);
+							OXCDHDi4Sn.Value = rowCount;
+						}
+					}
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+			}
+		}
+	}
+}

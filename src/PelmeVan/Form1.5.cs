@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+
+using System.Windows.Forms;
+using Domino;
+using Paravit;
+using App=System.Windows.Forms.Application;
+
+namespace PelmeVan
+{
+	public partial class Form1 : System.Windows.Forms.Form
+	{
+		private void populateEmailsBox(string strViewName)
+		{
+            try
+            {
+                // A fresh list is assigned rather than the old one cleared, so any caller still
+                // holding the previous list keeps its items. When the list is already empty it is
+                // reused as is.
+                if (hD1cNd88tP.Count>0)
+                {
+                    hD1cNd88tP = new List<clsMessageHeader>();
+                }
+
+                if (YAbctQJjRw != null)
+                {
+                    NotesView notesView = YAbctQJjRw.GetView(strViewName);
+
+                    NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
+
+                    // The progress controls belong to the UI thread. When this runs on a worker
+                    // thread, the update is marshalled through Invoke, and both branches must stay
+                    // identical.
+                    if (jgtDojlpen.InvokeRequired)
+                    {
+                        jgtDojlpen.Invoke((MethodInvoker)delegate {
+                            // The progress panel is shown only for views with more than 100
+                            // entries. Maximum is set to the entry count so that Value = rowCount
+                            // reaches exactly Maximum on the last entry.
+                            if (notesViewCollection.Count > 100)
+                            {
+                                OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+                                plaD26ZeXa.Visible = true;
+                            }
+                        }); 
+                    }
+                    else
+                    {
+                        if (notesViewCollection.Count > 100)
+                        {
+                            OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+                            plaD26ZeXa.Visible = true;
+                        }
+                    }
+
+                    // GetNthEntry is 1-based, so the loop runs from 1 to Count inclusive. For a
+                    // view with 3 entries it reads 1, 2 and 3.
+                    int rowCount =1;
+                    
+                    // Count is re-read on every pass. An empty view (Count 0) skips the loop and
+                    // leaves the list empty.
+                    while (rowCount <= notesViewCollection.Count)
+                    {
+                        // The stop flag is checked before each entry. Entries already added to the
+                        // list and the view stay there after a stop.
+                        if (bcTcVjOkEd)
+                        {
+                            break;
+                        }
+                        
+                        string htmlBody="";
+                        string plainBody="";
+
+                        // Each entry has its own try block, so one failing entry shows a message
+                        // and the loop moves on. rowCount++ sits outside this block, which keeps a
+                        // failure from repeating the same index forever.
+                        try
+                        {
+                            NotesViewEntry r = notesViewCollection.GetNthEntry(rowCount);
+
+                            string ShortName = "";
+                            string CompanyName = "";
+                            string JobTitle = "";
+                            string Department = "";
+                            string Location = "";
+                            string Comment = "";
+                            string Assistant = "";
+                            string Manager = "";
+                            string Spouse = "";
+                            string Children = "";
+                            string OfficePhoneNumber = "";
+                            string OfficeFAXPhoneNumber = "";
+                            string CellPhoneNumber = "";
+                            string PhoneNumber_6 = "";
+                            string PhoneNumber = "";
+                            string HomeFAXPhoneNumber = "";
+                            string WebSite = "";
+                            string OfficeZIP = "";
+                            string OfficeCountry = "";
+                            string Zip = "";
+                            string country = "";
+                            string Birthday = "";
+                            string Form = "";
+                            string HomeAddress = "";
+                            string FullName = "";
+                            string AreaCodeFromLoc = "";
+                            string MiscPhone1 = "";
+                            string MiscPhone2 = "";
+                            string MiscPhone3 = "";
+                            string PersPager = "";
+                            string Anniversary = "";
+                            string AltFullNameSort = "";
+                            string MailDomain = "";
+                            string MailSystem = "";
+                            string NameDisplayPref = "";
+                            string Title = "";
+                            string Suffix = "";
+                            string Categories = "";
+                            string OfficeStreetAddress = "";
+                            string OfficeCity = "";
+                            string OfficeState = "";
+                            string StreetAddress = "";
+                            string City = "";
+                            string State = "";
+                            string FirstName = "";
+                            string MiddleInitial = "";
+                            string LastName = "";
+                            string MailAddress = "";
+                            string AltFullName = "";
+                            string AltFullNameLanguage = "";
+                            string InternetAddress = "";
+                            string BusinessAddress = "";
+                            string szDistribution = "";
+
+                            string strDateValue = "";
+
+                            if (r != null)
+                            {
+                                // Failures while reading items are swallowed. Fields read before
+                                // the failure keep their values, the rest stay empty, and the
+                                // entry is still added below.
+                                try
+                                {
+                                    NotesDocument pDoc = r.Document;
+                                    // The Body item goes into htmlBody. plainBody is never filled
+                                    // here and stays empty.
+                                    htmlBody = safeDatabaseQuery(pDoc.GetItemValue("Body"));
+                                    
+                                    ShortName = safeDatabaseQuery(pDoc.GetItemValue("ShortName"));                                    
+                                    CompanyName = safeDatabaseQuery(pDoc.GetItemValue("CompanyName"));
+                                    JobTitle = safeDatabaseQuery(pDoc.GetItemValue("JobTitle"));
+                                    Department = safeDatabaseQuery(pDoc.GetItemValue("Department"));
+                                    Location = safeDatabaseQuery(pDoc.GetItemValue("Location"));
+                                    Comment = safeDatabaseQuery(pDoc.GetItemValue("Comment"));
+                                    Assistant = safeDatabaseQuery(pDoc.GetItemValue("Assistant"));
+                                    Manager = safeDatabaseQuery(pDoc.GetItemValue("Manager"));
+                                    Spouse = safeDatabaseQuery(pDoc.GetItemValue("Spouse"));
+                                    Children = safeDatabaseQuery(pDoc.GetItemValue("Children"));
+                                    OfficePhoneNumber = safeDatabaseQuery(pDoc.GetItemValue("OfficePhoneNumber"));
+                                    OfficeFAXPhoneNumber = safeDatabaseQuery(pDoc.GetItemValue("OfficeFAXPhoneNumber"));
+                                    CellPhoneNumber = safeDatabaseQuery(pDoc.GetItemValue("CellPhoneNumber"));
+                                    PhoneNumber_6 = safeDatabaseQuery(pDoc.GetItemValue("PhoneNumber_6"));
+                                    PhoneNumber = safeDatabaseQuery(pDoc.GetItemValue("PhoneNumber"));
+                                    HomeFAXPhoneNumber = safeDatabaseQuery(pDoc.GetItemValue("HomeFAXPhoneNumber"));
+                                    WebSite = safeDatabaseQuery(pDoc.GetItemValue("WebSite"));
+                                    OfficeZIP = safeDatabaseQuery(pDoc.GetItemValue("OfficeZIP"));
+                                    OfficeCountry = safeDatabaseQuery(pDoc.GetItemValue("OfficeCountry"));
+                                    Zip = safeDatabaseQuery(pDoc.GetItemValue("Zip"));
+                                    country = safeDatabaseQuery(pDoc.GetItemValue("Country"));
+                                    Birthday = safeDatabaseQuery(pDoc.GetItemValue("Birthday"));
+                                    Form = safeDatabaseQuery(pDoc.GetItemValue("Form"));
+                                    HomeAddress = safeDatabaseQuery(pDoc.GetItemValue("HomeAddress"));
+                                    FullName = safeDatabaseQuery(pDoc.GetItemValue("FullName"));
+                                    AreaCodeFromLoc = safeDatabaseQuery(pDoc.GetItemValue("AreaCodeFromLoc"));
+                                    MiscPhone1 = safeDatabaseQuery(pDoc.GetItemValue("MiscPhone1"));
+                                    MiscPhone2 = safeDatabaseQuery(pDoc.GetItemValue("MiscPhone2"));
+                                    MiscPhone3 = safeDatabaseQuery(pDoc.GetItemValue("MiscPhone3"));
+                                    PersPager = safeDatabaseQuery(pDoc.GetItemValue("PersPager"));
+                                    Anniversary = safeDatabaseQuery(pDoc.GetItemValue("Anniversary"));
+                                    AltFullNameSort = safeDatabaseQuery(pDoc.GetItemValue("AltFullNameSort"));
+                                    MailDomain = safeDatabaseQuery(pDoc.GetItemValue("MailDomain"));
+                                    MailSystem = safeDatabaseQuery(pDoc.GetItemValue("MailSystem"));
+                                    NameDisplayPref = safeDatabaseQuery(pDoc.GetItemValue("NameDisplayPref"));
+                                    Title = safeDatabaseQuery(pDoc.GetItemValue("Title"));
+                                    Suffix = safeDatabaseQuery(pDoc.GetItemValue("Suffix"));
+                                    Categories = safeDatabaseQuery(pDoc.GetItemValue("Categories"));
+                                    OfficeStreetAddress = safeDatabaseQuery(pDoc.GetItemValue("OfficeStreetAddress"));
+                                    OfficeCity = safeDatabaseQuery(pDoc.GetItemValue("OfficeCity"));
+                                    OfficeState = safeDatabaseQuery(pDoc.GetItemValue("OfficeState"));
+                                    StreetAddress = safeDatabaseQuery(pDoc.GetItemValue("StreetAddress"));
+                                    City = safeDatabaseQuery(pDoc.GetItemValue("City"));
+                                    State = safeDatabaseQuery(pDoc.GetItemValue("State"));
+                                    FirstName = safeDatabaseQuery(pDoc.GetItemValue("FirstName"));
+                                    MiddleInitial = safeDatabaseQuery(pDoc.GetItemValue("MiddleInitial"));
+                                    LastName = safeDatabaseQuery(pDoc.GetItemValue("LastName"));
+                                    MailAddress = safeDatabaseQuery(pDoc.GetItemValue("MailAddress"));
+                                    AltFullName = safeDatabaseQuery(pDoc.GetItemValue("AltFullName"));
+                                    AltFullNameLanguage = safeDatabaseQuery(pDoc.GetItemValue("AltFullNameLanguage"));
+                                    InternetAddress = safeDatabaseQuery(pDoc.GetItemValue("InternetAddress"));
+                                    BusinessAddress = safeDatabaseQuery(pDoc.GetItemValue("BusinessAddress"));
+                                    strDateValue = safeDatabaseQuery(pDoc.GetItemValue("DateValue"));
+
+                                    szDistribution = "";
+                                    // Items are walked only when the document reports embedded
+                                    // content. Each matching item adds only its first value,
+                                    // followed by CRLF.
+                                    if (pDoc.HasEmbedded)
+                                    {
+                                        object[] items = (object[])pDoc.Items;
+                                        foreach(NotesItem item in items)
+                                        {
+                                            if (item.Name.Equals("к НБДйсДЙпи┤С┤иип║"))
+                                            {
+                                                // Only index 0 of the value array is read. An item
+                                                // with no values would throw here and end the
+                                                // reading of this document.
+                                                object[] memberNames = (object[])item.Values;      
+                                                szDistribution += memberNames[0].ToString() + "\r\n"; 
+                                            }
+                                        }
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                }
+                            }
+
+                            // This drops the reference to the view entry once its document has
+                            // been read, so it is not held while the header is built.
+                            r = null;
+
+                            // The header is stored in a field, not a local. The Invoke below is
+                            // synchronous, so the delegate still sees this entry's object when it
+                            // runs.
+                            StFcKUQKS5 = new clsMessageHeader();
+													
+                            StFcKUQKS5.no = rowCount;
+
+                            // When FullName is empty, the display sender falls back to FirstName,
+                            // which may also be empty.
+                            if (FullName == "")
+                            {
+                                StFcKUQKS5.szFrom = FirstName;
+                            }
+                            else
+                            {
+                                StFcKUQKS5.szFrom = FullName;
+                            }
+                            // The company name fills the subject column, so contacts show their
+                            // company where a message would show its subject.
+                            StFcKUQKS5.szSubject = CompanyName;
+                            StFcKUQKS5.ShortName = ShortName;
+                            StFcKUQKS5.CompanyName = CompanyName;
+                            StFcKUQKS5.JobTitle = JobTitle;
+                            StFcKUQKS5.Department = Department;
+                            StFcKUQKS5.Location = Location;
+                            StFcKUQKS5.Comment = Comment;
+                            StFcKUQKS5.Assistant = Assistant;
+                            StFcKUQKS5.Manager = Manager;
+                            StFcKUQKS5.Spouse = Spouse;
+                            StFcKUQKS5.Children = Children;
+                            StFcKUQKS5.OfficePhoneNumber = OfficePhoneNumber;
+                            StFcKUQKS5.OfficeFAXPhoneNumber = OfficeFAXPhoneNumber;
+                            StFcKUQKS5.CellPhoneNumber = CellPhoneNumber;
+                            StFcKUQKS5.PhoneNumber_6 = PhoneNumber_6;
+                            StFcKUQKS5.PhoneNumber = PhoneNumber;
+                            StFcKUQKS5.HomeFAXPhoneNumber = HomeFAXPhoneNumber;
+                            StFcKUQKS5.WebSite = WebSite;
+                            StFcKUQKS5.OfficeZIP = OfficeZIP;
+                            StFcKUQKS5.OfficeCountry = OfficeCountry;
+                            StFcKUQKS5.Zip = Zip;
+                            StFcKUQKS5.country = country;
+                            StFcKUQKS5.Birthday = Birthday;
+                            StFcKUQKS5.Form = Form;
+                            StFcKUQKS5.HomeAddress = HomeAddress;
+                            StFcKUQKS5.FullName = FullName;
+                            StFcKUQKS5.AreaCodeFromLoc = AreaCodeFromLoc;
+                            StFcKUQKS5.MiscPhone1 = MiscPhone1;
+                            StFcKUQKS5.MiscPhone2 = MiscPhone2;
+                            StFcKUQKS5.MiscPhone3 = MiscPhone3;
+                            StFcKUQKS5.PersPager = PersPager;
+                            StFcKUQKS5.Anniversary = Anniversary;
+                            StFcKUQKS5.AltFullNameSort = AltFullNameSort;
+                            StFcKUQKS5.MailDomain = MailDomain;
+                            StFcKUQKS5.MailSystem = MailSystem;
+                            StFcKUQKS5.NameDisplayPref = NameDisplayPref;
+                            StFcKUQKS5.Title = Title;
+                            StFcKUQKS5.Suffix = Suffix;
+                            StFcKUQKS5.Categories = Categories;
+                            StFcKUQKS5.OfficeStreetAddress = OfficeStreetAddress;
+                            StFcKUQKS5.OfficeCity = OfficeCity;
+                            StFcKUQKS5.OfficeState = OfficeState;
+                            StFcKUQKS5.StreetAddress = StreetAddress;
+                            StFcKUQKS5.City = City;
+                            StFcKUQKS5.State = State;
+                            StFcKUQKS5.FirstName = FirstName;
+                            StFcKUQKS5.MiddleInitial = MiddleInitial;
+                            StFcKUQKS5.LastName = LastName;
+                            StFcKUQKS5.MailAddress = MailAddress;
+                            StFcKUQKS5.AltFullName = AltFullName;
+                            StFcKUQKS5.AltFullNameLanguage = AltFullNameLanguage;
+                            StFcKUQKS5.InternetAddress = InternetAddress;
+                            StFcKUQKS5.BusinessAddress = BusinessAddress;
+                            StFcKUQKS5.htmlbody=htmlBody;
+                            StFcKUQKS5.plainbody = plainBody;
+                            StFcKUQKS5.szDate = strDateValue;
+                            // Every entry from this method is tagged as a contact, whatever its
+                            // Form item says.
+                            StFcKUQKS5.szTYPE = "IPM.Contact";
+                            StFcKUQKS5.szATTSTAT = "Undefined method: attrs";
+                            hD1cNd88tP.Add(StFcKUQKS5);
+
+                            // The list view and progress bar are updated together, in one
+                            // UI-thread call per entry.
+                            if (HJJDuaa0Px.InvokeRequired)
+                            {
+                                HJJDuaa0Px.Invoke((MethodInvoker)delegate 
+                                {
+                                    HJJDuaa0Px.AddObject(StFcKUQKS5);
+                                    OXCDHDi4Sn.Value = (rowCount);
+                                });
+                            }
+                            else
+                            {
+                                HJJDuaa0Px.AddObject(StFcKUQKS5);
+                                OXCDHDi4Sn.Value = (rowCount);
+                            }
+
+                        }
+                        catch (Exception ex)
+                        {
+                            // The message box blocks this loop until it is dismissed, so each bad
+                            // entry pauses the import.
+                            MessageBox.Show(ex.Message.ToString());
+                        }
+                        rowCount++;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // This covers failures outside the per-entry block, such as a missing view name.
+                // Entries added before the failure remain in the list.
+                MessageBox.Show(ex.Message.ToString());
+            }
+		}
+
+        /// <summary>
+        /// Returns the Body of a document as parsed from its DXL export. The result is an empty
+        /// string when the exporter or database is null, when no Body key is found, or when any
+        /// step throws.
+        /// </summary>
+        public string extactDXLBody(NotesDocument doc)
+        {
+            string dxlmessage="";
+
+            try
+            {
+                if (usec1uhTnk != null)
+                {
+                    if (YAbctQJjRw != null)
+                    {
+                        // A temporary document is used so that the export holds only the copied
+                        // Body item and none of the source document's other items.
+                        NotesDocument docTemp = YAbctQJjRw.CreateDocument();
+                        
+                        // GetFirstItem returns the first item named Body. If the document has
+                        // none, the copy fails and the outer catch returns an empty string.
+                        docTemp.CopyItem(doc.GetFirstItem("Body"), "Body");
+
+                        string strmessage = usec1uhTnk.Export(docTemp);
+                        // Self-closing empty rich-text elements are removed before parsing, so an
+                        // empty rich-text element does not reach the line-based parser.
+                        strmessage = strmessage.Replace("<richtext />", "");
+
+                        // The text is split on LF only. Lines from CRLF output keep a trailing CR,
+                        // which the parser receives unchanged.
+                        string[] strArray = strmessage.Split(new Char[] { '\n' });
+
+                        DxlTools.DxlFileParser ur = new DxlTools.DxlFileParser();
+                        dxlfiledataobject ssfParser = ur.parseFileContents(strArray);
+
+                        // The temporary document is removed with force = true after parsing. A
+                        // failed removal is ignored so the parsed result is still used.
+                        try
+                        {
+                            docTemp.Remove(true);
+                        }
+                        catch { }
+
+                        if (ssfParser != null)
+                        {
+                            if (ssfParser.dxldata != null)
+                            {
+                                // The first entry whose key is Body wins, and any later Body
+                                // entries are ignored.
+                                foreach (NodeDataValue bk in ssfParser.dxldata)
+                                {
+                                    if (bk.Key == "Body")
+                                    {
+                                        dxlmessage = bk.Value; 
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+            
+            }
+
+            return dxlmessage;
+        }
+
+    }
+}

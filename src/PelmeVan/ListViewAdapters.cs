@@ -1,0 +1,224 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace PelmeVan
+{
+    /// <summary>
+    /// Plain holder for one source mailbox file: every accessor only reads or writes its backing
+    /// field, with no validation, copying or disposal, so callers own the lifetime of the Domino
+    /// session, database and exporter stored here.
+    /// </summary>
+    public class sourceFileList
+    {
+        private string _filePath;
+
+        private string _fileName;
+
+        private string _tempPath;
+
+        /// <summary>
+        /// Reads and writes through the database and exporter rely on this session being set up
+        /// first; nothing here enforces that order.
+        /// </summary>
+        private Domino.NotesSession _session;
+
+        private Domino.NotesDatabase _database;
+
+        private System.Windows.Forms.TreeNode _rootNode;
+
+        private Domino.NotesDXLExporter _exporter;
+
+        private System.Collections.Generic.List<FolderList> _folderList;
+
+        private System.Collections.Generic.List<FolderList> _exportMessageFolderList;
+
+        public string FilePath
+        {
+            // NoInlining keeps each accessor a real call, so a field read or write shows up as its
+            // own stack frame.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._filePath;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._filePath = value;
+            }
+        }
+
+        public string FileName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._fileName;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._fileName = value;
+            }
+        }
+
+        public string tempPath
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._tempPath;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._tempPath = value;
+            }
+        }
+
+        public Domino.NotesSession session
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._session;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._session = value;
+            }
+        }
+        public Domino.NotesDatabase database
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._database;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._database = value;
+            }
+        }
+        public System.Windows.Forms.TreeNode RootNode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._rootNode;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._rootNode = value;
+            }
+        }
+        public Domino.NotesDXLExporter exporter
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._exporter;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._exporter = value;
+            }
+        }
+        /// <summary>
+        /// The setter replaces the list reference itself, so a caller holding the old list keeps
+        /// seeing the old contents.
+        /// </summary>
+        public System.Collections.Generic.List<FolderList> FolderList
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._folderList;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._folderList = value;
+            }
+        }
+        /// <summary>
+        /// Separate from FolderList so picking folders for export never alters the full folder
+        /// tree; both lists start null until a caller assigns them.
+        /// </summary>
+        public System.Collections.Generic.List<FolderList> ExportMessageFolderList
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._exportMessageFolderList;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._exportMessageFolderList = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Holder for one export option shown to the user; exportcheck records whether it is chosen and
+    /// defaults to false.
+    /// </summary>
+    public class ExportDataOption
+    {
+        private string _exportOption;
+
+        private string _exportDesc;
+
+        /// <summary>
+        /// False until a caller sets it, so an option left untouched counts as not chosen.
+        /// </summary>
+        private bool _exportCheck;
+
+        public string ExportOption
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._exportOption;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._exportOption = value;
+            }
+        }
+
+        public string ExportDesc
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._exportDesc;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._exportDesc = value;
+            }
+        }
+
+        public bool exportcheck
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._exportCheck;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._exportCheck = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,447 @@
+namespace PelmeVan
+{
+    using Aspose.Email;
+    using Aspose.Email.Mapi;
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+
+    public class PDFCreator
+    {
+
+        private string BHRda8OyPe;
+
+
+        public string tempPath
+
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return BHRda8OyPe;
+            }
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+                BHRda8OyPe = value;
+            }
+        }
+
+
+        /// <summary>
+        /// This keeps only the final file-name part of an attachment name, so a name containing
+        /// directory parts cannot place a file outside the given folder. It returns null for empty
+        /// names and for the "." and ".." entries, and callers skip saving in that case.
+        /// </summary>
+        private static string GetAttachmentPath(string folder, string name)
+        {
+            string fileName = Path.GetFileName(name);
+
+            if (string.IsNullOrEmpty(fileName) || fileName == "." || fileName == "..")
+            {
+                return null;
+            }
+
+            return Path.Combine(folder, fileName);
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        public string GetFormNumber()
+        {
+            byte[] array = Guid.NewGuid().ToByteArray();
+
+            // This folds the 16 GUID bytes into one 32-bit value by XOR-ing its four 4-byte words.
+            // For example, words 1, 2, 4 and 8 give 15. Two calls can collide, with odds of about
+            // one in four billion per pair.
+            uint num = (((BitConverter.ToUInt32(array, 0) ^ BitConverter.ToUInt32(array, 4)) ^ BitConverter.ToUInt32(array, 8)) ^ BitConverter.ToUInt32(array, 12));
+
+            return num.ToString("TMsnaQAf44");
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        public string GetReciepent(MapiMessage message, MapiRecipientType type)
+        {
+            string text = "";
+
+            try
+            {
+
+                // Only recipients whose type equals the requested type are added. Any exception
+                // from the enumeration is swallowed and returns what has been collected so far, so
+                // the result may be partial or empty.
+                foreach (MapiRecipient recipient in message.Recipients)
+                {
+
+                    if (recipient.RecipientType == type)
+                    {
+
+                        text = text + recipient.DisplayName + "TMs2ih7EI1" + recipient.EmailAddress + "TMDe0IFAF";
+
+                    }
+                }
+
+
+            }
+            catch
+            {
+
+            }
+
+
+            return text;
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        public string GetReciepent(MailAddressCollection address)
+        {
+            string text = "";
+
+            try
+            {
+
+                foreach (MailAddress recipient in address)
+                {
+
+                    text = text + recipient.DisplayName + "TMs2ih7EI1" + recipient.Address + "TMDe0IFAF";
+                }
+
+
+            }
+            catch
+            {
+
+            }
+
+
+            return text;
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        public void CreatePDFFromHTMLFile(MailMessage message, string FileName)
+        {
+            try
+            {
+                // The temp directory is chosen once and stored, so later calls reuse it even if it
+                // is reset elsewhere.
+                if (string.IsNullOrEmpty(this.tempPath))
+                {
+
+                    this.tempPath = Path.GetTempPath();
+
+                }
+
+
+                // A fresh random name is generated for each call, so concurrent or repeated
+                // conversions do not overwrite each other's intermediate file.
+                string text = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
+
+                string text2 = "TMslE6RBo7";
+                try
+                {
+
+                    text2 = text2 + "TMsqdMAtlf" + message.From.DisplayName + "TMsb37kyRl" + message.From.Address + "TMDe0IFAF" + Environment.NewLine;
+
+                    text2 = text2 + "TMsCpLBrLc" + message.Date.ToString() + "TMDe0IFAF" + Environment.NewLine;
+
+                    text2 = text2 + "TMsh6XYy3R" + GetReciepent(message.To) + "TMDe0IFAF" + Environment.NewLine;
+
+                    // GetReciepent is called twice per list, once for the test and once for the
+                    // text. An empty result means that header line is left out entirely.
+                    if (!string.IsNullOrEmpty(GetReciepent(message.CC)))
+                    {
+
+                        text2 = text2 + "TMsjcBAUam" + GetReciepent(message.CC) + "TMDe0IFAF" + Environment.NewLine;
+
+                    }
+
+
+                    if (!string.IsNullOrEmpty(GetReciepent(message.Bcc)))
+                    {
+
+                        text2 = text2 + "TMswGufe0X" + GetReciepent(message.Bcc) + "TMDe0IFAF" + Environment.NewLine;
+
+                    }
+
+
+                    text2 = text2 + "TMsrYhgHoi" + message.Subject + "TMDe0IFAF" + Environment.NewLine;
+                    try
+                    {
+                        if ((message.Attachments != null) && (message.Attachments.Count > 0))
+                        {
+
+                            text2 += "TMskRC20nx";
+
+                            foreach (Aspose.Email.Attachment attachment in message.Attachments)
+                            {
+
+                                text2 = text2 + attachment.Name + "TMsvHdI7Im";
+
+                                // Attachments are written beside the intermediate file in
+                                // tempPath, and those files are not deleted afterwards. An
+                                // attachment with the same name as an earlier one overwrites it.
+                                string text4 = GetAttachmentPath(this.tempPath, attachment.Name);
+
+                                if (text4 != null)
+                                {
+
+                                    attachment.Save(text4);
+
+                                }
+
+                            }
+
+
+                            text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+
+
+                    text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+                }
+                catch
+                {
+
+                }
+
+
+                text2 = text2 + "TMwqrfRam4" + Environment.NewLine;
+
+                try
+                {
+                    try
+                    {
+
+                        // The message is saved as HTML first, and then the header text is
+                        // prepended by rewriting the same file. If either step fails, the external
+                        // tool still runs on whatever file exists.
+                        message.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+
+                        string contents = text2 + Environment.NewLine + File.ReadAllText(text);
+
+                        File.WriteAllText(text, contents);
+
+                    }
+                    catch
+                    {
+
+                    }
+
+
+                    string text5 = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
+
+                    // The converter is resolved against the current working directory, not the
+                    // directory of the executable. Input and output paths are joined into the
+                    // argument string without quoting, so paths containing spaces are split into
+                    // separate arguments.
+                    Process process = Process.Start(new ProcessStartInfo
+                    {
+                        FileName = text5,
+                        UseShellExecute = false,
+                        CreateNoWindow = true,
+                        WindowStyle = ProcessWindowStyle.Hidden,
+                        Arguments = " " + text + "TMwA3qKVua" + FileName + " ",
+                    });
+
+                    try
+                    {
+
+                        // This blocks the calling thread until the converter exits, and there is
+                        // no timeout.
+                        process.WaitForExit();
+
+                    }
+                    finally
+                    {
+
+                        if (process != null)
+                        {
+
+                            process.Dispose();
+
+                        }
+                    }
+
+
+                    // The intermediate file is deleted only after the converter has finished. If
+                    // Process.Start throws, this line is skipped and the file is left behind.
+                    File.Delete(text);
+                }
+                catch (Exception)
+                {
+
+                }
+
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        public void CreatePDFFromHTMLFile(MapiMessage message, string FileName)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(this.tempPath))
+                {
+
+                    this.tempPath = Path.GetTempPath();
+
+                }
+
+
+                string text = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
+
+                string text2 = "TMslE6RBo7";
+                try
+                {
+
+                    text2 = text2 + "TMsqdMAtlf" + message.SenderName + "TMsb37kyRl" + message.SenderEmailAddress + "TMDe0IFAF" + Environment.NewLine;
+
+                    // DeliveryTime is formatted with the current culture, so the header text
+                    // varies with the machine's locale settings.
+                    text2 = text2 + "TMsCpLBrLc" + message.DeliveryTime.ToString() + "TMDe0IFAF" + Environment.NewLine;
+
+                    text2 = text2 + "TMsh6XYy3R" + GetReciepent(message, MapiRecipientType.MAPI_TO) + "TMDe0IFAF" + Environment.NewLine;
+
+                    if (!string.IsNullOrEmpty(GetReciepent(message, MapiRecipientType.MAPI_CC)))
+                    {
+
+                        text2 = text2 + "TMsjcBAUam" + GetReciepent(message, MapiRecipientType.MAPI_CC) + "TMDe0IFAF" + Environment.NewLine;
+
+                    }
+
+                    if (!string.IsNullOrEmpty(GetReciepent(message, MapiRecipientType.MAPI_BCC)))
+                    {
+
+                        text2 = text2 + "TMswGufe0X" + GetReciepent(message, MapiRecipientType.MAPI_BCC) + "TMDe0IFAF" + Environment.NewLine;
+
+                    }
+
+
+                    text2 = text2 + "TMsrYhgHoi" + message.Subject + "TMDe0IFAF" + Environment.NewLine;
+                    try
+                    {
+                        if ((message.Attachments != null) && (message.Attachments.Count > 0))
+                        {
+
+                            text2 += "TMskRC20nx";
+
+                            foreach (MapiAttachment attachment in message.Attachments)
+                            {
+
+                                text2 = text2 + attachment.FileName + "TMsvHdI7Im";
+
+                                string text4 = GetAttachmentPath(this.tempPath, attachment.FileName);
+
+                                if (text4 != null)
+                                {
+
+                                    attachment.Save(text4);
+
+                                }
+
+                            }
+
+
+                            text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+
+
+                    text2 = text2 + "TMs4sv7DJH" + Environment.NewLine;
+                }
+                catch
+                {
+
+                }
+
+
+                text2 = text2 + "TMwqrfRam4" + Environment.NewLine;
+
+                try
+                {
+                    try
+                    {
+
+                        message.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+
+                        string contents = text2 + Environment.NewLine + File.ReadAllText(text);
+
+                        File.WriteAllText(text, contents);
+
+                    }
+                    catch
+                    {
+
+                    }
+
+
+                    string text5 = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
+
+                    Process process = Process.Start(new ProcessStartInfo
+                    {
+                        FileName = text5,
+                        UseShellExecute = false,
+                        CreateNoWindow = true,
+                        WindowStyle = ProcessWindowStyle.Hidden,
+                        Arguments = " " + text + "TMwA3qKVua" + FileName + " ",
+                    });
+
+                    try
+                    {
+
+                        process.WaitForExit();
+
+                    }
+                    finally
+                    {
+
+                        if (process != null)
+                        {
+
+                            process.Dispose();
+
+                        }
+                    }
+
+
+                    File.Delete(text);
+                }
+                catch (Exception)
+                {
+
+                }
+
+
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+    }
+}

@@ -1,0 +1,297 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using System.Threading;
+using System.Runtime.CompilerServices;
+using Microsoft.Exchange.WebServices.Data;
+using System.Text.RegularExpressions;
+using MRG.Controls.UI;
+using Aspose.Email;
+using Aspose.Email.Outlook;
+using Aspose;
+using Aspose.Email.Mapi;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace PelmeVan
+{
+    public partial class SaveData : Form
+    {
+        /// <summary>
+        /// Tags are stripped in a fixed order, so a later pattern only sees what the earlier passes
+        /// left behind.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ConvertHtmlToText(string source)
+        {
+            // Bare style and script tags become comment-like markers first, so the pair patterns
+            // below only match tags that carry attributes.
+            var result = source.Replace("<style>", "<!--style>");
+
+            result = result.Replace("<script>", "<!--script>");
+            result = result.Replace("<head>", string.Empty);
+            result = Regex.Replace(result, "style\\s*=\\s*\"(.*?)\"", "");
+            // Without RegexOptions.Singleline, '.' stops at a newline, so only pairs opened and
+            // closed on one line are unwrapped.
+            result = Regex.Replace(result, @"<(style)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<(script)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<(head)[^>]*>(.*?)</\1>", string.Empty, RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<(Font|font)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<(A|a)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<\?xml[^>]*>(.*?)</\\?xml>", string.Empty, RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, "<img[^>]+>", "", RegexOptions.IgnoreCase);
+            // [^¬] matches any character except '¬', newlines included, so these removals can span
+            // lines.
+            result = Regex.Replace(result, @"<form .*?>[^¬]*?</form>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<object .*?>[^¬]*?</object>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<span .*?>[^¬]*?</span>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<table .*?>", "<table>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<tr .*?>", "<tr>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<td .*?>", "<td>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<p .*?>", "<p>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<ul .*?>", "<ul>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<li .*?>", string.Empty, RegexOptions.IgnoreCase);
+            // The trailing lazy [^¬]*? matches zero characters, so each removal ends at the
+            // closing </a>.
+            result = Regex.Replace(result, @"<a .*?>[^¬]*?</a>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<input.+?>.*?</input>|<input.+?>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<title .*?>[^¬]*?</title>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<base .*?>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<select .*?>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"</select>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<option .*?>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"</option>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<h1 .*?>[^¬]*?</h1>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<h2 .*?>[^¬]*?</h2>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<h3 .*?>[^¬]*?</h3>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<h4 .*?>[^¬]*?</h4>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<h5 .*?>[^¬]*?</h5>[^¬]*?", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<br .*?>", "<br>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<div .*?>", "<div>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<nobr .*?>", "<span>", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<nobr>.*?</nobr>", "", RegexOptions.IgnoreCase);
+            var tab = "    ";
+            var tab1 = "\t";
+            // The first pass already removes every run of four spaces and every tab. Later passes
+            // find nothing, and 1 to 3 leftover spaces remain. For example, 10 spaces leave 2.
+            for (var i = 0; i < result.Length; i++)
+            {
+                result = result.Replace(tab, string.Empty);
+                result = result.Replace(tab1, string.Empty);
+                tab += "    ";
+                tab1 += "\t";
+            }
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string RemoveSpecialCharacters(string str)
+        {
+            // The escapes are octal. Tab (\011), vertical tab, form feed, the other control
+            // characters and 0x7F-0xFF, accented Latin letters included, are removed. LF (\012)
+            // and CR (\015) are kept.
+            return Regex.Replace(str, @"[\000-\011\013\014\016-\037\177-\377]", string.Empty,
+                                 RegexOptions.Compiled);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string DecodeFrom64(string encodedData)
+        {
+            // Convert.FromBase64String throws FormatException on input that is not valid Base64.
+            var encodedDataAsBytes = Convert.FromBase64String(encodedData);
+            return Encoding.UTF8.GetString(encodedDataAsBytes);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string GetFormatedAddress(object aAddressCol)
+        {
+            if (aAddressCol == null)
+                return "";
+
+            var aType = aAddressCol.GetType();
+            // Only the first element is returned. The value must be an object[] with at least one
+            // item.
+            return ((object[])aAddressCol)[0].ToString();
+        }
+
+        /// <summary>
+        /// Searches depth-first and returns the first node in pre-order whose FullPath matches, or
+        /// null. FullPath is joined with the TreeView's PathSeparator.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TreeNode GetNodeFromPath(TreeNodeCollection nodes, string path)
+        {
+            TreeNode item = null;
+            foreach (TreeNode node in nodes)
+            {
+                if (node.FullPath == path)
+                    return node;
+                if (node.Nodes.Count > 0)
+                    item = GetNodeFromPath(node.Nodes, path);
+                if (item != null)
+                    return item;
+            }
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void button2_Click(object sender, EventArgs e)
+        {
+            var fbd = new FolderBrowserDialog();
+
+            var result = fbd.ShowDialog();
+
+            if (result == DialogResult.OK)
+            {
+                JSujotZIl8 = fbd.SelectedPath;
+
+                // DateTime.Now.ToString() follows the current culture, so the folder name depends
+                // on it. For example, "4:07:09 PM" becomes "40709-".
+                var dt = DateTime.Now.ToString();
+                dt = dt.Replace("/", "");
+                dt = dt.Replace(":", "");
+                dt = dt.Replace(" ", "");
+                dt = dt.Replace("PM", "-");
+                dt = dt.Replace("AM", "-");
+                JSujotZIl8 = JSujotZIl8 + "\\" + dt + "\\";
+                Directory.CreateDirectory(JSujotZIl8);
+                kv2jQ34uty.Text = JSujotZIl8;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string getPSTPath(string SelectedFolder)
+        {
+            if (FtLdtWNjT6.Checked)
+            {
+                D1ojbcS82h = DestinationStoreName;
+                D1ojbcS82h = D1ojbcS82h.Replace(".pst", "");
+                D1ojbcS82h = D1ojbcS82h.Replace(".ost", "");
+                // The part counter grows after each use, so successive calls give Part1, Part2 and
+                // so on.
+                D1ojbcS82h = D1ojbcS82h + "(Part" + qNIj5lg2wK.ToString() + ").pst";
+                qNIj5lg2wK++;
+            }
+            else
+            {
+                D1ojbcS82h = DestinationStoreName;
+            }
+
+            var path = JSujotZIl8 + "\\" + D1ojbcS82h + ".pst";
+
+            // An existing file gets a timestamp suffix instead of being overwritten. AM/PM is not
+            // stripped here.
+            if (File.Exists(path))
+            {
+                string dt;
+                var now = DateTime.Now;
+                dt = now.ToString();
+                dt = dt.Replace("/", "");
+                dt = dt.Replace("\\", "");
+                dt = dt.Replace(":", "");
+                dt = dt.Replace(" ", "");
+
+                path = JSujotZIl8 + "\\" + D1ojbcS82h + dt + ".pst";
+            }
+
+            RUXjEIfqj0 = path;
+            return path;
+        }
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void button1_Click(object sender, EventArgs e)
+        {
+
+            var ds = MessageBox.Show("Are you sure exit?", @pd.pd_title, MessageBoxButtons.YesNo);
+            if (ds == DialogResult.Yes)
+            {
+                SwFj631fIF = 1;
+
+                try
+                {
+
+                    // Only a thread that is currently Running is suspended. Any exception is
+                    // swallowed so the exit still goes ahead.
+                    if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
+                    {
+                        jw1jloO92H.Suspend();
+                        BSiji0rqIx = null;
+                    }
+                }
+
+                catch
+                {
+
+                }
+
+
+                // Close raises FormClosing, which repeats this check. The thread is then
+                // suspended, not Running, so nothing is done twice.
+                Close();
+
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Form2_FormClosing(object sender, FormClosingEventArgs e)
+        {
+
+
+            try
+            {
+
+                if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
+                {
+
+                    jw1jloO92H.Suspend();
+                    BSiji0rqIx = null;
+                }
+            }
+
+            catch
+            {
+
+            }
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int GetToolId(string version, string NameUserAgent)
+        {
+            var developers = 0;
+            // The first match wins, and the product name is tested before the fixed names.
+            // NameUserAgent is read only when none of the earlier versions match. Unknown values
+            // fall back to 10.
+            if (version == this.ProductName)
+                developers = 0;
+            else if (version == "1" || version == "2013")
+                developers = 3;
+            else if (version == "2" || version == "2010")
+                developers = 10;
+            else if (version == "2007")
+                developers = 9;
+            else if (version == "2003")
+                developers = 7;
+            else if (version == "Outlook 2000")
+                developers = 5;
+            else if (version == "Outlook 8")
+                developers = 10;
+            else if (version == "Lotus Notes 7.0.2 July 20, 2017")
+                developers = 4;
+            else if (version == "Exchange Mailbox" || NameUserAgent.Contains("civilserviceworld.com"))
+                developers = 2;
+            else if (version == "Office365")
+                developers = 1;
+            else
+                developers = 10;
+
+
+
+            return developers;
+        }
+
+    }
+}

@@ -1,0 +1,354 @@
+namespace PelmeVan
+{
+    using System;
+    using System.Diagnostics;
+    using System.Windows.Forms;
+
+    public partial class SaveData : Form
+    {
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        private void BeginOptionsUpdate()
+
+        {
+            // Each call here must be paired with EndOptionsUpdate, or zWIddbD1wn stays in its
+            // suspended-update state.
+            this.zWIddbD1wn.BeginUpdate();
+        }
+
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        private void EndOptionsUpdate()
+
+        {
+            this.zWIddbD1wn.EndUpdate();
+        }
+
+
+        /// <summary>
+        /// This re-enables the same five controls that DisableControls turns off, resets the
+        /// progress value and labels, and then opens JSujotZIl8 with the shell. It blocks on the
+        /// message box before it starts the process.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+        private void ResetAfterSave()
+
+        {
+            this.oOydgB4TXe.Enabled = true;
+
+            this.zWIddbD1wn.Enabled = true;
+
+            this.gG7jJijvIF.Enabled = true;
+
+            this.TBadXNqLH4.Enabled = true;
+
+            this.bwZdC4Xdd0.Enabled = true;
+
+            this.OTmdYqhfdj.Value = 0;
+
+            this.cKKdjNpkta.Text = "";
+
+            this.bLedhngx9l.Visible = false;
+
+            this.es3dF4rFvD.Active = false;
+
+            this.oOydgB4TXe.Text = "TMsA=LB8";
+
+            this.s5FdL2JSKN.Text = "TMD4=IP8";
+
+            MessageBox.Show("TMD4=IP8", this.pd.pd_title);
+
+            // Process.Start throws if JSujotZIl8 is null, empty or cannot be opened.
+            Process.Start(this.JSujotZIl8);
+        }
+
+
+        /// <summary>
+        /// This holds the state shared between starting a save and the later progress callbacks:
+        /// the owning form and the integer parsed from e5Xd3d9ESu.
+        /// </summary>
+        private sealed class SaveStartScope
+        {
+            public int textFileSize1;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void DisableControls()
+
+            {
+                this.form.oOydgB4TXe.Enabled = false;
+
+                this.form.zWIddbD1wn.Enabled = false;
+
+                this.form.gG7jJijvIF.Enabled = false;
+
+                this.form.TBadXNqLH4.Enabled = false;
+
+                this.form.bwZdC4Xdd0.Enabled = false;
+
+                // Convert.ToInt32 throws on empty or non-numeric text, and on values outside the
+                // Int32 range. The controls above are already disabled when that happens, so
+                // whoever catches it must re-enable them.
+                this.textFileSize1 = Convert.ToInt32(this.form.e5Xd3d9ESu.Text);
+
+                this.form.bLedhngx9l.Visible = true;
+
+                this.form.es3dF4rFvD.Active = true;
+            }
+        }
+
+
+        private sealed class SourceFileScope
+        {
+            public sourceFileList sfl;
+        }
+
+
+        private sealed class FolderScope
+        {
+            public SaveData.SourceFileScope sourceScope;
+
+            public SaveData.SaveStartScope startScope;
+
+            public FolderList fol;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void ShowFolder()
+
+            {
+                this.startScope.form.cKKdjNpkta.Text = "TMsBfoMrYDQ" + this.fol.folderpath;
+
+                // Null or empty paths are skipped, because Replace would throw on null and has
+                // nothing to strip from an empty string.
+                if (!string.IsNullOrEmpty(this.fol.folderpath))
+                {
+
+                    // This strips every occurrence of sfl.FilePath from the folder path, not just
+                    // a leading prefix. It runs only after the label has been set, so the label
+                    // shows the full path and only the stored value is shortened.
+                    this.fol.folderpath = this.fol.folderpath.Replace(this.sourceScope.sfl.FilePath, "");
+
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// This undoes DisableControls after a failure and puts the exception message in
+        /// s5FdL2JSKN. Its steps mirror ResetAfterSave, but it does not show a message box or start
+        /// a process.
+        /// </summary>
+        private sealed class ErrorScope
+        {
+            public Exception ex;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void RestoreControls()
+
+            {
+                this.form.oOydgB4TXe.Enabled = true;
+
+                this.form.zWIddbD1wn.Enabled = true;
+
+                this.form.gG7jJijvIF.Enabled = true;
+
+                this.form.TBadXNqLH4.Enabled = true;
+
+                this.form.bwZdC4Xdd0.Enabled = true;
+
+                this.form.OTmdYqhfdj.Value = 0;
+
+                this.form.cKKdjNpkta.Text = "";
+
+                this.form.bLedhngx9l.Visible = false;
+
+                this.form.es3dF4rFvD.Active = false;
+
+                this.form.s5FdL2JSKN.Text = "TMzeZhFEA2" + this.ex.Message;
+            }
+        }
+
+
+        private sealed class ItemCountScope
+        {
+            public int totalcountitems;
+
+            public string subject;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void SetMaximum()
+
+            {
+                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+            }
+        }
+
+
+        private sealed class ItemProgressScope
+        {
+            public SaveData.ItemCountScope countScope;
+
+            public int rowCount;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void ShowProgress()
+
+            {
+                // The Value must lie between the Minimum and the Maximum set by SetMaximum, so
+                // rowCount must not exceed totalcountitems.
+                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+
+                this.countScope.form.s5FdL2JSKN.Text = "TMs2sogH0P" + this.rowCount.ToString() + ") " + this.countScope.subject;
+            }
+        }
+
+
+        private sealed class RowCountScope
+        {
+            public int totalcountitems;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void SetMaximum()
+
+            {
+                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+            }
+        }
+
+
+        private sealed class RowProgressScope
+        {
+            public SaveData.RowCountScope countScope;
+
+            public int rowCount;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void ShowProgress()
+
+            {
+                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+
+                this.countScope.form.s5FdL2JSKN.Text = "TMs2sogH0P" + this.rowCount.ToString();
+            }
+        }
+
+
+        private sealed class RecordCountScope
+        {
+            public int totalcountitems;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void SetMaximum()
+
+            {
+                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+            }
+        }
+
+
+        private sealed class RecordProgressScope
+        {
+            public SaveData.RecordCountScope countScope;
+
+            public int rowCount;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void ShowProgress()
+
+            {
+                // Unlike the other progress scopes, this one sets the label before the value. An
+                // out-of-range rowCount therefore still updates the text before it throws.
+                this.countScope.form.s5FdL2JSKN.Text = "TMs7dq9RKI" + this.rowCount.ToString();
+
+                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+            }
+        }
+
+
+        private sealed class ViewScope
+        {
+            public Domino.NotesViewEntryCollection notesViewCollection;
+
+            public SaveData form;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void SetMaximum()
+
+            {
+                // The maximum never drops below 100, so a view with 100 or fewer entries still
+                // gets a range of 0 to 100. Values written later must stay within that range, or
+                // setting Value throws.
+                if (this.notesViewCollection.Count > 100)
+                {
+
+                    // Above 100 entries the maximum follows the entry count exactly, so each row
+                    // index maps to one step.
+                    this.form.OTmdYqhfdj.Maximum = this.notesViewCollection.Count;
+
+                    return;
+                }
+
+                this.form.OTmdYqhfdj.Maximum = 100;
+            }
+        }
+
+
+        private sealed class RowScope
+        {
+            public int rowCount;
+        }
+
+
+        private sealed class ViewProgressScope
+        {
+            public SaveData.RowScope rowScope;
+
+            public SaveData.ViewScope viewScope;
+
+            public string subject;
+
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+
+            public void ShowProgress()
+
+            {
+                this.viewScope.form.s5FdL2JSKN.Text = "TMzdSHlHxt" + this.rowScope.rowCount.ToString() + "TMs2xcSl3M" + this.subject;
+
+                this.viewScope.form.OTmdYqhfdj.Value = this.rowScope.rowCount;
+            }
+        }
+    }
+}
