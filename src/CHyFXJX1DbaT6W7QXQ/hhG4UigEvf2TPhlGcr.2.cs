@@ -147,7 +147,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                     // Each section repeats the same cleanup: empty font, div and font elements
                     // that carry no content are removed before the section's inner markup is
                     // copied between new section tags.
-                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
@@ -156,7 +156,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                 else if (subxml.Name == "thead")
                 {
                     string str = subxml.InnerXml;
-                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
@@ -165,7 +165,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                 else if (subxml.Name == "tfoot")
                 {
                     string str = subxml.InnerXml;
-                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
@@ -174,7 +174,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                 else if (subxml.Name == "col")
                 {
                     string str = subxml.InnerXml;
-                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
@@ -200,7 +200,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                 else
                 {
                     string str = subxml.InnerXml;
-                    str = BQocl3WA47(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
+                    str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");

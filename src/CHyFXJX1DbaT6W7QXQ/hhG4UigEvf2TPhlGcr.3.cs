@@ -22,9 +22,9 @@ namespace CHyFXJX1DbaT6W7QXQ
             {
                 key = node.Key.ToLower();
                 value = node.Value;
-                // Each raw value passes through F9Nci4kN6s before any branch examines it, so every
+                // Each raw value passes through striphtml before any branch examines it, so every
                 // later Replace and Contains check sees the value it returns.
-                value = F9Nci4kN6s(value);
+                value = new PelmeVan.DXLConverter().striphtml(value);
 
                 // Both tests are required: a key containing the field name is not enough unless
                 // fieldName is exactly this literal, compared with its case intact.
@@ -49,9 +49,9 @@ namespace CHyFXJX1DbaT6W7QXQ
                         }
                         catch { }
                     }
-                    // The trimmed text is finally passed to oV5cSl3wud with a second literal,
+                    // The trimmed text is finally passed to SetMessageBody with a second literal,
                     // which differs from the marker used for the cut above.
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14784));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14784));
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48258))
@@ -67,7 +67,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                         }
                         catch { }
                     }
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48314));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48314));
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48344))
@@ -84,8 +84,8 @@ namespace CHyFXJX1DbaT6W7QXQ
                         catch { }
                     }
                     // In this branch and the two that follow, the same literal serves as both the
-                    // cut marker and the argument to oV5cSl3wud.
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638));
+                    // cut marker and the argument to SetMessageBody.
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638));
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10128))
@@ -101,7 +101,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                         }
                         catch { }
                     }
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360));
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10144))
@@ -117,7 +117,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                         }
                         catch { }
                     }
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378));
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10230))
@@ -134,11 +134,11 @@ namespace CHyFXJX1DbaT6W7QXQ
                         catch { }
                     }
 
-                    result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598));
 
-                    // Only this branch among the special fields adds a CWNc0DpPM5 pass after
-                    // oV5cSl3wud.
-                    result = CWNc0DpPM5(result);
+                    // Only this branch among the special fields adds a cleandate pass after
+                    // SetMessageBody.
+                    result = new PelmeVan.DXLConverter().cleandate(result);
                     break;
                 }
                 else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9728) && key.ToLower().StartsWith(fieldName.ToLower()))
@@ -157,7 +157,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                         // If Substring threw, result still holds the previous node's value or the
                         // empty string, because this branch does not preload result before the
                         // try.
-                        result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684));
+                        result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684));
                         break;
                     }
 
@@ -168,7 +168,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                             result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670)));
                         }
                         catch { }
-                        result = oV5cSl3wud(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670));
+                        result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670));
                         break;
                     }
                     else
@@ -183,19 +183,19 @@ namespace CHyFXJX1DbaT6W7QXQ
                     value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
                     value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
                     result = value;
-                    // Nodes of this type go through CWNc0DpPM5 with failures ignored. All other
-                    // nodes go through oV5cSl3wud keyed by the lowercased field name.
+                    // Nodes of this type go through cleandate with failures ignored. All other
+                    // nodes go through SetMessageBody keyed by the lowercased field name.
                     if (node.type == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(47360))
                     {
                         try
                         {
-                            result = CWNc0DpPM5(result);
+                            result = new PelmeVan.DXLConverter().cleandate(result);
                         }
                         catch { }
                     }
                     else
                     {
-                        result = oV5cSl3wud(result, fieldName.ToLower());
+                        result = new PelmeVan.DXLConverter().SetMessageBody(result, fieldName.ToLower());
                     }
                 }
             }

@@ -9,7 +9,7 @@ namespace NsfConverter
         private string[] separators;
         private List<string> items;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        string ReplaceText(StringBuilder e, string i, string o)
+        internal string ReplaceText(StringBuilder e, string i, string o)
         {
             // Replace changes the caller's StringBuilder in place as well as returning the text.
             e.Replace(i, o);

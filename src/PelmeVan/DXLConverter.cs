@@ -17,6 +17,7 @@ namespace PelmeVan
         /// is kept.
         /// </summary>
         string[] delimete = new string[] { "\n" };
+        CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr twin = new CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr();
 
         /// <summary>
         /// Builds a dxlfiledataobject from the lines of one exported document. Returns null if the
@@ -96,7 +97,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue("text", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue("text", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -108,7 +109,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue("datetime", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue("datetime", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -120,7 +121,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue("number", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue("number", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -132,7 +133,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue("richtext", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue("richtext", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -144,7 +145,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue("$$html", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue("$$html", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -162,7 +163,7 @@ namespace PelmeVan
                                             {
                                                 if (xfn.Name == "filename")
                                                 {
-                                                    nodeDatas.Add(generatendvalue("filename", xfn.InnerText, xfn.Name));
+                                                    nodeDatas.Add(twin.CreateNodeDataValue("filename", xfn.InnerText, xfn.Name));
                                                 }
                                             }
                                         }
@@ -245,11 +246,11 @@ namespace PelmeVan
                                                             {
                                                                 string xs = "";
                                                                 string filen = "";
-                                                                xs = cleanrichtext(xhy.InnerText);
+                                                                xs = twin.fxbcr3KM6E(xhy.InnerText);
                                                                 // The rich text is passed through LeftShift with
                                                                 // this fixed marker and an empty replacement. Then
                                                                 // the literal "f20" with its quotes is removed.
-                                                                xs = LeftShift(new StringBuilder(xs, xs.Length * 2), "DD365DACACF0A05D6F932F20B375B012", "");
+                                                                xs = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(xs, xs.Length * 2), "DD365DACACF0A05D6F932F20B375B012", "");
                                                                 xs = xs.Replace(@"""f20""", "");
                                                                 // Only the first non-empty line of the cleaned rich
                                                                 // text is stored.
@@ -259,7 +260,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(generatendvalue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "textlist")
                                                             {
@@ -270,7 +271,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(generatendvalue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "datetime")
                                                             {
@@ -281,7 +282,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(generatendvalue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "html")
                                                             {
@@ -296,14 +297,14 @@ namespace PelmeVan
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
                                                                 string msgbody = "";
-                                                                msgbody += parsehtmlnode(xhy);
+                                                                msgbody += twin.ConvertNodeText(xhy);
                                                                 if (!String.IsNullOrEmpty(msgbody))
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue(filen, msgbody, xhy.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue(filen, msgbody, xhy.Name));
                                                                 }
                                                                 else
                                                                 {
-                                                                    nodeDatas.Add(generatendvalue(filen, xs, xhy.Name));
+                                                                    nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
                                                                 }
                                                             }
                                                         }
@@ -363,6 +364,7 @@ namespace PelmeVan
         public List<messageBody> extractdxldata(List<NodeDataValue> nodeDataValues, string smail2keyword)
         {
             string[] delimete = new string[] { "\n" };
+        CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr twin = new CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr();
             List<messageBody> messageBodies = new List<messageBody>();
             foreach (NodeDataValue nodeDataValue in nodeDataValues)
             {
@@ -620,6 +622,27 @@ namespace PelmeVan
             Encoding encAnsi = Encoding.ASCII;
 
             return encAnsi.GetString(bytesAnsi);
+        }
+
+        /// <summary>
+        /// Turns hex text such as "4142" into its bytes; an odd last digit is ignored.
+        /// </summary>
+        public byte[] ParseHexToByte(string hex)
+        {
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// Removes every markup tag, keeping the text between them.
+        /// </summary>
+        public string striphtml(string html)
+        {
+            return Regex.Replace(html, "<[^>]*>", "");
         }
     }
 }

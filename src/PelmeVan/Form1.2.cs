@@ -52,6 +52,8 @@ namespace PelmeVan
                     {
                         try
                         {
+                            // A file that fails to open must not show the previous file's views.
+                            YAbctQJjRw = null;
                             NotesSession session = new NotesSession();
                             SGDcvnPBEm = session;
 
@@ -502,20 +504,18 @@ namespace PelmeVan
                             lastNode = lastNode.Nodes.Add(subPathAgg, subPath, imageIndex, imageIndex);
                         }
                     }
-                    folde_node.TreeNode = lastNode;
-                    // FullPath is built from node texts, so it begins with the root node's text,
-                    // which is the file path. This overwrites the folderpath set by the caller.
-                    folde_node.FullPath = folde_node.folderpath = lastNode.FullPath;
                 }
                 else
                 {
-                    // An existing node becomes the parent for the next segment. folde_node is only
-                    // updated when a node is created, so a path whose every segment already exists
-                    // leaves its TreeNode and FullPath unchanged.
+                    // An existing node becomes the parent for the next segment.
                     lastNode = result[0];
                 }
             }
 
+            folde_node.TreeNode = lastNode;
+            // FullPath is built from node texts, so it begins with the root node's text, which is
+            // the file path. This overwrites the folderpath set by the caller.
+            folde_node.FullPath = folde_node.folderpath = lastNode.FullPath;
             lastNode = null;
         }
     }

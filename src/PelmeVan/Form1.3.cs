@@ -5,8 +5,6 @@ using System.IO;
 using Aspose.Email;
 using System.Text;
 using System.Reflection;
-using xt.Model;
-using xt.Util;
 
 namespace PelmeVan
 {
@@ -367,8 +365,8 @@ namespace PelmeVan
                     // of the second.
                     string e = c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30420);
                     Aspose.Email.License x = new Aspose.Email.License();
-                    e = NMeTsMHJXj(e);
-                    string y = b9KTfm2XPo(e);
+                    e = ToUTF8(e);
+                    string y = ToUTF8(e);
                     // The licence text is handed to the library as a UTF-8 byte stream, because
                     // SetLicense reads from a stream here.
                     System.IO.Stream @as = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(y));

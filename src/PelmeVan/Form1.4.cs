@@ -107,7 +107,7 @@ namespace PelmeVan
 					// keyword.
 					if (ktBcg8oSDF.IndexOf("IPM.Note") != -1)
 					{
-						LoadMails(ktBcg8oSDF);
+						populateEmailsBox(ktBcg8oSDF);
 					}
 					else if (ktBcg8oSDF.IndexOf("Exchange") != -1)
 					{
@@ -130,7 +130,7 @@ namespace PelmeVan
 					}
 					else
 					{
-						LoadFolderItems(ktBcg8oSDF);
+						ExtractViewMessages(ktBcg8oSDF);
 					}
 				}
 			}
@@ -166,6 +166,11 @@ namespace PelmeVan
 		{
 			try
 			{
+				// Starts a fresh result list, as the rows are numbered from 1 again.
+				if (hD1cNd88tP.Count > 0)
+				{
+					hD1cNd88tP = new System.Collections.Generic.List<clsMessageHeader>();
+				}
 				if (YAbctQJjRw != null)
 				{
 					Domino.NotesViewEntryCollection notesViewCollection = YAbctQJjRw.GetView(e).AllEntries;
@@ -189,6 +194,11 @@ namespace PelmeVan
 							l0mDw72DH2.Text = "Process is running...";
 							OXCDHDi4Sn.Value = 0;
 							plaD26ZeXa.Visible = false;
+							if (notesViewCollection.Count > 100)
+							{
+								OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+								plaD26ZeXa.Visible = true;
+							}
 						});
 					}
 					else if (notesViewCollection.Count > 100)
@@ -203,14 +213,14 @@ namespace PelmeVan
 						// Each row's document is read once, and every field comes from it.
 						Domino.NotesViewEntry nthEntry = notesViewCollection.GetNthEntry(rowCount);
 						Domino.NotesDocument document = nthEntry.Document;
-						szFrom = GetItemString(document.GetItemValue("SendTo"));
-						locations = GetItemString(document.GetItemValue("Location"));
-						szSubject = GetItemString(document.GetItemValue("Subject"));
-						szSendby = GetItemString(document.GetItemValue("StartDateTime"));
-						szEndDate = GetItemString(document.GetItemValue("EndDateTime"));
-						text4 = GetItemString(document.GetItemValue("$StartTimeZone"));
-						text5 = GetItemString(document.GetItemValue("$EndTimeZone"));
-						szBody = GetItemString(document.GetItemValue("Body"));
+						szFrom = getValue(document.GetItemValue("SendTo"));
+						locations = getValue(document.GetItemValue("Location"));
+						szSubject = getValue(document.GetItemValue("Subject"));
+						szSendby = getValue(document.GetItemValue("StartDateTime"));
+						szEndDate = getValue(document.GetItemValue("EndDateTime"));
+						text4 = getValue(document.GetItemValue("$StartTimeZone"));
+						text5 = getValue(document.GetItemValue("$EndTimeZone"));
+						szBody = getValue(document.GetItemValue("Body"));
 						System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
 						if (document.HasEmbedded)
 						{
@@ -330,6 +340,11 @@ namespace PelmeVan
 							b9IDq4gZIl.Visible = true;
 							l0mDw72DH2.Text = "Process is running...";
 							OXCDHDi4Sn.Value = 0;
+							if (notesViewCollection.Count > 100)
+							{
+								OXCDHDi4Sn.Maximum = notesViewCollection.Count;
+								plaD26ZeXa.Visible = true;
+							}
 						});
 					}
 					else if (notesViewCollection.Count > 100)

@@ -381,7 +381,7 @@ namespace PelmeVan
                 DestinationStoreName = kK2ccCcM8c,
                 StartPosition = FormStartPosition.CenterParent
             };
-            NewFrm.FormClosed += o4VTmEgd9Y;
+            NewFrm.FormClosed += op_FormClosed;
             NewFrm.ShowDialog();
         }
 
@@ -403,7 +403,7 @@ namespace PelmeVan
 
         private void ForwardClick(object sender, EventArgs e)
         {
-            GdMTUSVFCZ(null, null);
+            SaveClick(null, null);
         }
     }
 }

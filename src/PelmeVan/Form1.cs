@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
@@ -18,12 +21,12 @@ namespace PelmeVan
         /// </summary>
         private IContainer components;
         private MenuStrip menuStrip;
-        private StatusStrip statusStrip;
+        private StatusStrip plaD26ZeXa;
         private ToolStrip toolStrip;
         private SplitContainer mainSplitContainer;
         private SplitContainer contentSplitContainer;
         private SplitContainer messageSplitContainer;
-        private OutlookStyleControls.OutlookBar outlookBar;
+        private OutlookStyleControls.OutlookBar IipDLMB2dj;
         private ToolStripMenuItem menuItem1;
         private ToolStripMenuItem menuItem2;
         private ToolStripMenuItem menuItem3;
@@ -39,29 +42,29 @@ namespace PelmeVan
         private ToolStripSeparator toolSeparator3;
         private ToolStripButton toolButton4;
         private Panel headerPanel;
-        private Label headerLabel;
+        private Label myDDtTrQAJ;
         private Panel listPanel;
         private ImageList listImageList;
-        private Paravit.FastObjectListView messageListView;
+        private Paravit.FastObjectListView HJJDuaa0Px;
         private Paravit.OLVColumn column1;
         private Paravit.OLVColumn column2;
         private Paravit.OLVColumn column3;
         private Paravit.OLVColumn column4;
         private Paravit.OLVColumn column5;
         private Paravit.OLVColumn column6;
-        private WebBrowser previewBrowser;
+        private WebBrowser jTfD1xFrVm;
         private Panel attachmentPanel;
-        private ListView attachmentListView;
+        private ListView WMSDOoOLIY;
         private Panel detailsPanel;
         private Panel folderPanel;
-        private TreeView folderTreeView;
-        private ToolStripProgressBar progressBar;
-        private ToolStripStatusLabel statusLabel;
-        private Label label1;
-        private Label label2;
-        private Label label3;
-        private Label label4;
-        private Label label5;
+        private TreeView jgtDojlpen;
+        private ToolStripProgressBar OXCDHDi4Sn;
+        private ToolStripStatusLabel fUVDl7mXAY;
+        private Label quHDSZSiVJ;
+        private Label BSjD628Zdp;
+        private Label J4PDi9fRlB;
+        private Label tXFDEegZJl;
+        private Label rw7Dbh1Ndw;
         private Label label6;
         private Label label7;
         private Label label8;
@@ -72,28 +75,29 @@ namespace PelmeVan
         private ToolStripMenuItem contextMenuItem;
         private ToolStripButton toolButton5;
         private ToolStripSeparator toolSeparator4;
-        private Panel loadingPanel;
+        private Panel b9IDq4gZIl;
         private Button cancelButton;
-        private MRG.Controls.UI.LoadingCircle loadingCircle;
-        private Label loadingLabel;
-        private ImageList iconImageList;
+        private MRG.Controls.UI.LoadingCircle GTaDmoPGFB;
+        private Label l0mDw72DH2;
+        private ImageList dLBDZvZHWo;
         private ToolStripButton toolButton6;
         private ToolStripSeparator toolSeparator5;
         private ToolStripButton toolButton7;
         private ToolStripSeparator toolSeparator6;
+        private CheckBox autoCheckBox;
 
         /// <summary>
         /// Because this is static, one value is shared by every Form1 instance and can be read
         /// without holding a form.
         /// </summary>
         public static string PdName;
-        private string sourcePath;
+        private string mJZcfxdqc7;
         private string targetPath;
-        private string fileName;
-        private string folderName;
-        private string tempPath;
+        private string kK2ccCcM8c;
+        private string ktBcg8oSDF;
+        private string d3IcG90wLf;
         private string exportFormat;
-        private string selectedFolderName;
+        private string bgGcTZhpB3;
         /// <summary>
         /// The Aspose.Email PersonalStorage type represents an opened or created Outlook storage
         /// file. Release it before the file on disk is reused.
@@ -104,18 +108,18 @@ namespace PelmeVan
         private string htmlBody;
         private ImageList smallImageList;
         private ImageList largeImageList;
-        private IconListManager iconListManager;
+        private IconListManager w8FcAy96Zg;
         private string currentFolderPath;
-        private List<FolderList> folderList;
-        private List<MapiMessage> mapiMessages;
-        private List<clsMessageHeader> messageHeaders;
-        private FolderList currentFolder;
+        private List<FolderList> d2ocyj5FQ6;
+        private List<MapiMessage> pSqceylk28;
+        private List<clsMessageHeader> hD1cNd88tP = new List<clsMessageHeader>();
+        private FolderList c0WcW4HCLD;
         /// <summary>
         /// The Domino NotesSession and NotesDatabase objects are COM interop objects, so the
         /// database handle depends on the session it was opened from.
         /// </summary>
-        private NotesSession notesSession;
-        private NotesDatabase notesDatabase;
+        private NotesSession SGDcvnPBEm;
+        private NotesDatabase YAbctQJjRw;
         private bool isMaximized;
         private Point lastLocation;
         private Point lastMousePosition;
@@ -124,12 +128,14 @@ namespace PelmeVan
         private string logFilePath;
         public Lisense lc;
         public Product pd;
-        private List<clsMessageHeader> selectedHeaders;
-        private bool isCancelled;
+        private List<clsMessageHeader> ftGc7mbB9b;
+        private bool bcTcVjOkEd;
         public bool extactBodyByDXL;
-        private clsMessageHeader selectedHeader;
-        private NotesDXLExporter dxlExporter;
-        private List<sourceFileList> sourceFiles;
+        private clsMessageHeader StFcKUQKS5;
+        private NotesDXLExporter usec1uhTnk;
+        private string XIFcDIgKKq;
+        private string CZncsweb38;
+        private List<sourceFileList> JkkcIjNu7f = new List<sourceFileList>();
         /// <summary>
         /// With disposing false (the finalizer path), other managed objects must not be touched, so
         /// components is released only on an explicit Dispose call. base.Dispose runs in both cases
@@ -137,5 +143,75 @@ namespace PelmeVan
         /// </summary>
         protected override void Dispose(bool disposing) { if (disposing && components != null) { components.Dispose(); } base.Dispose(disposing); }
         #endregion
+
+        public Form1()
+        {
+            InitializeComponent();
+            d3IcG90wLf = Path.Combine(Path.GetTempPath(), GetType().Namespace) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(d3IcG90wLf);
+            w8FcAy96Zg = new IconListManager(smallImageList, largeImageList);
+            FolderTree_ImageList();
+            SetASEPOSELicense();
+            Load += (sender, e) => Form1_Load();
+        }
+
+        /// <summary>
+        /// Asks the licence server to activate the key stored in the settings.
+        /// </summary>
+        private bool software_activation()
+        {
+            return LicenseServer.ActivationClient.Activate(ConfigurationManager.AppSettings["LicenseKey"]);
+        }
+
+        /// <summary>
+        /// Lets the user pick NSF files, adds each to the source list and loads them into the tree.
+        /// </summary>
+        private void OpenFile(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = "Lotus Notes databases (*.nsf)|*.nsf", Multiselect = true };
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                foreach (string file in dialog.FileNames)
+                {
+                    JkkcIjNu7f.Add(new sourceFileList { FilePath = file, FileName = Path.GetFileNameWithoutExtension(file) });
+                }
+                UpdateTreeView(jgtDojlpen.Nodes, JkkcIjNu7f);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the tree from every file of the source list on a background worker.
+        /// </summary>
+        private void UpdateTreeView(TreeNodeCollection nodes, List<sourceFileList> files)
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += vjNTjBETCD;
+            worker.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Clears the tree, as every file of the source list is added again.
+        /// </summary>
+        private void CVQTcriva2()
+        {
+            jgtDojlpen.Invoke((MethodInvoker)delegate { jgtDojlpen.Nodes.Clear(); });
+        }
+
+        private void ShowFolderView(string kind)
+        {
+            UpdateTreeView(kind);
+        }
+
+        /// <summary>
+        /// Gives every child of a checked or unchecked node the same state; each child's AfterCheck
+        /// passes it further down.
+        /// </summary>
+        private void V0KTYAR7YP(TreeNode node, bool check)
+        {
+            foreach (TreeNode child in node.Nodes)
+            {
+                child.Checked = check;
+            }
+        }
     }
 }

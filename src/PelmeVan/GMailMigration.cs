@@ -12,6 +12,7 @@ using System.Threading;
 using Aspose.Email.Clients.Imap;
 using Aspose.Email.Clients;
 using MRG.Controls.UI;
+using LumiSoft.Net.Mime;
 using CHyFXJX1DbaT6W7QXQ;
 namespace PelmeVan
 {
@@ -152,7 +153,7 @@ namespace PelmeVan
             this.textBox3.Name = "textBox3";
             this.textBox3.Size = new System.Drawing.Size(314, 20);
             this.textBox3.TabIndex = 13;
-            this.textBox3.Text = "465";
+            this.textBox3.Text = "993";
             // 
             // label7
             // 
@@ -362,17 +363,6 @@ namespace PelmeVan
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "folders-icons-13.jpg");
-            this.imageList1.Images.SetKeyName(1, "folders-icons-25.jpg");
-            this.imageList1.Images.SetKeyName(2, "folders-icons-34.jpg");
-            this.imageList1.Images.SetKeyName(3, "folders-icons-01.jpg");
-            this.imageList1.Images.SetKeyName(4, "folders-icons-49.jpg");
-            this.imageList1.Images.SetKeyName(5, "folders-safe-58_256.png");
-            this.imageList1.Images.SetKeyName(6, "folders-icons-58.jpg");
-            this.imageList1.Images.SetKeyName(7, "folders-icons-64.jpg");
-            this.imageList1.Images.SetKeyName(8, "folders-icons-66.jpg");
-            this.imageList1.Images.SetKeyName(9, "folders-icons-75.jpg");
-            this.imageList1.Images.SetKeyName(10, "recycle-bin-512.png");
             // 
             // lblWeb_Migration
             // 
@@ -529,7 +519,7 @@ namespace PelmeVan
             userPassword = "";
             securityOption = "SSL Auto";
             mailServer = "imap.gmail.com";
-            portNo = "465";
+            portNo = "993";
             // Replaced by the server's own spelling of the inbox after a successful login. For
             // servers other than Gmail it is used as the root of every created folder.
             inboxFolderName = "Inbox";
@@ -699,10 +689,8 @@ namespace PelmeVan
                                     if (itemNode == null)
                                     {
                                         itemNode = treeNode.Nodes.Add(fullfilename, itemName, intValue, intValue);
-                                        // fi.TreeNode is set only when a node is created. A folder
-                                        // whose full path was already present keeps whatever
-                                        // TreeNode it had, and LoadData skips folders whose
-                                        // TreeNode is null.
+                                        // fi.TreeNode follows each segment, created or found, so
+                                        // it ends on the node of the folder's full path.
                                         fi.TreeNode = itemNode;
                                     }
                                     else
@@ -714,6 +702,7 @@ namespace PelmeVan
                                 else
                                 {
                                     itemNode = nodes[0];
+                                    fi.TreeNode = itemNode;
                                 }
 
                                 itemNode.Expand();
@@ -1109,11 +1098,11 @@ namespace PelmeVan
                 else if (securityoption == "None")
                     imapClient.SecurityOptions = SecurityOptions.None;
                 else if (securityoption == "SSL Explicit")
-                    imapClient.SecurityOptions = SecurityOptions.SSLAuto;
-                else if (securityoption == "SSL Implicit")
                     imapClient.SecurityOptions = SecurityOptions.SSLExplicit;
-                else if (securityoption == "StartTLS")
+                else if (securityoption == "SSL Implicit")
                     imapClient.SecurityOptions = SecurityOptions.SSLImplicit;
+                else if (securityoption == "StartTLS")
+                    imapClient.SecurityOptions = SecurityOptions.SSLExplicit;
                 else
                     imapClient.SecurityOptions = SecurityOptions.Auto;
 
@@ -1744,7 +1733,7 @@ namespace PelmeVan
                                     if (count > 1)
                                     {
                                         name = parts[0];
-                                        email = parts[1].Replace(">", "|");
+                                        email = parts[1].Replace(">", "");
                                     }
                                     if (name == email)
                                         mainEntity.To.Add(new MailboxAddress(name));
@@ -1784,7 +1773,7 @@ namespace PelmeVan
                                     if (count > 1)
                                     {
                                         name = parts[0];
-                                        email = parts[1].Replace(">", "|");
+                                        email = parts[1].Replace(">", "");
                                     }
                                     if (name == email)
                                         mainEntity.From.Add(new MailboxAddress(name));
@@ -1822,7 +1811,7 @@ namespace PelmeVan
                                     if (count > 1)
                                     {
                                         name = parts[0];
-                                        email = parts[1].Replace(">", "|");
+                                        email = parts[1].Replace(">", "");
                                     }
                                     if (name == email)
                                         mainEntity.Cc.Add(new MailboxAddress(name));
@@ -1860,7 +1849,7 @@ namespace PelmeVan
                                     if (count > 1)
                                     {
                                         name = parts[0];
-                                        email = parts[1].Replace(">", "|");
+                                        email = parts[1].Replace(">", "");
                                     }
                                     if (name == email)
                                         mainEntity.Bcc.Add(new MailboxAddress(name));
@@ -2115,7 +2104,7 @@ namespace PelmeVan
                                             while (child != null)
                                             {
 
-                                                if (child.Encoding.ToString() == "Base64")
+                                                if (child.Encoding.ToString() == "base64")
                                                 {
                                                     if (child.ContentSubType.ToLower().ToString() == "html")
                                                     {
@@ -2166,7 +2155,7 @@ namespace PelmeVan
                                         }
                                         else
                                         {
-                                            if (mime.Encoding.ToString() == "Base64")
+                                            if (mime.Encoding.ToString() == "base64")
                                             {
                                                 try
                                                 {
@@ -2440,6 +2429,7 @@ namespace PelmeVan
 
         private void btnStopMigration_Click(object sender, EventArgs e)
         {
+            stopMigration = true;
             this.Close();
         }
 

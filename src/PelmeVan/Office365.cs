@@ -8,6 +8,7 @@ using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email.Mapi;
 using Domino;
 using System.Text.RegularExpressions;
+using LumiSoft.Net.Mime;
 
 
 namespace PelmeVan
@@ -290,17 +291,6 @@ namespace PelmeVan
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "nsf.png");
-            this.imageList1.Images.SetKeyName(1, "calendar.png");
-            this.imageList1.Images.SetKeyName(2, "contacts.png");
-            this.imageList1.Images.SetKeyName(3, "views.png");
-            this.imageList1.Images.SetKeyName(4, "sent.png");
-            this.imageList1.Images.SetKeyName(5, "inbox.png");
-            this.imageList1.Images.SetKeyName(6, "notes.png");
-            this.imageList1.Images.SetKeyName(7, "icon.png");
-            this.imageList1.Images.SetKeyName(8, "journal.png");
-            this.imageList1.Images.SetKeyName(9, "tasks.png");
-            this.imageList1.Images.SetKeyName(10, "folder.png");
             // 
             // label7
             // 
@@ -626,9 +616,8 @@ namespace PelmeVan
                                     if (newNode == null)
                                     {
                                         newNode = parent.Nodes.Add(ext, folderName, idx, idx);
-                                        // fl.TreeNode is set only when a node is created. An entry
-                                        // whose full path already exists keeps a null TreeNode,
-                                        // and LoadData's Checked test on it throws.
+                                        // fl.TreeNode follows each segment, created or found, so
+                                        // it ends on the node of the entry's full path.
                                         fl.TreeNode = newNode;
                                     }
                                     else
@@ -640,6 +629,7 @@ namespace PelmeVan
                                 else
                                 {
                                     newNode = nodes[0];
+                                    fl.TreeNode = newNode;
                                 }
                                 newNode.Expand();
                             }
@@ -899,10 +889,6 @@ namespace PelmeVan
                     }
                     else
                     {
-                        // Clearing funcPath on failure makes any retry without toggling the radio
-                        // buttons fail both branches of ValidateCredentials, since neither
-                        // "Office365" nor "1" matches.
-                        funcPath = "";
                         lblStatus.Text = "Validation Failed";
                         MessageBox.Show("Error:" + str_Result + "", pd.pd_title);
                     }
@@ -1708,9 +1694,7 @@ namespace PelmeVan
                     string ti = myMapiContact.ProfessionalInfo.Title;
                     if (!string.IsNullOrEmpty(ti))
                     {
-                        // A non-empty job title is written into Surname, replacing the surname set
-                        // above.
-                        createdContact.Surname = ti;
+                        createdContact.JobTitle = ti;
                     }
                     string asst = myMapiContact.ProfessionalInfo.Assistant;
                     if (!string.IsNullOrEmpty(asst))
@@ -2179,14 +2163,12 @@ namespace PelmeVan
         {
             try
             {
-                // The split is on Path.DirectorySeparatorChar, which is '\' on Windows, the same
-                // separator LoadData puts between the store name and the folder path. Empty
-                // segments from doubled or leading separators are skipped below.
-                string[] folderPaths = folderPath.Split(new char[] { Path.DirectorySeparatorChar });
+                // The split is on the backslash, the separator LoadData puts between the store
+                // name and the folder path. Empty segments from doubled or leading separators are
+                // skipped below.
+                string[] folderPaths = folderPath.Split(new char[] { '\\' });
 
-                // Only these exact spellings are mapped. Callers pass values such as
-                // "IPF.Contact", which fall to the else branch and become "IPF.Note", so created
-                // folders take the mail class unless a short name is given.
+                // Short names are mapped to their folder class; a class passed as "IPF.*" is kept.
                 if (foldClass == "APPOINTMENT" || foldClass == "CALENDAR")
                 {
                     foldClass = "IPF.Appointment";
@@ -2207,7 +2189,7 @@ namespace PelmeVan
                 {
                     foldClass = "IPF.Contact";
                 }
-                else
+                else if (!foldClass.StartsWith("IPF."))
                 {
                     foldClass = "IPF.Note";
                 }
@@ -2433,9 +2415,7 @@ namespace PelmeVan
         }
         public void NSFDataExport(string NSFFolder, string destPath)
         {
-            // IndexOf with a string argument is culture-sensitive and case-sensitive, so
-            // "Contacts" does not match "CONTACT" and falls through to the mail export.
-            if (NSFFolder.IndexOf("CONTACT") != -1)
+            if (NSFFolder.ToUpper().IndexOf("CONTACT") != -1)
             {
                 outlookFolder = getOrCreateFolderPath2(destPath, "IPF.Contact");
                 singletonFolder(NSFFolder, outlookFolder);
@@ -2481,9 +2461,6 @@ namespace PelmeVan
                     int totalcountitems = 0;
                     NotesView notesViewCollection = database.GetView(NSFFolder);
                     NotesViewEntryCollection collection = notesViewCollection.AllEntries;
-                    // sDate, eDate and subject are declared outside the row loop and are not reset
-                    // per row, so a document missing one of these items keeps the previous row's
-                    // value.
                     string sDate = "";
                     string eDate = "";
                     string subject = "";
@@ -2517,6 +2494,7 @@ namespace PelmeVan
                     for (int rowCount = 1; rowCount <= totalcountitems; rowCount++)
                     {
                         AttachList = "";
+                        sDate = eDate = subject = body = "";
                         NotesViewEntry viewEntry = collection.GetNthEntry(rowCount);
                         NotesDocument doc = viewEntry.Document;
                         object items = doc.Items;
@@ -2541,8 +2519,7 @@ namespace PelmeVan
 
                             if (nItem.Name == "StartDateTime")
                             {
-                                body = nItem.Text;
-                                sDate = body;
+                                sDate = nItem.Text;
                             }
 
                             if (nItem.Name == "DueDateTime")
@@ -2557,7 +2534,7 @@ namespace PelmeVan
                             { string priority = nItem.Text; }
 
                             if (nItem.Name == "Body")
-                            { string cdr = nItem.Text; }
+                            { body = nItem.Text; }
                         }
 
                         MapiTask mapiTask = new MapiTask();
@@ -2566,6 +2543,7 @@ namespace PelmeVan
                             try
                             {
                                 mapiTask.Subject = subject;
+                                mapiTask.Body = body;
                                 try
                                 {
                                     if (sDate != "")
@@ -2765,8 +2743,8 @@ namespace PelmeVan
                     string dxlData = this.dxlExporter.Export(clonedDoc);
                     dxlData = dxlData.Replace("a699750174df905185257a88006e3c80/$3test.ntf/LiveLink_SampleUser/LiveLink_SampleUser/LiveLink_SampleUser/LiveLink_Sampl", "");
                     string[] arrLine = dxlData.Split(new char[] { '\n' });
-                    DxlReader.DxlParser parser = new DxlReader.DxlParser();
-                    dxlfiledataobject dxlobj = parser.Parse(arrLine);
+                    DXLConverter parser = new DXLConverter();
+                    dxlfiledataobject dxlobj = parser.dxltoobjectconverter(arrLine);
                     try
                     {
                         // The scratch document is removed right after export, so that nothing is

@@ -329,14 +329,14 @@ public partial class SaveData : Form
                             // Each field is taken from a fixed Notes item. The body comes from
                             // "Owner" and the location from "LastModified". The results of the
                             // "Subject", "AuthorName" and "ReplyRequiredBy" calls are not stored.
-                            body = GetMirandaFormula(document.GetItemValue("Owner"));
-                            GetMirandaFormula(document.GetItemValue("Subject"));
-                            location = GetMirandaFormula(document.GetItemValue("LastModified"));
-                            subject = GetMirandaFormula(document.GetItemValue("PrimaryStatusFlag"));
-                            calendarStart_Value = GetMirandaFormula(document.GetItemValue("TaskStartDate"));
-                            calendarEnd_Value = GetMirandaFormula(document.GetItemValue("TaskDueDt"));
-                            GetMirandaFormula(document.GetItemValue("AuthorName"));
-                            GetMirandaFormula(document.GetItemValue("ReplyRequiredBy"));
+                            body = replaceNull(document.GetItemValue("Owner"));
+                            replaceNull(document.GetItemValue("Subject"));
+                            location = replaceNull(document.GetItemValue("LastModified"));
+                            subject = replaceNull(document.GetItemValue("PrimaryStatusFlag"));
+                            calendarStart_Value = replaceNull(document.GetItemValue("TaskStartDate"));
+                            calendarEnd_Value = replaceNull(document.GetItemValue("TaskDueDt"));
+                            replaceNull(document.GetItemValue("AuthorName"));
+                            replaceNull(document.GetItemValue("ReplyRequiredBy"));
 
                             if (BiPjFedq2O == "mbox")
                             {

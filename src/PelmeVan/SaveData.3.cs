@@ -128,18 +128,18 @@ namespace PelmeVan
                     // The progress bar's Maximum must be set before the loop, because Value is
                     // later set to rowCount, which never exceeds totalcountitems. Setting Value
                     // above Maximum would throw.
-                    if (this.progressBar1.InvokeRequired)
+                    if (this.OTmdYqhfdj.InvokeRequired)
                     {
                         // Invoke is synchronous, so the worker thread waits until the UI thread
                         // has applied Maximum before any Value is set.
-                        this.progressBar1.Invoke(methodInvoker1 ?? (methodInvoker1 = new MethodInvoker(() =>
+                        this.OTmdYqhfdj.Invoke(methodInvoker1 ?? (methodInvoker1 = new MethodInvoker(() =>
                         {
-                            this.progressBar1.Maximum = totalcountitems;
+                            this.OTmdYqhfdj.Maximum = totalcountitems;
                         })));
                     }
                     else
                     {
-                        this.progressBar1.Maximum = totalcountitems;
+                        this.OTmdYqhfdj.Maximum = totalcountitems;
                     }
                     MethodInvoker progressInvoker = null;
 
@@ -444,9 +444,9 @@ namespace PelmeVan
 
 
 
-                                    // The contact is added to the open contactsFolder. Saving or
+                                    // The contact is added to the open AqTjR9IcVb. Saving or
                                     // closing that store happens outside this method.
-                                    contactsFolder.AddMapiMessageItem(mc);
+                                    AqTjR9IcVb.AddMapiMessageItem(mc);
                                 }
                                 else if (exportFormat == "VCF")
                                 {
@@ -742,14 +742,14 @@ namespace PelmeVan
                             // shows the current row.
                             this.treeView1.Invoke(progressInvoker ?? (progressInvoker = new MethodInvoker(() =>
                             {
-                                this.label4.Text = "正在迁移名片: " + rowCount.ToString();
-                                this.progressBar1.Value = rowCount;
+                                this.s5FdL2JSKN.Text = "正在迁移名片: " + rowCount.ToString();
+                                this.OTmdYqhfdj.Value = rowCount;
                             })));
                         }
                         else
                         {
-                            this.label4.Text = "正在迁移名片: " + rowCount.ToString();
-                            this.progressBar1.Value = rowCount;
+                            this.s5FdL2JSKN.Text = "正在迁移名片: " + rowCount.ToString();
+                            this.OTmdYqhfdj.Value = rowCount;
                         }
                         // The increment comes after the progress update, so the label and bar show
                         // the row that was just processed.

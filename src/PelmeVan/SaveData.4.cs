@@ -21,7 +21,7 @@ namespace PelmeVan
     using System.Security.Cryptography;
     using System.ComponentModel.Design;
     using System.Security.Authentication;
-    using Aspose.Email.Clients.Smtp;
+    using LumiSoft.Net.Mime;
 
 
 
@@ -33,21 +33,21 @@ namespace PelmeVan
             String returnStr = "";
             try
             {
-                if (hqDjmUfL0G != null && database!=null)
+                if (dxlExporter != null && database!=null)
 
                 {
                     // The Body item is copied onto a scratch document, so only that item is
                     // exported and the source document is left untouched.
                     NotesDocument tempDoc = database.CreateDocument();
                     tempDoc.CopyItem(doc.GetFirstItem("Body"), "Body");
-                    String dxl = hqDjmUfL0G.Export(tempDoc);
+                    String dxl = dxlExporter.Export(tempDoc);
                     // The U+2028 line separator entity is stripped before the DXL text is split
                     // into lines on '\n'.
                     dxl = dxl.Replace("&#x2028;", "");
                     String[] lines = dxl.Split('\n');
 
-                    SpecMailer smeil = new SpecMailer();
-                    dxlfiledataobject dataobj =  smeil.ReadEmailWithEntities(lines);
+                    DXLConverter smeil = new DXLConverter();
+                    dxlfiledataobject dataobj =  smeil.dxltoobjectconverter(lines);
 
                     try
                     {
@@ -136,9 +136,9 @@ namespace PelmeVan
                     NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
                     // The progress bar must be changed on its UI thread. This method may run on a
                     // worker thread, so the update is marshalled through Invoke when needed.
-                    if (zWIddbD1wn.InvokeRequired)
+                    if (treeView1.InvokeRequired)
                     {
-                        zWIddbD1wn.Invoke((MethodInvoker)delegate
+                        treeView1.Invoke((MethodInvoker)delegate
                         {
                             // The bar's maximum is never below 100. For example, a view of 40
                             // entries gives Maximum 100, and the bar stops at 40.
@@ -190,8 +190,9 @@ namespace PelmeVan
                     }
 
                     // One mbox writer is shared by the whole view, so every message goes into a
-                    // single ViewName.mbox file. It is disposed after the loop.
-                    if (BiPjFedq2O == ".mbox")
+                    // single ViewName.mbox file under prePath (PST mode passes none). It is disposed
+                    // after the loop.
+                    if (BiPjFedq2O == ".mbox" && prePath != "")
                     {
                         string outputPath = prePath + "\\" + ViewName + ".mbox";
                         mbsw = new MboxrdStorageWriter(outputPath, true);
@@ -233,10 +234,11 @@ namespace PelmeVan
                                         NotesMIMEEntity entmime = emailItem.GetMIMEEntity();
                                         if (entmime != null)
                                         {
-                                            // For multipart/mixed, the text of every html part is
-                                            // joined into the HTML body and every plain part into
-                                            // the text body, at any depth the walk reaches.
-                                            if (entmime.ContentType.ToLower().ToString() == "multipart/mixed")
+                                            // For a multipart body (Notes gives the bare type), the
+                                            // text of every html part is joined into the HTML body
+                                            // and every plain part into the text body, at any depth
+                                            // the walk reaches; base64 parts are decoded first.
+                                            if (entmime.ContentType.ToLower().ToString() == "multipart")
                                             {
                                                 NotesMIMEEntity childEntity = null;
                                                 NotesMIMEEntity nextChild = null;
@@ -268,7 +270,7 @@ namespace PelmeVan
                                                     {
                                                         if (childEntity.ContentSubType.ToLower().ToString() == "html")
                                                         {
-                                                            strcontentType = childEntity.ContentAsText;
+                                                            strcontentType = childEntity.Encoding.ToString() == "base64" ? DecodeFrom64(childEntity.ContentAsText) : childEntity.ContentAsText;
                                                             strcontentType = strcontentType.Replace("\n", "\r\n");
                                                             strcontentType = strcontentType.Replace("\r\n" + Environment.NewLine, "");
                                                             emailBody1 += strcontentType;
@@ -276,7 +278,7 @@ namespace PelmeVan
                                                         }
                                                         else if (childEntity.ContentSubType.ToLower().ToString() == "plain")
                                                         {
-                                                            bodyParts += childEntity.ContentAsText;
+                                                            bodyParts += childEntity.Encoding.ToString() == "base64" ? DecodeFrom64(childEntity.ContentAsText) : childEntity.ContentAsText;
                                                         }
                                                     }
 
@@ -411,10 +413,10 @@ namespace PelmeVan
                             NotesViewEntry viewEntrys = notesViewCollection.GetNthEntry(rowCount);
 
                             String subject = "";
-                            String RecvDate = "";
-                            String senderDate = "";
+                            String blindCopyTo = "";
+                            String copyTo = "";
                             String senderEmailAddress = "";
-                            String senderDisplayEmailAddress = "";
+                            String sendTo = "";
                             String receivemlItem = "";
                             object obj=null;
                             if (viewEntrys != null)
@@ -423,12 +425,12 @@ namespace PelmeVan
                                 try
                                 {
                                     NotesDocument notesDoc = viewEntrys.Document;
-                                    subject = ItemValueToString((object)notesDoc.GetItemValue("Subject"));
-                                    senderDisplayEmailAddress = ItemValueToString((object)notesDoc.GetItemValue("DisplayFrom"));
-                                    senderDate = ItemValueToString((object)notesDoc.GetItemValue("Date"));
-                                    RecvDate = ItemValueToString((object)notesDoc.GetItemValue("$Published"));
-                                    senderEmailAddress = ItemValueToString((object)notesDoc.GetItemValue("From"));
-                                    receivemlItem = ItemValueToString((object)notesDoc.GetItemValue("ReceivedItemsOutlook"));
+                                    subject = replaceNull((object)notesDoc.GetItemValue("Subject"));
+                                    sendTo = replaceNull((object)notesDoc.GetItemValue("SendTo"));
+                                    copyTo = replaceNull((object)notesDoc.GetItemValue("CopyTo"));
+                                    blindCopyTo = replaceNull((object)notesDoc.GetItemValue("BlindCopyTo"));
+                                    senderEmailAddress = replaceNull((object)notesDoc.GetItemValue("From"));
+                                    receivemlItem = replaceNull((object)notesDoc.GetItemValue("DeliveredDate"));
                                     // The received-header text is kept as an object and passed
                                     // through unchanged to saveaspose.
                                     obj = notesDoc.GetReceivedItemText();
@@ -452,11 +454,11 @@ namespace PelmeVan
                                     catch
                                     {
                                     }
-                                    // ReceivedItemsOutlook is used first and MAILFROM is the
+                                    // DeliveredDate is used first and PostedDate is the
                                     // fallback. This value is also what the date filter parses.
                                     if (receivemlItem == "" || receivemlItem == null)
                                     {
-                                        receivemlItem = ItemValueToString((object)notesDoc.GetItemValue("MAILFROM"));
+                                        receivemlItem = replaceNull((object)notesDoc.GetItemValue("PostedDate"));
                                     }
 
                                     filepath = "";
@@ -471,7 +473,7 @@ namespace PelmeVan
                                         foreach (NotesItem item in items)
                                         {
                                            
-                                            if (item.Name.Equals("$File"))
+                                            if (item.Name.Equals("$FILE"))
                                             {
                                                
                                                 object[] AttachInfo = (object[])item.Values;
@@ -547,13 +549,13 @@ namespace PelmeVan
 
                             // If the received date cannot be parsed, the catch leaves
                             // filtersOutEmail false, so the message is kept and not dropped.
-                            if (gFad1LAOAt.Checked)
+                            if (checkedListBox1.Checked)
                             {
                                 try
                                 {
 
                                     DateTime tempReceiveDate = DateTime.Parse(receivemlItem);
-                                    if (CheckDateRange(tempReceiveDate, Nd9dPuxAAj.Value, BiCdKKN14y.Value))
+                                    if (isWithinRange(tempReceiveDate, dateTimePicker1.Value, dateTimePicker2.Value))
                                     {
 
                                         filtersOutEmail = false;
@@ -581,7 +583,7 @@ namespace PelmeVan
                                         // which is overwritten on each row.
                                         string outfilepath = tempPath + @"\LotusMail.eml";
 
-                                        saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, senderDisplayEmailAddress, senderDate, RecvDate, receivemlItem, subject, obj);
+                                        saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
 
                                         AddMail(outfilepath);
 
@@ -600,7 +602,7 @@ namespace PelmeVan
                                     {
                                         outfilepath = prePath + @"\" + subject1.Substring(0, 50) + rowCount + ".eml";
                                     }
-                                        saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, senderDisplayEmailAddress, senderDate, RecvDate, receivemlItem, subject, obj);
+                                        saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
                                         
                                     }
                                     else if (BiPjFedq2O == ".msg" || BiPjFedq2O == ".html" || BiPjFedq2O == ".eml" || BiPjFedq2O == ".pdf")
@@ -609,7 +611,7 @@ namespace PelmeVan
                                         // loaded back, so every target format starts from the same
                                         // MIME content.
                                         string tempfile = tempPath + @"\LotusMail.eml";
-                                    saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, senderDisplayEmailAddress, senderDate, RecvDate, receivemlItem, subject, obj);
+                                    saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
                                     string subject1 = subject;
                                         subject1 = RemoveSpecialCharacters(subject1);
                                     string outfilepath = prePath + @"\" + subject1 + rowCount + BiPjFedq2O;
@@ -701,7 +703,7 @@ namespace PelmeVan
                                                             if (entityTemp.Data != null)
                                                             {
                                                                 byte[] abData = entityTemp.Data;
-                                                                msg.SetBodyContent(GetByteToString(abData), BodyContentType.PlainText);
+                                                                msg.SetBodyContent(BytesToString(abData), BodyContentType.PlainText);
                                                             }
                                                         }
 
@@ -751,7 +753,7 @@ namespace PelmeVan
                                             {
                                                 tempfile = tempPath + @"\" + subject1.Substring(0, 50) + rowCount + ".eml";
                                             }
-                                            saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, senderDisplayEmailAddress, senderDate, RecvDate, receivemlItem, subject, obj);
+                                            saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
 
 
                                         MailMessage tempmessage = MailMessage.Load(tempfile);
@@ -769,9 +771,9 @@ namespace PelmeVan
 
                             // Status text and progress value are updated after every row, whether
                             // or not it was filtered out, so the bar always advances to rowCount.
-                            if (zWIddbD1wn.InvokeRequired)
+                            if (treeView1.InvokeRequired)
                             {
-                                zWIddbD1wn.Invoke((MethodInvoker)delegate
+                                treeView1.Invoke((MethodInvoker)delegate
                                 {
                                     s5FdL2JSKN.Text = "Converting Email " + rowCount.ToString() + "  -> " + subject;
                                     OTmdYqhfdj.Value = rowCount;

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Timers;
 using System.Runtime.CompilerServices;
+using LumiSoft.Net.Mime;
 
 namespace PelmeVan
 {		
@@ -304,9 +305,9 @@ namespace PelmeVan
 				   FolderPath = FolderPath.Replace("\\(驿站)","");
 				   FolderPath = FolderPath.Replace("\\(已删除邮件的垃圾箱)","");
 				}
-				// Splits on the platform separator, e.g. "收件箱\(驿站)\项目" becomes "收件箱\项目" and then
-				// the segments "收件箱" and "项目".
-				string[] MyFolderPath = FolderPath.Split(Path.DirectorySeparatorChar);//得到各个文件夹start
+				// Splits on '\', skipping empty segments, e.g. "收件箱\(驿站)\项目" becomes "收件箱\项目" and
+				// then the segments "收件箱" and "项目".
+				string[] MyFolderPath = FolderPath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);//得到各个文件夹start
 				Aspose.Email.Storage.Pst.FolderInfo m_folder = XRoj81kqA8.RootFolder;
 				foreach (string PathItem in MyFolderPath)//遍历各个文件夹名
 				{
@@ -346,7 +347,7 @@ namespace PelmeVan
 		public void CreatePST(string Path, string PSTStoreName)
 		{
 			// Both branches give the same value, so the passed PSTStoreName is never used.
-			if(FtLdtWNjT6.Checked)
+			if(checkBox1.Checked)
 			{
 				PSTStoreName = D1ojbcS82h;
 			}else{
@@ -402,7 +403,7 @@ namespace PelmeVan
 			    folderPath = folderPath.Replace("\\(驿站)","");
 			    folderPath = folderPath.Replace("\\(已删除邮件的垃圾箱)","");
 			}
-			string[] MyFolderPath = folderPath.Split(Path.DirectorySeparatorChar);//得到各个文件夹start
+			string[] MyFolderPath = folderPath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);//得到各个文件夹start
 			if(FolderType == "outbox" || FolderType == "发件箱")
 			{
 				FolderType = "SentItems";
@@ -486,7 +487,7 @@ namespace PelmeVan
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string ProduceEML(string FilePath, string Reserved, string Body, string Format, List<AttachmentList> AttachPath, string From, string To, string Cc, string Bcc, string sendate, string Subject, object MessageID)
+		private string saveaspose(string FilePath, string Reserved, string Body, string Format, List<AttachmentList> AttachPath, string From, string To, string Cc, string Bcc, string sendate, string Subject, object MessageID)
 		{
 			string displayname = "";
 			
@@ -520,7 +521,7 @@ namespace PelmeVan
 									if(toAddL > 1){
 										tmpname = toAddr[0];
 										tmpaddr = toAddr[1];
-										tmpnameaddr = tmpaddr.Replace(">","\0");
+										tmpnameaddr = tmpaddr.Replace(">","");
 										tmpaddr = tmpnameaddr;
 									}
 									if(tmpname == tmpaddr)
@@ -559,7 +560,7 @@ namespace PelmeVan
 									{
 										tmpFromC = FromC[0];
 										tmpFromD = FromC[1];
-										string tmpnameaddr = tmpFromD.Replace(">","\0");
+										string tmpnameaddr = tmpFromD.Replace(">","");
 										tmpFromD = tmpnameaddr;
 									}
 									if(tmpFromC == tmpFromD)
@@ -599,7 +600,7 @@ namespace PelmeVan
 									{
 										tmpccAddrC = ccAddr[0];
 										tmpccAddrD = ccAddr[1];
-										string tmpccAddrs = tmpccAddrD.Replace(">","\0");
+										string tmpccAddrs = tmpccAddrD.Replace(">","");
 										tmpccAddrD = tmpccAddrs;
 									}
 									if(tmpccAddrC == tmpccAddrD)
@@ -640,7 +641,7 @@ namespace PelmeVan
 									{
 										tmpbccAddrC = bccAddr[0];
 										tmpbccAddrD = bccAddr[1];
-										string tmpbccA = tmpbccAddrD.Replace(">","\0");
+										string tmpbccA = tmpbccAddrD.Replace(">","");
 										tmpbccAddrD = tmpbccA;
 									}
 									if(tmpbccAddrC == tmpbccAddrD)
@@ -708,13 +709,13 @@ namespace PelmeVan
 					MimeEntity content = me.ChildEntities.Add();
 					
 					// For any other Format the body part is added with no content.
-					if(Format == "GB2312_TEXT")
+					if(Format == ".eml")
 					{
 						content.ContentType=MediaType_enum.Text_plain;
 						content.ContentTransferEncoding=ContentTransferEncoding_enum.QuotedPrintable;
 						content.ContentDisposition=ContentDisposition_enum.Inline;
 						content.DataText = Body;
-					}else if(Format == "HTML")
+					}else if(Format == ".html")
 					{
 						content.ContentType=MediaType_enum.Text_html;
 						content.ContentTransferEncoding=ContentTransferEncoding_enum.QuotedPrintable;

@@ -8,7 +8,6 @@ using Microsoft.Exchange.WebServices.Data;
 using System.Text.RegularExpressions;
 using MRG.Controls.UI;
 using Aspose.Email;
-using Aspose.Email.Outlook;
 using Aspose;
 using Aspose.Email.Mapi;
 using System.Linq;
@@ -96,6 +95,23 @@ namespace PelmeVan
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private string getValidPathName(string path)
+        {
+            // Characters a file name may not hold are dropped; the '\' separators are kept.
+            foreach (char c in Path.GetInvalidFileNameChars())
+                if (c != '\\') path = path.Replace(c.ToString(), "");
+            return path;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string decodequotedprintable(string text)
+        {
+            // Soft line breaks are joined, then each run of =XX escapes is decoded as UTF-8 bytes.
+            text = Regex.Replace(text, "=\r?\n", "");
+            return Regex.Replace(text, "(=[0-9A-Fa-f]{2})+", m => Encoding.UTF8.GetString(m.Value.Split('=').Skip(1).Select(h => Convert.ToByte(h, 16)).ToArray()));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DecodeFrom64(string encodedData)
         {
             // Convert.FromBase64String throws FormatException on input that is not valid Base64.
@@ -104,7 +120,7 @@ namespace PelmeVan
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GetFormatedAddress(object aAddressCol)
+        private static string replaceNull(object aAddressCol)
         {
             if (aAddressCol == null)
                 return "";
@@ -144,7 +160,7 @@ namespace PelmeVan
 
             if (result == DialogResult.OK)
             {
-                JSujotZIl8 = fbd.SelectedPath;
+                destPath = fbd.SelectedPath;
 
                 // DateTime.Now.ToString() follows the current culture, so the folder name depends
                 // on it. For example, "4:07:09 PM" becomes "40709-".
@@ -154,23 +170,23 @@ namespace PelmeVan
                 dt = dt.Replace(" ", "");
                 dt = dt.Replace("PM", "-");
                 dt = dt.Replace("AM", "-");
-                JSujotZIl8 = JSujotZIl8 + "\\" + dt + "\\";
-                Directory.CreateDirectory(JSujotZIl8);
-                kv2jQ34uty.Text = JSujotZIl8;
+                destPath = destPath + "\\" + dt + "\\";
+                Directory.CreateDirectory(destPath);
+                textBox1.Text = destPath;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getPSTPath(string SelectedFolder)
         {
-            if (FtLdtWNjT6.Checked)
+            if (checkBox1.Checked)
             {
                 D1ojbcS82h = DestinationStoreName;
                 D1ojbcS82h = D1ojbcS82h.Replace(".pst", "");
                 D1ojbcS82h = D1ojbcS82h.Replace(".ost", "");
                 // The part counter grows after each use, so successive calls give Part1, Part2 and
                 // so on.
-                D1ojbcS82h = D1ojbcS82h + "(Part" + qNIj5lg2wK.ToString() + ").pst";
+                D1ojbcS82h = D1ojbcS82h + "(Part" + qNIj5lg2wK.ToString() + ")";
                 qNIj5lg2wK++;
             }
             else
@@ -178,7 +194,7 @@ namespace PelmeVan
                 D1ojbcS82h = DestinationStoreName;
             }
 
-            var path = JSujotZIl8 + "\\" + D1ojbcS82h + ".pst";
+            var path = destPath + "\\" + D1ojbcS82h + ".pst";
 
             // An existing file gets a timestamp suffix instead of being overwritten. AM/PM is not
             // stripped here.
@@ -192,17 +208,17 @@ namespace PelmeVan
                 dt = dt.Replace(":", "");
                 dt = dt.Replace(" ", "");
 
-                path = JSujotZIl8 + "\\" + D1ojbcS82h + dt + ".pst";
+                path = destPath + "\\" + D1ojbcS82h + dt + ".pst";
             }
 
-            RUXjEIfqj0 = path;
+            DestinationFilePath = path;
             return path;
         }
 
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
 
             var ds = MessageBox.Show("Are you sure exit?", @pd.pd_title, MessageBoxButtons.YesNo);

@@ -12,9 +12,9 @@ namespace PelmeVan
         private void BeginOptionsUpdate()
 
         {
-            // Each call here must be paired with EndOptionsUpdate, or zWIddbD1wn stays in its
+            // Each call here must be paired with EndOptionsUpdate, or treeView1 stays in its
             // suspended-update state.
-            this.zWIddbD1wn.BeginUpdate();
+            this.treeView1.BeginUpdate();
         }
 
 
@@ -23,13 +23,13 @@ namespace PelmeVan
         private void EndOptionsUpdate()
 
         {
-            this.zWIddbD1wn.EndUpdate();
+            this.treeView1.EndUpdate();
         }
 
 
         /// <summary>
         /// This re-enables the same five controls that DisableControls turns off, resets the
-        /// progress value and labels, and then opens JSujotZIl8 with the shell. It blocks on the
+        /// progress value and labels, and then opens destPath with the shell. It blocks on the
         /// message box before it starts the process.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -37,38 +37,38 @@ namespace PelmeVan
         private void ResetAfterSave()
 
         {
-            this.oOydgB4TXe.Enabled = true;
+            this.btnBrowser.Enabled = true;
 
-            this.zWIddbD1wn.Enabled = true;
+            this.treeView1.Enabled = true;
 
-            this.gG7jJijvIF.Enabled = true;
+            this.groupBox1.Enabled = true;
 
-            this.TBadXNqLH4.Enabled = true;
+            this.groupBox3.Enabled = true;
 
-            this.bwZdC4Xdd0.Enabled = true;
+            this.groupBox4.Enabled = true;
 
             this.OTmdYqhfdj.Value = 0;
 
-            this.cKKdjNpkta.Text = "";
+            this.linkLabel2.Text = "";
 
-            this.bLedhngx9l.Visible = false;
+            this.panel1.Visible = false;
 
-            this.es3dF4rFvD.Active = false;
+            this.loadingCircle2.Active = false;
 
-            this.oOydgB4TXe.Text = "TMsA=LB8";
+            this.btnBrowser.Text = "TMsA=LB8";
 
             this.s5FdL2JSKN.Text = "TMD4=IP8";
 
             MessageBox.Show("TMD4=IP8", this.pd.pd_title);
 
-            // Process.Start throws if JSujotZIl8 is null, empty or cannot be opened.
-            Process.Start(this.JSujotZIl8);
+            // Process.Start throws if destPath is null, empty or cannot be opened.
+            Process.Start(this.destPath);
         }
 
 
         /// <summary>
         /// This holds the state shared between starting a save and the later progress callbacks:
-        /// the owning form and the integer parsed from e5Xd3d9ESu.
+        /// the owning form and the integer parsed from comboBox1.
         /// </summary>
         private sealed class SaveStartScope
         {
@@ -82,24 +82,24 @@ namespace PelmeVan
             public void DisableControls()
 
             {
-                this.form.oOydgB4TXe.Enabled = false;
+                this.form.btnBrowser.Enabled = false;
 
-                this.form.zWIddbD1wn.Enabled = false;
+                this.form.treeView1.Enabled = false;
 
-                this.form.gG7jJijvIF.Enabled = false;
+                this.form.groupBox1.Enabled = false;
 
-                this.form.TBadXNqLH4.Enabled = false;
+                this.form.groupBox3.Enabled = false;
 
-                this.form.bwZdC4Xdd0.Enabled = false;
+                this.form.groupBox4.Enabled = false;
 
                 // Convert.ToInt32 throws on empty or non-numeric text, and on values outside the
                 // Int32 range. The controls above are already disabled when that happens, so
                 // whoever catches it must re-enable them.
-                this.textFileSize1 = Convert.ToInt32(this.form.e5Xd3d9ESu.Text);
+                this.textFileSize1 = Convert.ToInt32(this.form.comboBox1.Text);
 
-                this.form.bLedhngx9l.Visible = true;
+                this.form.panel1.Visible = true;
 
-                this.form.es3dF4rFvD.Active = true;
+                this.form.loadingCircle2.Active = true;
             }
         }
 
@@ -124,7 +124,7 @@ namespace PelmeVan
             public void ShowFolder()
 
             {
-                this.startScope.form.cKKdjNpkta.Text = "TMsBfoMrYDQ" + this.fol.folderpath;
+                this.startScope.form.linkLabel2.Text = "TMsBfoMrYDQ" + this.fol.folderpath;
 
                 // Null or empty paths are skipped, because Replace would throw on null and has
                 // nothing to strip from an empty string.
@@ -158,23 +158,23 @@ namespace PelmeVan
             public void RestoreControls()
 
             {
-                this.form.oOydgB4TXe.Enabled = true;
+                this.form.btnBrowser.Enabled = true;
 
-                this.form.zWIddbD1wn.Enabled = true;
+                this.form.treeView1.Enabled = true;
 
-                this.form.gG7jJijvIF.Enabled = true;
+                this.form.groupBox1.Enabled = true;
 
-                this.form.TBadXNqLH4.Enabled = true;
+                this.form.groupBox3.Enabled = true;
 
-                this.form.bwZdC4Xdd0.Enabled = true;
+                this.form.groupBox4.Enabled = true;
 
                 this.form.OTmdYqhfdj.Value = 0;
 
-                this.form.cKKdjNpkta.Text = "";
+                this.form.linkLabel2.Text = "";
 
-                this.form.bLedhngx9l.Visible = false;
+                this.form.panel1.Visible = false;
 
-                this.form.es3dF4rFvD.Active = false;
+                this.form.loadingCircle2.Active = false;
 
                 this.form.s5FdL2JSKN.Text = "TMzeZhFEA2" + this.ex.Message;
             }

@@ -28,10 +28,10 @@ namespace PelmeVan
             groupBox4 = new GroupBox();
             button2 = new Button();
             linkSelectPST = new LinkLabel();
-            button1 = new Button();
+            btnBrowser = new Button();
             button3 = new Button();
-            progressBar1 = new ProgressBar();
-            label2 = new Label();
+            OTmdYqhfdj = new ProgressBar();
+            s5FdL2JSKN = new Label();
             folderBrowserDialog1 = new FolderBrowserDialog();
             linkLabel2 = new LinkLabel();
             treeView1 = new TreeView();
@@ -92,7 +92,6 @@ namespace PelmeVan
             groupBox1.TabIndex = 7;
             groupBox1.TabStop = false;
             groupBox1.Visible = false;
-            groupBox1.Enter += new EventHandler(groupBox1_Enter);
             // 
             // radioButton8
             // 
@@ -104,7 +103,6 @@ namespace PelmeVan
             radioButton8.TabStop = true;
             radioButton8.Text = "radioButton8";
             radioButton8.UseVisualStyleBackColor = true;
-            radioButton8.CheckedChanged += new EventHandler(radioButton8_CheckedChanged);
             // 
             // radioButton7
             // 
@@ -116,7 +114,6 @@ namespace PelmeVan
             radioButton7.TabStop = true;
             radioButton7.Text = "radioButton7";
             radioButton7.UseVisualStyleBackColor = true;
-            radioButton7.CheckedChanged += new EventHandler(radioButton7_CheckedChanged);
             // 
             // radioButton6
             // 
@@ -128,7 +125,6 @@ namespace PelmeVan
             radioButton6.TabStop = true;
             radioButton6.Text = "radioButton6";
             radioButton6.UseVisualStyleBackColor = true;
-            radioButton6.CheckedChanged += new EventHandler(radioButton6_CheckedChanged);
             // 
             // radioButton5
             // 
@@ -140,7 +136,6 @@ namespace PelmeVan
             radioButton5.TabStop = true;
             radioButton5.Text = "radioButton5";
             radioButton5.UseVisualStyleBackColor = true;
-            radioButton5.CheckedChanged += new EventHandler(radioButton5_CheckedChanged);
             // 
             // radioButton4
             // 
@@ -152,7 +147,6 @@ namespace PelmeVan
             radioButton4.TabStop = true;
             radioButton4.Text = "radioButton4";
             radioButton4.UseVisualStyleBackColor = true;
-            radioButton4.CheckedChanged += new EventHandler(radioButton4_CheckedChanged);
             // 
             // radioButton3
             // 
@@ -164,7 +158,6 @@ namespace PelmeVan
             radioButton3.TabStop = true;
             radioButton3.Text = "radioButton3";
             radioButton3.UseVisualStyleBackColor = true;
-            radioButton3.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
             // 
             // radioButton2
             // 
@@ -176,7 +169,6 @@ namespace PelmeVan
             radioButton2.TabStop = true;
             radioButton2.Text = "radioButton2";
             radioButton2.UseVisualStyleBackColor = true;
-            radioButton2.CheckedChanged += new EventHandler(radioButton2_CheckedChanged);
             // 
             // radioButton1
             // 
@@ -188,7 +180,6 @@ namespace PelmeVan
             radioButton1.TabStop = true;
             radioButton1.Text = "radioButton1";
             radioButton1.UseVisualStyleBackColor = true;
-            radioButton1.CheckedChanged += new EventHandler(radioButton1_CheckedChanged);
             // 
             // radioLocal
             // 
@@ -201,7 +192,6 @@ namespace PelmeVan
             radioLocal.TabStop = true;
             radioLocal.Text = "radioButton1";
             radioLocal.UseVisualStyleBackColor = true;
-            radioLocal.CheckedChanged += new EventHandler(radioLocal_CheckedChanged);
             // 
             // groupBox4
             // 
@@ -236,13 +226,13 @@ namespace PelmeVan
             // 
             // button1
             // 
-            button1.Location = new Point(267, 492);
-            button1.Name = "button1";
-            button1.Size = new Size(120, 32);
-            button1.TabIndex = 14;
-            button1.Text = "Start";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += new EventHandler(button1_Click);
+            btnBrowser.Location = new Point(267, 492);
+            btnBrowser.Name = "button1";
+            btnBrowser.Size = new Size(120, 32);
+            btnBrowser.TabIndex = 14;
+            btnBrowser.Text = "Start Conversion!";
+            btnBrowser.UseVisualStyleBackColor = true;
+            btnBrowser.Click += new EventHandler(OpenForm);
             // 
             // button3
             // 
@@ -256,19 +246,18 @@ namespace PelmeVan
             // 
             // progressBar1
             // 
-            progressBar1.Location = new Point(211, 473);
-            progressBar1.Name = "progressBar1";
-            progressBar1.Size = new Size(484, 12);
-            progressBar1.TabIndex = 17;
+            OTmdYqhfdj.Location = new Point(211, 473);
+            OTmdYqhfdj.Name = "progressBar1";
+            OTmdYqhfdj.Size = new Size(484, 12);
+            OTmdYqhfdj.TabIndex = 17;
             // 
             // label2
             // 
-            label2.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            label2.Location = new Point(7, 58);
-            label2.Name = "label2";
-            label2.Size = new Size(470, 29);
-            label2.TabIndex = 18;
-            label2.Click += new EventHandler(label2_Click);
+            s5FdL2JSKN.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            s5FdL2JSKN.Location = new Point(7, 58);
+            s5FdL2JSKN.Name = "label2";
+            s5FdL2JSKN.Size = new Size(470, 29);
+            s5FdL2JSKN.TabIndex = 18;
             // 
             // linkLabel2
             // 
@@ -292,23 +281,12 @@ namespace PelmeVan
             treeView1.SelectedImageIndex = 0;
             treeView1.Size = new Size(198, 527);
             treeView1.TabIndex = 20;
-            treeView1.AfterCheck += new TreeViewEventHandler(treeView1_AfterCheck);
+            treeView1.AfterCheck += new TreeViewEventHandler(p_Import_AfterCheck);
             // 
             // imageList1
             // 
             imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             imageList1.TransparentColor = Color.Transparent;
-            imageList1.Images.SetKeyName(0, "TorveNia");
-            imageList1.Images.SetKeyName(1, "mail.ico");
-            imageList1.Images.SetKeyName(2, "appointment.png");
-            imageList1.Images.SetKeyName(3, "folder.png");
-            imageList1.Images.SetKeyName(4, "stikeynote.png");
-            imageList1.Images.SetKeyName(5, "bijectivecontacts.ico");
-            imageList1.Images.SetKeyName(6, "png-task-8.png");
-            imageList1.Images.SetKeyName(7, "task.png");
-            imageList1.Images.SetKeyName(8, "User-Journal-3D-Edit-icon.png");
-            imageList1.Images.SetKeyName(9, "User-Journal-3D-Delete-icon.png");
-            imageList1.Images.SetKeyName(10, "User-Journal-3D-Select-icon.png");
             // 
             // statusStrip1
             // 
@@ -347,7 +325,6 @@ namespace PelmeVan
             checkBox1.TabIndex = 24;
             checkBox1.Text = "Items on";
             checkBox1.UseVisualStyleBackColor = true;
-            checkBox1.CheckedChanged += new EventHandler(checkBox1_CheckedChanged);
             // 
             // label1
             // 
@@ -379,7 +356,6 @@ namespace PelmeVan
             comboBox1.Name = "comboBox1";
             comboBox1.Size = new Size(60, 21);
             comboBox1.TabIndex = 28;
-            comboBox1.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
             // 
             // label3
             // 
@@ -445,12 +421,11 @@ namespace PelmeVan
             dateTimePicker1.Name = "dateTimePicker1";
             dateTimePicker1.Size = new Size(183, 20);
             dateTimePicker1.TabIndex = 0;
-            dateTimePicker1.ValueChanged += new EventHandler(dateTimePicker1_ValueChanged);
             // 
             // groupBox6
             // 
             groupBox6.Controls.Add(linkLabel2);
-            groupBox6.Controls.Add(label2);
+            groupBox6.Controls.Add(s5FdL2JSKN);
             groupBox6.Location = new Point(212, 370);
             groupBox6.Name = "groupBox6";
             groupBox6.Size = new Size(484, 96);
@@ -526,8 +501,6 @@ namespace PelmeVan
             olvMessageList.UseSubItemCheckBoxes = true;
             olvMessageList.View = View.Details;
             olvMessageList.VirtualMode = true;
-            olvMessageList.ItemChecked += new ItemCheckedEventHandler(olvMessageList_ItemChecked);
-            olvMessageList.SelectedIndexChanged += new EventHandler(olvMessageList_SelectedIndexChanged);
             // 
             // olvColumn7
             // 
@@ -561,9 +534,9 @@ namespace PelmeVan
             Controls.Add(PN_Explorer);
             Controls.Add(statusStrip1);
             Controls.Add(treeView1);
-            Controls.Add(progressBar1);
+            Controls.Add(OTmdYqhfdj);
             Controls.Add(button3);
-            Controls.Add(button1);
+            Controls.Add(btnBrowser);
             Controls.Add(linkSelectPST);
             Controls.Add(groupBox4);
             Controls.Add(groupBox1);
@@ -576,7 +549,7 @@ namespace PelmeVan
             StartPosition = FormStartPosition.CenterParent;
             Text = "TorveNia NSF Converter";
             Load += new EventHandler(SaveData_Load);
-            FormClosing += new FormClosingEventHandler(SaveData_FormClosing);
+            FormClosing += new FormClosingEventHandler(Form2_FormClosing);
             groupBox1.ResumeLayout(false);
             groupBox1.PerformLayout();
             groupBox4.ResumeLayout(false);

@@ -4,7 +4,6 @@ using Domino;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Win32;
 using Paravit;
-using torveNia.notes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,25 +15,32 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LumiSoft.Net.Mime;
 
 namespace PelmeVan
 {
     public partial class SaveData : Form
     {
         string PSTFormatMSG;
+        string BiPjFedq2O = ".mbox"; // export() writes ".mbox" into the current PST folder (AddMail)
+        string exportFormat;
+        StreamWriter streamWri;
+        bool DR8jw1dGTm;
+        int SwFj631fIF;
+        int qNIj5lg2wK = 1;
         string destPath;
         Mime mime;
-        Thread exportThread;
-        ThreadStart exportThreadStart;
-        PersonalStorage pst;
+        Thread jw1jloO92H;
+        ThreadStart BSiji0rqIx;
+        PersonalStorage XRoj81kqA8;
         PersonalStorage storage;
-        FolderInfo folderInfo;
+        FolderInfo AqTjR9IcVb;
         string pstLocation;
         int emlsize;
-        string pstoutputPath;
+        string D1ojbcS82h;
         string DestinationFilePath;
         int textFileSize;
-        int splitFileSize;
+        long splitFileSize;
         string logPath;
         StreamWriter logWriter;
         bool mouseDown = false;
@@ -46,51 +52,51 @@ namespace PelmeVan
         bool isBusy;
      
         private IContainer components;
-        private TextBox txtDestination;
+        private TextBox textBox1;
         private GroupBox groupBox1;
-        private GroupBox gbSource;
-        private LinkLabel linkLabel1;       
-        private Button btnSelect;
+        private GroupBox groupBox2;
+        private LinkLabel linkSelectAll;       
+        private Button button2;
         private Button btnBrowser;
-        private Button btndeffilelocation;
-        private ProgressBar pbMigration;
-        private Label lblStatus;
-        private FolderBrowserDialog DestinationPath;
-        private LinkLabel lblMigrationStatus;      
-        private TreeView ActualTVMailbox;
+        private Button button3;
+        private ProgressBar OTmdYqhfdj;
+        private Label s5FdL2JSKN;
+        private FolderBrowserDialog folderBrowserDialog1;
+        private LinkLabel linkLabel2;      
+        private TreeView treeView1;
         private StatusStrip statusStrip1;
-        private Panel pnlProgress;
-        private ImageList imageListNotesFolder;
-        private RadioButton rbtnGroupWise;    
-        private RadioButton rbtnLotusNotes;
-        private RadioButton rbtnOutlook;
-        private RadioButton btnEMLdata;      
-        private RadioButton rbMBOX;
-        private RadioButton rbEmlx;
+        private Panel PN_Explorer;
+        private ImageList imageList1;
+        private RadioButton radioButton1;    
+        private RadioButton radioButton2;
+        private RadioButton radioButton3;
+        private RadioButton radioButton4;      
+        private RadioButton radioButton5;
+        private RadioButton radioButton6;
        
-        private LinkLabel linklblbrDestination;       
-        private RadioButton rbtnPSTUnicode;
-        private RadioButton rbtnPSTAnsi;
-        private CheckBox chkSplit;
-        private Label lblBrowse;
-        private GroupBox gb_filter_date;
-        private Label lblSplitSize;
-        private ComboBox cmbSplitSize;
-        private GroupBox gbSelectFolders;
-        private DateTimePicker dtpFromDate;
-        private Label lblDestination;
-        private Label lblToDate;
-        private DateTimePicker dtpToDate;
-        private CheckBox chkUseDate;
-        private GroupBox gbDestinationType;
-        private RadioButton rbtnExchange;
+        private LinkLabel linkSelectPST;       
+        private RadioButton radioLocal;
+        private RadioButton radioButton7;
+        private CheckBox checkBox1;
+        private Label label1;
+        private GroupBox groupBox3;
+        private Label label3;
+        private ComboBox comboBox1;
+        private GroupBox groupBox4;
+        private DateTimePicker dateTimePicker1;
+        private Label label4;
+        private Label label5;
+        private DateTimePicker dateTimePicker2;
+        private CheckBox checkedListBox1;
+        private GroupBox groupBox6;
+        private RadioButton radioButton8;
         private Panel panel1;
-        private MRG.Controls.UI.LoadingCircle loadingCircle1;
-        private Label lblstatus;
-        private FastObjectListView olvResultBox;
-        private OLVColumn olvSyncData;
+        private MRG.Controls.UI.LoadingCircle loadingCircle2;
+        private Label label6;
+        private FastObjectListView olvMessageList;
+        private OLVColumn olvColumn7;
 
-        private OLVColumn olvSyncFolderName;
+        private OLVColumn olvColumn8;
         private bool extactData;
 
         private List<sourceFileList> sourceFileData;
@@ -237,6 +243,31 @@ namespace PelmeVan
             selectedNodes = new List<TreeNode>();
             mailPreviewList = new List<ExportDataOption>();
             InitializeComponent();
+        }
+
+        private void SaveData_Load(object sender, EventArgs e)
+        {
+            // One root node per source file with its folders beneath it, as Office365_Load builds
+            // them; LoadData exports the folders whose TreeNode is checked.
+            foreach (sourceFileList sfl in sourceFileListData)
+            {
+                TreeNode rootNode = treeView1.Nodes.Add(sfl.FilePath, sfl.FilePath);
+                foreach (FolderList fl in sfl.FolderList)
+                {
+                    fl.TreeNode = rootNode;
+                    foreach (string s in fl.folderpath.Replace(sfl.FilePath, "").Split('\\'))
+                    {
+                        if (s != "")
+                        {
+                            TreeNode[] nodes = fl.TreeNode.Nodes.Find(s, false);
+                            fl.TreeNode = nodes.Length == 0 ? fl.TreeNode.Nodes.Add(s, s) : nodes[0];
+                        }
+                    }
+                }
+                sfl.ExportMessageFolderList = sfl.FolderList;
+                rootNode.Checked = true;
+            }
+            treeView1.ExpandAll();
         }
 
         private void p_PSTP_MouseDown(object sender, MouseEventArgs e)
@@ -411,7 +442,7 @@ namespace PelmeVan
         {
             // BeginUpdate and EndUpdate bracket the recursive check changes so the tree repaints
             // once.
-            this.ActualTVMailbox.Invoke(new MethodInvoker(delegate { this.ActualTVMailbox.BeginUpdate(); }));
+            this.treeView1.Invoke(new MethodInvoker(delegate { this.treeView1.BeginUpdate(); }));
             if (e.Node.Checked == true)
             {
                 Getcheckboxvalue(e.Node, true);
@@ -421,7 +452,7 @@ namespace PelmeVan
                 Getcheckboxvalue(e.Node, false);
             }
 
-            this.ActualTVMailbox.Invoke(new MethodInvoker(delegate { this.ActualTVMailbox.EndUpdate(); }));
+            this.treeView1.Invoke(new MethodInvoker(delegate { this.treeView1.EndUpdate(); }));
         }
         public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
@@ -437,15 +468,16 @@ namespace PelmeVan
                     {
                         this.btnBrowser.Enabled = false;
                         this.groupBox1.Enabled = false;
-                        this.gb_filter_date.Enabled = false;
-                        this.ActualTVMailbox.Enabled = false;
-                        this.gbSelectFolders.Enabled = false;
+                        this.groupBox3.Enabled = false;
+                        this.treeView1.Enabled = false;
+                        this.groupBox4.Enabled = false;
                         // Runs on the UI thread through Invoke, so the combo box text is read
-                        // safely; a non-numeric entry throws FormatException here, which lands in
-                        // the outer catch and restores the controls with an error status.
-                        textFileSize1 = Convert.ToInt32(cmbSplitSize.Text);
+                        // safely, and only when splitting is on; a non-numeric entry throws
+                        // FormatException here, which lands in the outer catch and restores the
+                        // controls with an error status.
+                        if (checkBox1.Checked) textFileSize1 = Convert.ToInt32(comboBox1.Text);
                         this.panel1.Visible = true;
-                        this.loadingCircle1.Active = true;
+                        this.loadingCircle2.Active = true;
                     };
                     if (this.btnBrowser.InvokeRequired)
                     {
@@ -466,7 +498,7 @@ namespace PelmeVan
                             dxlExporter = _objfl.exporter;
                             folderList = _objfl.ExportMessageFolderList;
                             DestinationStoreName = _objfl.FileName;
-                            pstoutputPath = "";
+                            D1ojbcS82h = "";
                             // PSTFormatMSG is set to StringTable.Get(0) in the constructor, so the
                             // PST branch is the default path unless another handler changes it.
                             if (PSTFormatMSG == StringTable.Get(0))
@@ -488,7 +520,7 @@ namespace PelmeVan
                                     {
                                         MethodInvoker statusInvoker = delegate
                                         {
-                                            lblMigrationStatus.Text = StringTable.Get(19000) + _objfol.folderpath;
+                                            linkLabel2.Text = StringTable.Get(19000) + _objfol.folderpath;
 
                                             if (!string.IsNullOrEmpty(_objfol.folderpath))
                                             {
@@ -500,9 +532,9 @@ namespace PelmeVan
                                                 _objfol.folderpath = _objfol.folderpath.Replace(_objfl.FilePath, "");
                                             }
                                         };
-                                        if (this.pbMigration.InvokeRequired)
+                                        if (this.OTmdYqhfdj.InvokeRequired)
                                         {
-                                            this.pbMigration.Invoke(statusInvoker);
+                                            this.OTmdYqhfdj.Invoke(statusInvoker);
                                         }
                                         else
                                         {
@@ -519,15 +551,11 @@ namespace PelmeVan
                                                 if (PSTFormatMSG == StringTable.Get(0))
                                                 {
 
-                                                    if (chkSplit.Checked == true && textFileSize1 != 00)
+                                                    if (checkBox1.Checked == true && textFileSize1 != 00)
                                                     {
-                                                        // textFileSize1 is in megabytes; the product 1048576
-                                                        // * 1024 is evaluated in Int32 and wraps for any
-                                                        // size of 2 or more (2 * 1048576 * 1024 = 2^31), so
-                                                        // the check on the next line sees zero or a negative
-                                                        // value and no split happens; only 1 gives a
-                                                        // positive 1073741824.
-                                                        splitFileSize = Convert.ToInt32(textFileSize1 * 1048576 * 1024);
+                                                        // textFileSize1 counts units of 1048576 * 1024 bytes;
+                                                        // the product is taken as a long so it cannot wrap.
+                                                        splitFileSize = textFileSize1 * 1048576L * 1024;
                                                         if (splitFileSize > 0)
                                                         {
                                                             // DestinationFilePath must point at the current PST
@@ -688,16 +716,16 @@ namespace PelmeVan
                     MethodInvoker methodInvoker2 = delegate
                     {
                         this.btnBrowser.Enabled = true;
-                        ActualTVMailbox.Enabled = true;
+                        treeView1.Enabled = true;
                         groupBox1.Enabled = true;
-                        gb_filter_date.Enabled = true;
-                        gbSelectFolders.Enabled = true;
-                        this.pbMigration.Value = 0;
-                        lblMigrationStatus.Text = "";
+                        groupBox3.Enabled = true;
+                        groupBox4.Enabled = true;
+                        this.OTmdYqhfdj.Value = 0;
+                        linkLabel2.Text = "";
                         panel1.Visible = false;
-                        loadingCircle1.Active = false;
+                        loadingCircle2.Active = false;
                         btnBrowser.Text = StringTable.Get(6984);
-                        lblStatus.Text = StringTable.Get(9582);
+                        s5FdL2JSKN.Text = StringTable.Get(9582);
                         MessageBox.Show(StringTable.Get(9582), this.pd.pd_title);
                         Process.Start(destPath);
                     };
@@ -718,15 +746,15 @@ namespace PelmeVan
                     MethodInvoker methodInvoker3 = delegate
                     {
                         btnBrowser.Enabled = true;
-                        ActualTVMailbox.Enabled = true;
+                        treeView1.Enabled = true;
                         groupBox1.Enabled = true;
-                        gb_filter_date.Enabled = true;
-                        gbSelectFolders.Enabled = true;
-                        pbMigration.Value = 0;
-                        lblMigrationStatus.Text = "";
+                        groupBox3.Enabled = true;
+                        groupBox4.Enabled = true;
+                        OTmdYqhfdj.Value = 0;
+                        linkLabel2.Text = "";
                         panel1.Visible = false;
-                        loadingCircle1.Active = false;
-                        lblStatus.Text = StringTable.Get(19062) + ex.Message;
+                        loadingCircle2.Active = false;
+                        s5FdL2JSKN.Text = StringTable.Get(19062) + ex.Message;
                     };
                     if (this.btnBrowser.InvokeRequired)
                     {
@@ -752,27 +780,27 @@ namespace PelmeVan
         {
             if (NSFFolder.IndexOf(StringTable.Get(1306)) != -1)
             {
-                AddAttachments(NSFFolder, DestPath);
+                export(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Get(942)) != -1)
             {
-                saveMailInMailDB(NSFFolder, DestPath);
+                export(NSFFolder, DestPath);
             }
             else if (NSFFolder == StringTable.Get(9678))
             {
-                saveMailInMailDB(NSFFolder, DestPath);
+                export(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Get(6904)) != -1)
             {
-                NSFContactss(NSFFolder, DestPath);
+                GoAherad(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Get(6886)) != -1)
             {
-                NSFContactss(NSFFolder, DestPath);
+                GoAherad(NSFFolder, DestPath);
             }
             else
             {
-                ExportMessages(NSFFolder, DestPath);
+                export(NSFFolder, DestPath);
             }
 
         }

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PelmeVan.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void StartOpensTheMainWindowAndClosingAsks()
+        {
+            Form1 form = Ui.MainWindow();
+            Assert.Equal(form.pd.pd_title + " " + form.pd.pd_version, form.Text);
+            Assert.Equal("PelmeVan NSF Converter", form.pd.pd_title);
+            Assert.True(Ui.Get<TreeView>(form, "jgtDojlpen").Visible);
+            Assert.True(Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px").Visible);
+            Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "IipDLMB2dj").Buttons.Count);
+
+            int seen = Ui.Messages.Count;
+            Ui.Answer = DialogResult.No;
+            Ui.WhileAnswering(form.Close);
+            Assert.False(form.IsDisposed);
+            Assert.Contains("Do you want to close", Ui.Messages[seen]);
+            Ui.Close(form);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void OpeningFilesBuildsTheirFolderTrees()
+        {
+            string damaged = Path.GetTempFileName();
+            File.WriteAllText(damaged, "not a database");
+            Form1 form = Ui.MainWindow(Ui.Sample, "/no/such/file.nsf", damaged, Ui.Sample);
+            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+
+            Assert.Equal(new[] { Ui.Sample, damaged, Ui.Sample }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Empty(tree.Nodes[1].Nodes);
+            TreeNode root = tree.Nodes[0];
+            Assert.Equal(new[] { "($Inbox)", "($All)" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "($Sent)", "Projects", "($Contacts)", "($Calendar)", "($ToDo)" }, root.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("Q1", root.Nodes[1].Nodes[1].Nodes[0].Text);
+            Assert.Same(ImageList(form), tree.ImageList);
+            Ui.Close(form);
+            File.Delete(damaged);
+        }
+
+        private static ImageList ImageList(Form1 form)
+        {
+            return Ui.Get<ImageList>(form, "dLBDZvZHWo");
+        }
+
+        [Fact]
+        public void ViewNamesGiveFolderClassesAndNesting()
+        {
+            Form1 form = Ui.MainWindow(Ui.Sample);
+            Assert.Equal("IPF.Note", form.getFolderClass("($All)\\($Inbox)"));
+            Assert.Equal("IPC.Appointment", form.getFolderClass("($Blogs)"));
+            Assert.Equal("Addresses", form.getFolderClass("($void)"));
+
+            // ($All) is listed after the views nested under it, so its node already exists; it
+            // must still be found by its full path, or selecting it loads nothing.
+            List<FolderList> folders = Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].FolderList;
+            FolderList all = folders.Single(f => f.foldername == "($All)");
+            Assert.Equal(Ui.Sample + "\\($All)", all.FullPath);
+            Assert.Same(Ui.Node(Ui.Get<TreeView>(form, "jgtDojlpen"), "\\($All)"), all.TreeNode);
+            Assert.Equal(Ui.Sample + "\\($All)\\Projects\\Q1", folders.Single(f => f.foldername == "Projects\\Q1").FullPath);
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void RichTextBodyComesBackThroughDxl()
+        {
+            Form1 form = Ui.MainWindow(Ui.Sample);
+            form.extactBodyByDXL = true;
+            Domino.NotesDocument mail = Ui.Get<Domino.NotesDatabase>(form, "YAbctQJjRw").GetView("($Inbox)").AllEntries.GetNthEntry(1).Document;
+            Assert.Equal("Lunch on Friday at noon in the cafeteria.", form.extactDXLBody(mail));
+            Ui.Close(form);
+        }
+
+        private static List<clsMessageHeader> Select(Form1 form, string folder)
+        {
+            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+            Panel loading = Ui.Get<Panel>(form, "b9IDq4gZIl");
+            bool done = false;
+            EventHandler hidden = (sender, e) => done = !loading.Visible;
+            loading.VisibleChanged += hidden;
+            int seen = Ui.Messages.Count;
+            tree.SelectedNode = Ui.Node(tree, folder);
+            Ui.Pump(() => done);
+            loading.VisibleChanged -= hidden;
+            Assert.Equal(seen, Ui.Messages.Count);
+            return Ui.Get<List<clsMessageHeader>>(form, "hD1cNd88tP");
+        }
+
+        [Fact]
+        public void SelectingAFolderListsItsItems()
+        {
+            Form1 form = Ui.MainWindow(Ui.Sample);
+            Paravit.FastObjectListView list = Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px");
+
+            List<clsMessageHeader> mails = Select(form, "\\($Inbox)");
+            Assert.Equal(3, list.Items.Count);
+            Assert.Equal(new[] { "Lunch on Friday?", "Kickoff agenda", "Q1 report ready" }, mails.Select(m => m.szSubject));
+            Assert.Equal("Bob Builder", list.Items[0].SubItems[0].Text);
+            Assert.Equal("Kickoff agenda", list.Items[1].SubItems[2].Text);
+            Assert.NotEqual("", list.Items[1].SubItems[3].Text);
+
+            Assert.Equal(2, Select(form, "\\($Contacts)").Count);
+            Assert.Equal(new[] { "Project kickoff", "Dentist" }, Select(form, "\\($Calendar)").Select(m => m.szSubject));
+            Assert.Equal(new[] { "Write Q1 report", "Book venue" }, Select(form, "\\($ToDo)").Select(m => m.szSubject));
+            Assert.Equal(2, list.Items.Count);
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void SelectingAMailShowsItsAttachmentExtracted()
+        {
+            Form1 form = Ui.MainWindow(Ui.Sample);
+            clsMessageHeader mail = Select(form, "\\($Inbox)")[1];
+            ListView attachments = Ui.Get<ListView>(form, "WMSDOoOLIY");
+            attachments.Items.Add("left over");
+
+            Paravit.FastObjectListView list = Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px");
+            list.Items[1].Selected = true;
+            Ui.Pump(() => attachments.Items.Count == 0);
+
+            AttachmentList attachment = mail.List_Attachment.Single();
+            Assert.Equal("agenda.txt", attachment.fileName);
+            Assert.StartsWith(Ui.Get<string>(form, "d3IcG90wLf"), attachment.filepath);
+            Assert.StartsWith("Agenda for the kickoff", File.ReadAllText(attachment.filepath));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void OutlookBarButtonsNameTheKindShown()
+        {
+            Form1 form = Ui.MainWindow(Ui.Sample);
+            OutlookStyleControls.OutlookBar bar = Ui.Get<OutlookStyleControls.OutlookBar>(form, "IipDLMB2dj");
+            Ui.Call(form, "OutlookBar_ButtonClick", bar, new OutlookStyleControls.OutlookBar.ButtonClickEventArgs(bar.Buttons[5]));
+            Assert.Equal("Journal Entry", Ui.Get<Label>(form, "myDDtTrQAJ").Text);
+
+            // The kinds are hidden strings that no shown kind matches, so each file keeps only its root.
+            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+            Assert.Equal(Ui.Sample, tree.Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Empty(tree.Nodes[0].Nodes);
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void LoadsRenumberTheirRowsGoPastAHundredAndStop()
+        {
+            string big = Path.GetTempFileName();
+            StringBuilder dxl = new StringBuilder("<database><view name='Big Exchange'>");
+            for (int i = 1; i <= 120; i++)
+            {
+                dxl.Append("<document><item name='Subject'><text>Meeting " + i + "</text></item></document>");
+            }
+            File.WriteAllText(big, dxl.Append("</view></database>").ToString());
+            Form1 form = Ui.MainWindow(Ui.Sample, big);
+
+            Select(form, "\\($Inbox)");
+            List<clsMessageHeader> rows = Select(form, "\\Big Exchange");
+            Assert.Equal(120, rows.Count);
+            Assert.Equal("Meeting 120", rows[119].szSubject);
+            Assert.Equal(120, rows[119].no);
+
+            // Stop sets the flag every mail load checks before each row.
+            Ui.Set(form, "YAbctQJjRw", Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].database);
+            Ui.Call(form, "commitToolStripMenuItem_Click", null, EventArgs.Empty);
+            Ui.Call(form, "ExtractViewMessages", "($Inbox)");
+            Assert.Empty(Ui.Get<List<clsMessageHeader>>(form, "hD1cNd88tP"));
+            Ui.Close(form);
+            File.Delete(big);
+        }
+    }
+}

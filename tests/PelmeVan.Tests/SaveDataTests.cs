@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PelmeVan.Tests
+{
+    /// <summary>
+    /// Save: the checked folders of each source go into one Outlook storage file named after it
+    /// (the stand-in's text format).
+    /// </summary>
+    public class SaveDataTests : IDisposable
+    {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "save-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>
+        /// Opens Save as the main window does, checks ($Inbox) and Projects\Q1, presses Start with no
+        /// destination, then with one after setup; returns the messages shown and the storage file.
+        /// </summary>
+        private List<string> Export(Action<SaveData> setup, out SaveData save, out string store)
+        {
+            Form1 main = Ui.MainWindow(Ui.Sample);
+            int seen = Ui.Messages.Count;
+            save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "CZncsweb38"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "JkkcIjNu7f"), pd = main.pd };
+            save.Show();
+            TreeView tree = Ui.Get<TreeView>(save, "treeView1");
+            tree.Nodes[0].Checked = false;
+            Ui.Node(tree, "\\($Inbox)").Checked = true;
+            Ui.Node(tree, "\\Projects\\Q1").Checked = true;
+            Button start = Ui.Get<Button>(save, "btnBrowser");
+            Ui.WhileAnswering(start.PerformClick);
+            Ui.Set(save, "destPath", dir + Path.DirectorySeparatorChar);
+            setup(save);
+            Ui.WhileAnswering(start.PerformClick);
+            Ui.WhileAnswering(() => Ui.Pump(() => Ui.Messages.Skip(seen).Contains(StringTable.Get(9582))));
+            store = Ui.Get<string>(save, "DestinationFilePath");
+            save.Close();
+            Ui.Close(main);
+            return Ui.Messages.Skip(seen).ToList();
+        }
+
+        [Fact]
+        public void WritesTheCheckedFoldersWithTheirMails()
+        {
+            List<string> messages = Export(save => { }, out SaveData dialog, out string store);
+
+            Assert.Equal("Please select destination !!", messages[0]);
+            Assert.EndsWith("\\sample.pst", store);
+            string[] lines = File.ReadAllLines(store);
+            Assert.Contains("folder\t\\($Inbox)\t($Inbox)\tIPF.Note", lines);
+            Assert.Contains("folder\t\\($All)\\Projects\\Q1\tQ1\tIPF.Note", lines);
+            Assert.DoesNotContain(lines, l => l.StartsWith("folder\t") && l.Split('\t')[2].Contains("\\"));
+            List<string> items = lines.Where(l => l.StartsWith("item\t")).ToList();
+            Assert.Equal(3, items.Count(l => l.StartsWith("item\t\\($Inbox)\t")));
+            string kickoff = items.Single(l => l.Contains("Subject=Kickoff agenda"));
+            Assert.Contains("SenderEmailAddress=carol@example.com", kickoff);
+            Assert.Contains("To=Alice Example <alice@example.com>", kickoff);
+            Assert.Contains("Body=Please find the kickoff agenda attached.", kickoff);
+            Assert.Contains("Attachment=agenda.txt", kickoff);
+            Assert.Contains(items, l => l.Contains("Subject=Q1 report ready") && l.Contains("Body=Hello team,"));
+            Assert.StartsWith("item\t\\($All)\\Projects\\Q1\tIPM.Note\t", items.Single(l => l.Contains("Subject=Q1 milestones")));
+            Assert.Equal(4, items.Count);
+        }
+
+        [Fact]
+        public void LeavesOutMailsOutsideTheDateRangeAndNamesASplitStoreByPart()
+        {
+            Export(save =>
+            {
+                Ui.Get<CheckBox>(save, "checkedListBox1").Checked = true;
+                Ui.Get<DateTimePicker>(save, "dateTimePicker1").Value = new DateTime(2024, 1, 14);
+                Ui.Get<DateTimePicker>(save, "dateTimePicker2").Value = new DateTime(2024, 12, 31);
+                Ui.Get<CheckBox>(save, "checkBox1").Checked = true;
+                ComboBox size = Ui.Get<ComboBox>(save, "comboBox1");
+                size.SelectedIndex = size.Items.Add("2");
+            }, out SaveData dialog, out string store);
+
+            Assert.EndsWith("sample(Part1).pst", store);
+            Assert.Equal(2L << 30, Ui.Get<long>(dialog, "splitFileSize"));
+            string text = File.ReadAllText(store);
+            Assert.Contains("Subject=Kickoff agenda", text);
+            Assert.Contains("Subject=Q1 report ready", text);
+            Assert.DoesNotContain("Subject=Lunch on Friday?", text);
+            Assert.DoesNotContain("Subject=Q1 milestones", text);
+        }
+    }
+}
