@@ -9,7 +9,7 @@ using MimeKit;
 
 namespace Aspose.Email.Clients
 {
-    public enum SecurityOptions { None, SSLExplicit, SSLImplicit, SSLAuto, Auto }
+    public enum SecurityOptions { None, SSLExplicit, SSLImplicit, Auto }
 }
 
 namespace Aspose.Email.Clients.Imap

@@ -28,11 +28,11 @@ namespace LumiSoft.Net.Mime
         public string DisplayName { get; set; }
         public string EmailAddress { get; }
 
-        // Whitespace and NULs around the address are dropped; text MimeKit refuses as an addr-spec is
+        // Whitespace around the address is dropped; text MimeKit refuses as an addr-spec is
         // parsed as "Name <addr>" or else kept as a quoted local-part.
         internal MimeKit.MailboxAddress ToKit()
         {
-            string name = (DisplayName ?? "").Trim(), addr = EmailAddress.Trim(' ', '\t', '\0', '\r', '\n');
+            string name = (DisplayName ?? "").Trim(), addr = EmailAddress.Trim();
             try { return new MimeKit.MailboxAddress(name, addr); }
             catch (ParseException)
             {
