@@ -54,6 +54,9 @@ namespace PelmeVan
                         {
                             // A file that fails to open must not show the previous file's views.
                             YAbctQJjRw = null;
+                            // A new list is created per file, so each item keeps only its own
+                            // views.
+                            d2ocyj5FQ6 = new List<FolderList>();
                             NotesSession session = new NotesSession();
                             SGDcvnPBEm = session;
 
@@ -69,10 +72,6 @@ namespace PelmeVan
 
 
                             YAbctQJjRw = session.GetDatabase("", mJZcfxdqc7, false);
-
-                            // A new list is created per file, so each item keeps only its own
-                            // views.
-                            d2ocyj5FQ6 = new List<FolderList>();
 
                             // The session, database and exporter are stored on the item so they
                             // stay reachable after this loop moves on to the next file.

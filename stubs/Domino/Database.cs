@@ -200,11 +200,15 @@ namespace Domino
         {
             if (e.Name == "number") return double.Parse(e.Value, CultureInfo.InvariantCulture);
             if (e.Name != "datetime") return e.Value;
-            // DXL writes 20240115T093000,00+01; the clock time is kept as written.
+            // DXL writes 20240115T093000,00+01 (or +0100); Notes hands the moment back in local
+            // time. A value without a zone is kept as written.
             string s = e.Value.Trim();
             int zone = s.IndexOfAny(new[] { '+', '-' });
-            if (zone > 0) s = s.Substring(0, zone);
-            return DateTime.ParseExact(s, new[] { "yyyyMMdd'T'HHmmss,ff", "yyyyMMdd'T'HHmmss", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
+            DateTime clock = DateTime.ParseExact(zone > 0 ? s.Substring(0, zone) : s, new[] { "yyyyMMdd'T'HHmmss,ff", "yyyyMMdd'T'HHmmss", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
+            if (zone <= 0) return clock;
+            string hhmm = s.Substring(zone + 1).PadRight(4, '0');
+            TimeSpan offset = new TimeSpan(int.Parse(hhmm.Substring(0, 2)), int.Parse(hhmm.Substring(2, 2)), 0);
+            return new DateTimeOffset(clock, s[zone] == '-' ? -offset : offset).LocalDateTime;
         }
 
         internal NotesItem Copy(string newName)

@@ -39,6 +39,7 @@ namespace PelmeVan.Tests
 
             Assert.Equal(new[] { Ui.Sample, damaged, Ui.Sample }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Empty(tree.Nodes[1].Nodes);
+            Assert.Empty(Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f").Single(f => f.FilePath == damaged).FolderList);
             TreeNode root = tree.Nodes[0];
             Assert.Equal(new[] { "($Inbox)", "($All)" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "($Sent)", "Projects", "($Contacts)", "($Calendar)", "($ToDo)" }, root.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -108,6 +109,9 @@ namespace PelmeVan.Tests
             Assert.Equal("Bob Builder", list.Items[0].SubItems[0].Text);
             Assert.Equal("Kickoff agenda", list.Items[1].SubItems[2].Text);
             Assert.NotEqual("", list.Items[1].SubItems[3].Text);
+            // A zoned date is the same moment, handed back in the machine's local time.
+            Assert.Equal(new DateTimeOffset(2024, 1, 12, 10, 15, 0, TimeSpan.FromHours(1)).LocalDateTime.ToString(), mails[0].szDate);
+            Assert.Equal(new DateTimeOffset(2024, 2, 20, 16, 30, 0, TimeSpan.FromHours(-5)).LocalDateTime.ToString(), mails[2].szDate);
 
             Assert.Equal(2, Select(form, "\\($Contacts)").Count);
             Assert.Equal(new[] { "Project kickoff", "Dentist" }, Select(form, "\\($Calendar)").Select(m => m.szSubject));
