@@ -51,18 +51,78 @@ namespace PelmeVan.Tests
         /// </summary>
         public static void Pump(Func<bool> done, int seconds = 30)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
+            Watched(() =>
             {
-                if (watch.Elapsed.TotalSeconds > seconds)
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!done())
                 {
-                    throw new TimeoutException("The UI did not get there; messages: " + string.Join(" | ", Messages));
+                    if (watch.Elapsed.TotalSeconds > seconds)
+                    {
+                        throw new TimeoutException("The UI did not get there; messages: " + string.Join(" | ", Messages));
+                    }
+                    AnswerMessageBoxes();
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
                 }
                 AnswerMessageBoxes();
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+            }, seconds + 10);
+        }
+
+        [ThreadStatic]
+        private static bool watched;
+
+        /// <summary>
+        /// Runs a UI call and fails with a TimeoutException, giving the stack it was stuck at, when
+        /// it has not returned after the given time. A modal box's own loop runs inside the call
+        /// (inside DoEvents or a click), and a box that Mono never finishes showing or closing
+        /// keeps it there, where no check of the caller's can run; but the thread's timers still
+        /// tick there, so a timer throws out of that loop, and again, a second later, out of any
+        /// box the program shows for the exception. Nested calls share the outer watchdog.
+        /// </summary>
+        private static void Watched(Action action, int seconds)
+        {
+            if (watched)
+            {
+                action();
+                return;
             }
-            AnswerMessageBoxes();
+            Stopwatch watch = Stopwatch.StartNew();
+            string stuckAt = null;
+            Timer watchdog = null;
+            EventHandler tick = null;
+            tick = (sender, e) =>
+            {
+                if (watch.Elapsed.TotalSeconds <= seconds)
+                {
+                    return;
+                }
+                stuckAt = stuckAt ?? Environment.StackTrace;
+                // Mono stops a timer whose tick throws, so the next throw comes from a new one.
+                watchdog = new Timer { Interval = 1000 };
+                watchdog.Tick += tick;
+                watchdog.Start();
+                throw new TimeoutException("The UI was stuck");
+            };
+            watchdog = new Timer { Interval = 1000 };
+            watchdog.Tick += tick;
+            watchdog.Start();
+            watched = true;
+            try
+            {
+                action();
+            }
+            catch (Exception) when (stuckAt != null)
+            {
+            }
+            finally
+            {
+                watched = false;
+                watchdog.Dispose();
+            }
+            if (stuckAt != null)
+            {
+                throw new TimeoutException("The UI was stuck; messages: " + string.Join(" | ", Messages) + Environment.NewLine + "It was stuck at:" + stuckAt);
+            }
         }
 
         private static void AnswerMessageBoxes()
@@ -87,7 +147,7 @@ namespace PelmeVan.Tests
             timer.Start();
             try
             {
-                action();
+                Watched(action, 60);
             }
             finally
             {
