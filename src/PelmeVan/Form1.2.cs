@@ -83,8 +83,10 @@ namespace PelmeVan
                         catch (Exception ex)
                         {
                             // An open failure is only shown in a message box. The view loop below
-                            // still runs and checks for null first.
-                            MessageBox.Show(ex.Message);
+                            // still runs and checks for null first. Like the controls, the box
+                            // belongs to the UI thread: under Mono a form run on this worker thread
+                            // corrupts the UI thread's drawing.
+                            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                         }
                         try
                         {
@@ -250,7 +252,7 @@ namespace PelmeVan
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message.ToString());
+                        jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message.ToString()); });
                     }
                 }
             }
@@ -292,7 +294,7 @@ namespace PelmeVan
             }
             // This message is shown on every run, including when files were skipped or errors were
             // shown above.
-            MessageBox.Show("Source File Initialized Successfully.", pd.pd_title);
+            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show("Source File Initialized Successfully.", pd.pd_title); });
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace PelmeVan.Tests
         /// </summary>
         public static void Pump(Func<bool> done, int seconds = 30)
         {
-            Watched(() =>
+            WhileAnswering(() =>
             {
                 Stopwatch watch = Stopwatch.StartNew();
                 while (!done())
@@ -68,63 +68,6 @@ namespace PelmeVan.Tests
             }, seconds + 10);
         }
 
-        [ThreadStatic]
-        private static bool watched;
-
-        /// <summary>
-        /// Runs a UI call and fails with a TimeoutException, giving the stack it was stuck at, when
-        /// it has not returned after the given time. A modal box's own loop runs inside the call
-        /// (inside DoEvents or a click), and a box that Mono never finishes showing or closing
-        /// keeps it there, where no check of the caller's can run; but the thread's timers still
-        /// tick there, so a timer throws out of that loop, and again, a second later, out of any
-        /// box the program shows for the exception. Nested calls share the outer watchdog.
-        /// </summary>
-        private static void Watched(Action action, int seconds)
-        {
-            if (watched)
-            {
-                action();
-                return;
-            }
-            Stopwatch watch = Stopwatch.StartNew();
-            string stuckAt = null;
-            Timer watchdog = null;
-            EventHandler tick = null;
-            tick = (sender, e) =>
-            {
-                if (watch.Elapsed.TotalSeconds <= seconds)
-                {
-                    return;
-                }
-                stuckAt = stuckAt ?? Environment.StackTrace;
-                // Mono stops a timer whose tick throws, so the next throw comes from a new one.
-                watchdog = new Timer { Interval = 1000 };
-                watchdog.Tick += tick;
-                watchdog.Start();
-                throw new TimeoutException("The UI was stuck");
-            };
-            watchdog = new Timer { Interval = 1000 };
-            watchdog.Tick += tick;
-            watchdog.Start();
-            watched = true;
-            try
-            {
-                action();
-            }
-            catch (Exception) when (stuckAt != null)
-            {
-            }
-            finally
-            {
-                watched = false;
-                watchdog.Dispose();
-            }
-            if (stuckAt != null)
-            {
-                throw new TimeoutException("The UI was stuck; messages: " + string.Join(" | ", Messages) + Environment.NewLine + "It was stuck at:" + stuckAt);
-            }
-        }
-
         private static void AnswerMessageBoxes()
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
@@ -137,21 +80,61 @@ namespace PelmeVan.Tests
             }
         }
 
+        [ThreadStatic]
+        private static bool answering;
+
         /// <summary>
-        /// Runs a call that shows modal message boxes, answering them until it returns.
+        /// Runs a call that shows modal message boxes, answering them until it returns, and fails
+        /// with a TimeoutException, giving the stack it was stuck at, when it has not returned
+        /// after the given time. A modal box's own loop runs inside the call (inside DoEvents or a
+        /// click), where no check of the caller's can run; but the thread's timers tick there, so
+        /// past the time the timer throws out of that loop, and again out of any box the program
+        /// shows for the exception. Nested calls share the outer timer.
         /// </summary>
-        public static void WhileAnswering(Action action)
+        public static void WhileAnswering(Action action, int seconds = 60)
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) => AnswerMessageBoxes();
+            if (answering)
+            {
+                action();
+                return;
+            }
+            Stopwatch watch = Stopwatch.StartNew();
+            string stuckAt = null;
+            Timer timer = null;
+            EventHandler tick = null;
+            tick = (sender, e) =>
+            {
+                if (watch.Elapsed.TotalSeconds <= seconds)
+                {
+                    AnswerMessageBoxes();
+                    return;
+                }
+                stuckAt = stuckAt ?? Environment.StackTrace;
+                // Mono stops a timer whose tick throws, so the next throw comes from a new one.
+                timer = new Timer { Interval = 50 };
+                timer.Tick += tick;
+                timer.Start();
+                throw new TimeoutException("The UI was stuck");
+            };
+            timer = new Timer { Interval = 50 };
+            timer.Tick += tick;
             timer.Start();
+            answering = true;
             try
             {
-                Watched(action, 60);
+                action();
+            }
+            catch (Exception) when (stuckAt != null)
+            {
             }
             finally
             {
+                answering = false;
                 timer.Dispose();
+            }
+            if (stuckAt != null)
+            {
+                throw new TimeoutException("The UI was stuck; messages: " + string.Join(" | ", Messages) + Environment.NewLine + "It was stuck at:" + stuckAt);
             }
         }
 
