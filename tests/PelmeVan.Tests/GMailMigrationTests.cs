@@ -145,7 +145,7 @@ namespace PelmeVan.Tests
             Ui.Node(tree, @"Projects\Q1").Checked = true;
             Ui.Get<Button>(op, "button1").PerformClick();
             // "Done" is shown from the worker through Invoke, inside the pump's own DoEvents.
-            Ui.WhileAnswering(() => Ui.Pump(() => Ui.Messages.Skip(seen).Contains("Done"), 60));
+            Ui.Pump(() => Ui.Messages.Skip(seen).Contains("Done"), 60);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace PelmeVan.Tests
             Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", Path.Combine(dir, "mbx"));
             Ui.WhileAnswering(migrate.PerformClick);
             Assert.Equal("Validated Successfully", Ui.Get<Label>(op, "lblStatus").Text);
-            Ui.WhileAnswering(() => Ui.Pump(() => Ui.Get<Button>(op, "button4").Text == "Close"));
+            Ui.Pump(() => Ui.Get<Button>(op, "button4").Text == "Close");
 
             Assert.Contains("FolderClass: IPF.Note", Read("sample", "($Inbox)", ".folder"));
             string mail = Read("sample", "($Inbox)", "2.eml");

@@ -39,7 +39,7 @@ namespace PelmeVan.Tests
             Ui.Set(save, "destPath", dir + Path.DirectorySeparatorChar);
             setup(save);
             Ui.WhileAnswering(start.PerformClick);
-            Ui.WhileAnswering(() => Ui.Pump(() => Ui.Messages.Skip(seen).Contains(StringTable.Get(9582))));
+            Ui.Pump(() => Ui.Messages.Skip(seen).Contains(StringTable.Get(9582)));
             store = Ui.Get<string>(save, "DestinationFilePath");
             save.Close();
             Ui.Close(main);

@@ -60,11 +60,9 @@ namespace PelmeVan.Tests
                     {
                         throw new TimeoutException("The UI did not get there; messages: " + string.Join(" | ", Messages));
                     }
-                    AnswerMessageBoxes();
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
                 }
-                AnswerMessageBoxes();
             }, seconds + 10);
         }
 
