@@ -253,9 +253,9 @@ namespace PelmeVan
                                                                 xs = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(xs, xs.Length * 2), "DD365DACACF0A05D6F932F20B375B012", "");
                                                                 xs = xs.Replace(@"""f20""", "");
                                                                 // Only the first non-empty line of the cleaned rich
-                                                                // text is stored.
+                                                                // text is stored, or "" when it has none.
                                                                 string[] xs1 = xs.Split(delimete, StringSplitOptions.RemoveEmptyEntries);
-                                                                xs = xs1[0];
+                                                                xs = xs1.Length > 0 ? xs1[0] : "";
                                                                 if (xw.Attributes.Count > 0)
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
@@ -380,7 +380,7 @@ namespace PelmeVan
                         {
                             if (!String.IsNullOrEmpty(nodeDataValue.Value.ToString()))
                             {
-                                if (keys == "subject")
+                                if (keys != "subject")
                                 {
                                     messageBody messageBodye = new messageBody();
                                     messageBodye.messagetype = "html";
@@ -418,7 +418,7 @@ namespace PelmeVan
                                         m = body.Match(nhsbodytem.ToLower());
                                         if (m.Success)
                                         {
-                                            string encod = m.Value;
+                                            string encod = m.Groups[1].Value;
                                             encod = encod.Replace("@body", "");
                                             if (!String.IsNullOrEmpty(encod))
                                             {
