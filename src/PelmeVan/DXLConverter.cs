@@ -533,10 +533,9 @@ namespace PelmeVan
                 {
                     try
                     {
-                        // The string is cut at the first 'p', 'a' or 'x' and only the part before
-                        // it is kept. For example, "2020-05-01 3:15:00 pm" becomes "2020-05-01
-                        // 3:15:00 " before Parse.
-                        string[] removes = new string[] { "p", "a", "x" };
+                        // The string is cut at the first 'x' and only the part before it is kept.
+                        // Letters of month names and of "am" or "pm" are kept for Parse.
+                        string[] removes = new string[] { "x" };
                         sdate = sdate.Split(removes, StringSplitOptions.RemoveEmptyEntries)[0];
                         dt = DateTime.Parse(sdate);
                         sdate = dt.ToString();
@@ -554,27 +553,25 @@ namespace PelmeVan
                             }
                             if (dmonth.Contains("下午"))
                             {
-                                // "tt" in the format matches the current culture's PM designator.
-                                // Parsing "2021年03月04日 PM:2:05:09" gives 14:05:09 only where that
-                                // designator is "PM".
+                                // "tt" in the format matches the invariant culture's PM designator,
+                                // so "2021年03月04日 PM:2:05:09" gives 14:05:09 in any culture.
                                 dmonth = dmonth.Replace("下午", "PM");
                             }
                             try
                             {
-                                // The null provider means ParseExact uses the current culture.
-                                dt = DateTime.ParseExact(dmonth, "yyyy年MM月dd日 tt:h:mm:ss", null);
+                                dt = DateTime.ParseExact(dmonth, "yyyy年MM月dd日 tt:h:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch
                             {
-                                // The retry keeps only the text before the first space. If both
-                                // attempts fail, dt stays at the default DateTime and that value
-                                // is returned.
+                                // The retry reads only the date before the first space. If both
+                                // attempts fail, dt stays at the default DateTime and "" is
+                                // returned.
                                 if (dmonth.Contains(' '))
                                 {
                                     dmonth = dmonth.Split(new char[] { ' ' })[0];
                                     try
                                     {
-                                        dt = DateTime.ParseExact(dmonth, "yyyy年MM月dd日 tt:h:mm:ss", null);
+                                        dt = DateTime.ParseExact(dmonth, "yyyy年MM月dd日", System.Globalization.CultureInfo.InvariantCulture);
                                     }
                                     catch
                                     {
@@ -584,7 +581,7 @@ namespace PelmeVan
                             }
                             // Converted as it is, with no time-zone change, unlike the general
                             // branch below.
-                            sdate = dt.ToString();
+                            sdate = dt == DateTime.MinValue ? "" : dt.ToString();
                         }
                         else
                         {
