@@ -53,7 +53,7 @@ namespace CHyFXJX1DbaT6W7QXQ
                     sVal = sVal.Replace('\x0013', ' ');
                     if (m_list.Count > 0)
                     {
-                        for (int i = 0; i < (m_list.Count - 1); i++)
+                        for (int i = 0; i < m_list.Count; i++)
                         {
                             try
                             {
@@ -120,7 +120,7 @@ namespace CHyFXJX1DbaT6W7QXQ
             // Only the id and width attributes of the source element are copied onto the table
             // tag, and each one is followed by a space, so a table with both reads <table id="t1"
             // width="100" >.
-            string adobe_xml = "<table>";
+            string adobe_xml = "<table ";
             string strAttributes2 = "";
             if (xml.Attributes.Count > 0)
             {
@@ -191,11 +191,11 @@ namespace CHyFXJX1DbaT6W7QXQ
                             string strAttributes04 = attribute.Name;
                             if (strAttributes04 == "valign")
                             {
-                                strAttributes = attribute.Value + "";
+                                strAttributes = " valign=\"" + attribute.Value + "\"";
                             }
                         }
                     }
-                    adobe_xml += strAttributes + "";
+                    adobe_xml += "<tr" + strAttributes + ">" + subxml.InnerXml + "</tr>";
                 }
                 else
                 {
