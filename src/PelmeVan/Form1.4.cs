@@ -362,12 +362,19 @@ namespace PelmeVan
 						}
 						Domino.NotesViewEntry nthEntry = notesViewCollection.GetNthEntry(rowCount);
 						Domino.NotesDocument document = nthEntry.Document;
+						// A field the document lacks stays empty rather than keeping the previous
+						// row's value.
+						szBody = szFrom = szSubject = text2 = text3 = szEndDate = text4 = text5 = "";
 						System.Array array = (System.Array)document.Items;
 						foreach (Domino.NotesItem notesItem in array)
 						{
 							if (notesItem.Name == "SendTo")
 							{
 								szFrom = notesItem.Text;
+							}
+							if (notesItem.Name == "Body")
+							{
+								szBody = notesItem.Text;
 							}
 							if (notesItem.Name == "Subject")
 							{

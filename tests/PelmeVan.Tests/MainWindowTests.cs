@@ -163,6 +163,8 @@ namespace PelmeVan.Tests
             {
                 dxl.Append("<document><item name='Subject'><text>Meeting " + i + "</text></item></document>");
             }
+            dxl.Append("</view><view name='Big Tasks'><document><item name='Subject'><text>Book venue</text></item><item name='Body'><richtext>Ask for the large room.</richtext></item></document>");
+            dxl.Append(string.Concat(Enumerable.Repeat("<document><item name='Form'><text>Task</text></item></document>", 129)));
             File.WriteAllText(big, dxl.Append("</view></database>").ToString());
             Form1 form = Ui.MainWindow(Ui.Sample, big);
 
@@ -171,6 +173,12 @@ namespace PelmeVan.Tests
             Assert.Equal(120, rows.Count);
             Assert.Equal("Meeting 120", rows[119].szSubject);
             Assert.Equal(120, rows[119].no);
+            // More tasks than the longest list before; they read their body, and a field a task lacks
+            // stays empty, not the row before's.
+            rows = Select(form, "\\Big Tasks");
+            Assert.Equal(130, rows.Count);
+            Assert.Equal("Ask for the large room.", rows[0].htmlbody);
+            Assert.Equal("", rows[1].szSubject);
 
             // Stop sets the flag every mail load checks before each row.
             Ui.Set(form, "YAbctQJjRw", Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].database);
