@@ -63,7 +63,7 @@ namespace PelmeVan
 
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
-                        strBdy = strBdy.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(2068), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764));
+                        strBdy = strBdy?.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(2068), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764));
                         string file = d3IcG90wLf + c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(36086);
                         StreamWriter sw = new StreamWriter(file);
 
