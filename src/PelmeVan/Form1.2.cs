@@ -229,14 +229,16 @@ namespace PelmeVan
                                             }
                                         }
                                     }
-                                    catch (Exception)
+                                    catch (Exception ex)
                                     {
+                                        jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                                     }
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                         }
 
                         try

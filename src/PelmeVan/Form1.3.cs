@@ -428,6 +428,7 @@ namespace PelmeVan
                 // showing the dialog is shown to the user as a message box instead of being
                 // rethrown.
                 dialog.ShowDialog();
+                dialog.Dispose();
             }
             catch (System.Exception ef)
             {

@@ -86,7 +86,7 @@ namespace PelmeVan
 			b9IDq4gZIl.Visible = false;
 			GTaDmoPGFB.Active = false;
 			plaD26ZeXa.Visible = false;
-			l0mDw72DH2.Text = "Process is running...";
+			l0mDw72DH2.Text = "Property";
 			fUVDl7mXAY.Text = "";
 			plaD26ZeXa.Visible = false;
 		}

@@ -136,9 +136,9 @@ namespace PelmeVan
 
                             if (r != null)
                             {
-                                // Failures while reading items are swallowed. Fields read before
-                                // the failure keep their values, the rest stay empty, and the
-                                // entry is still added below.
+                                // A failure while reading items goes on to the entry's own
+                                // catch, so an incomplete contact is shown as an error and not
+                                // added.
                                 try
                                 {
                                     NotesDocument pDoc = r.Document;
@@ -222,6 +222,7 @@ namespace PelmeVan
                                 }
                                 catch (Exception ex)
                                 {
+                                    throw;
                                 }
                             }
 
