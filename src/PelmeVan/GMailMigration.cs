@@ -532,6 +532,7 @@ namespace PelmeVan
         ImapClient imapClient;
         string errMessage, userName, userPassword, securityOption, mailServer, portNo, inboxFolderName;
         bool isLoggedIn, stopMigration;
+        int failedUploads;
         List<TreeNode> allCheckNodes;
         Aspose.Email.Storage.Pst.PersonalStorage personalStore;
         ImapFolderInfoCollection fList;
@@ -1320,7 +1321,7 @@ namespace PelmeVan
 
         /// <summary>
         /// Appends the file to the folder selected in NSFDataExport. The file is deleted only after
-        /// a successful append.
+        /// a successful append; a refused one is counted in failedUploads, which LoadData reports.
         /// </summary>
         private void WriteMsgFiletoStore(string path)
         {
@@ -1335,6 +1336,7 @@ namespace PelmeVan
 
                 catch (System.Exception)
                 {
+                    failedUploads++;
                 }
             }
 
@@ -1534,6 +1536,7 @@ namespace PelmeVan
                         panel1.Visible = true;
                         this.loadingCircle2.Active = true;
                     }
+                    failedUploads = 0;
 
 
                     foreach (sourceFileList sfl in sourceFileListData)
@@ -1613,7 +1616,7 @@ namespace PelmeVan
                             this.panel1.Visible = false;
                             this.loadingCircle2.Active = false;
                             lblStatus1.Text = "Done";
-                            MessageBox.Show("Done", pd.pd_title); 
+                            MessageBox.Show(failedUploads == 0 ? "Done" : "Done. " + failedUploads + " message(s) could not be uploaded.", pd.pd_title); 
                         });
                     }
                     else
@@ -1629,7 +1632,7 @@ namespace PelmeVan
                         this.panel1.Visible = false;
                         this.loadingCircle2.Active = false;
                         lblStatus1.Text = "Done";
-                        MessageBox.Show("Done", pd.pd_title);
+                        MessageBox.Show(failedUploads == 0 ? "Done" : "Done. " + failedUploads + " message(s) could not be uploaded.", pd.pd_title);
                     }
 
 

@@ -13,7 +13,8 @@ namespace PelmeVan.Tests
 {
     /// <summary>
     /// Migration to Gmail / IMAP against the local test server (tests/imap/start), or the one named by
-    /// IMAP_HOST, IMAP_PORT, IMAP_USER and IMAP_PASSWORD; read back with MailKit.
+    /// IMAP_HOST, IMAP_PORT, IMAP_USER and IMAP_PASSWORD if it too refuses a message over 100 kB; read
+    /// back with MailKit.
     /// </summary>
     public class GMailMigrationTests : IDisposable
     {
@@ -41,7 +42,7 @@ namespace PelmeVan.Tests
         private void DeleteSample()
         {
             IMailFolder inbox = server.Inbox;
-            foreach (IMailFolder folder in inbox.GetSubfolders().Where(f => f.Name == "sample"))
+            foreach (IMailFolder folder in inbox.GetSubfolders().Where(f => f.Name == "sample" || f.Name == "big"))
             {
                 Delete(folder);
             }
@@ -68,7 +69,11 @@ namespace PelmeVan.Tests
         [Fact]
         public void RefusesAWrongPasswordThenMigratesTheCheckedFolders()
         {
-            Form1 main = Ui.MainWindow(Ui.Sample);
+            // The test server refuses a message over 100 kB, as this second source's first mail is.
+            string big = Path.Combine(dir, "big.nsf");
+            File.WriteAllText(big, "<database><view name='($Inbox)'><document><item name='Subject'><text>Too big</text></item><item name='Body'><richtext>"
+                + new string('x', 150000) + "</richtext></item></document><document><item name='Subject'><text>Small</text></item></document></view></database>");
+            Form1 main = Ui.MainWindow(Ui.Sample, big);
             Ui.Set(main, "d3IcG90wLf", dir + Path.DirectorySeparatorChar);
             ExceptionDispatchInfo failure = null;
             Timer timer = new Timer { Interval = 100 };
@@ -113,6 +118,7 @@ namespace PelmeVan.Tests
             MimeMessage q1 = Read("INBOX.sample.($All).Projects.Q1").Single();
             Assert.Equal("Q1 milestones", q1.Subject);
             Assert.Contains("design in January", q1.TextBody);
+            Assert.Equal(new[] { "Small" }, Read("INBOX.big.($Inbox)").Select(m => m.Subject));
         }
 
         private static void Migrate(GMailMigration op)
@@ -145,7 +151,8 @@ namespace PelmeVan.Tests
             Ui.Node(tree, @"Projects\Q1").Checked = true;
             Ui.Get<Button>(op, "button1").PerformClick();
             // "Done" is shown from the worker through Invoke, inside the pump's own DoEvents.
-            Ui.Pump(() => Ui.Messages.Skip(seen).Contains("Done"), 60);
+            Ui.Pump(() => Ui.Messages.Skip(seen).Any(m => m.StartsWith("Done")), 60);
+            Assert.Equal("Done. 1 message(s) could not be uploaded.", Ui.Messages.Last());
         }
     }
 }
