@@ -13,8 +13,8 @@ namespace PelmeVan.Tests
 {
     /// <summary>
     /// Migration to Gmail / IMAP against the local test server (tests/imap/start), or the one named by
-    /// IMAP_HOST, IMAP_PORT, IMAP_USER and IMAP_PASSWORD if it too refuses a message over 100 kB; read
-    /// back with MailKit.
+    /// IMAP_HOST, IMAP_PORT, IMAP_USER and IMAP_PASSWORD if it too serves plain IMAP only and refuses
+    /// a message over 100 kB; read back with MailKit.
     /// </summary>
     public class GMailMigrationTests : IDisposable
     {
@@ -131,8 +131,21 @@ namespace PelmeVan.Tests
             TextBox password = Ui.Get<TextBox>(op, "textBox1");
             Button login = Ui.Get<Button>(op, "btnLogin");
 
+            password.Text = Password;
+            int seen;
+            // This server offers neither STARTTLS nor TLS at connection, and each option must ask
+            // for its own.
+            foreach (string option in new[] { "SSL Explicit", "StartTLS", "SSL Implicit" })
+            {
+                security.SelectedIndex = security.FindStringExact(option);
+                seen = Ui.Messages.Count;
+                Ui.WhileAnswering(login.PerformClick);
+                Assert.Contains(option == "SSL Implicit" ? "establish an SSL or TLS connection" : "does not support the STARTTLS", Ui.Messages.Skip(seen).Single());
+            }
+            security.SelectedIndex = security.FindStringExact("None");
+
             password.Text = Password + "x";
-            int seen = Ui.Messages.Count;
+            seen = Ui.Messages.Count;
             Ui.WhileAnswering(login.PerformClick);
             Assert.StartsWith("Check provided details. gives error at :", Ui.Messages.Skip(seen).Single());
             Assert.True(Ui.Get<GroupBox>(op, "groupBox1").Enabled);
