@@ -57,6 +57,7 @@ namespace PelmeVan
         private Folder outlookFolder;
         private NotesDXLExporter dxlExporter;
         public static ExchangeService exservices = new ExchangeService();
+        private static int failedUploads;
         private bool isCancelled;
 
         public bool extactBodyByDXL { get; set; }
@@ -1177,8 +1178,8 @@ namespace PelmeVan
         }
         /// <summary>
         /// Uploads an EML file as a mailbox item in folderId. The MIME bytes are sent unchanged,
-        /// with the read flag set. The file is deleted only after a successful save, so files whose
-        /// upload failed stay on disk.
+        /// with the read flag set. The file is deleted only after a successful save; a failed one is
+        /// counted in failedUploads, which LoadData reports, like the other savers' failures.
         /// </summary>
         private void singleMailUpload(FolderId folderId, string emlPath)
         {
@@ -1216,6 +1217,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
                 email = null;
             }
@@ -1998,6 +2000,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
             }
             catch (Exception)
@@ -2029,7 +2032,7 @@ namespace PelmeVan
                     }
                     // Start and End are taken as they are. An entry whose dates failed to parse
                     // keeps the MapiCalendar defaults, and the server may reject the save; that
-                    // failure is swallowed.
+                    // failure is counted in failedUploads.
                     appointment.Start = message.StartDate;
                     appointment.Subject = message.Subject;
                     appointment.Location = message.Location;
@@ -2042,6 +2045,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
             }
             catch (Exception)
@@ -2070,6 +2074,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
             }
             catch (Exception)
@@ -2112,6 +2117,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
             }
             catch (Exception)
@@ -2148,6 +2154,7 @@ namespace PelmeVan
                 }
                 catch (Exception)
                 {
+                    failedUploads++;
                 }
             }
             catch (Exception)
@@ -2329,6 +2336,7 @@ namespace PelmeVan
                         panel1.Visible = true;
                         loadingCircle1.Active = true;
                     }
+                    failedUploads = 0;
                     foreach (sourceFileList sfl in sourceFileListData)
                     {
                         // session1, database, dxlExporter and folderList are instance fields that
@@ -2393,7 +2401,7 @@ namespace PelmeVan
                             panel1.Visible = false;
                             loadingCircle1.Active = false;
                             label17.Text = "";
-                            MessageBox.Show("", pd.pd_title);
+                            MessageBox.Show(failedUploads == 0 ? "" : failedUploads + " item(s) could not be uploaded.", pd.pd_title);
                         });
                     }
                     else
@@ -2407,7 +2415,7 @@ namespace PelmeVan
                         panel1.Visible = false;
                         loadingCircle1.Active = false;
                         label17.Text = "";
-                        MessageBox.Show("", pd.pd_title);
+                        MessageBox.Show(failedUploads == 0 ? "" : failedUploads + " item(s) could not be uploaded.", pd.pd_title);
                     }
                 }
                 catch { }
