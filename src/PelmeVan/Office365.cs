@@ -2352,10 +2352,8 @@ namespace PelmeVan
                             foreach (FolderList fol in folderList)
                             {
                                 // fol.TreeNode is assigned when query builds the tree. An entry
-                                // whose path was null or empty never got a node, and reading
-                                // Checked on it throws; the outer catch then skips the rest of the
-                                // run.
-                                if (fol.TreeNode.Checked)
+                                // whose path was null or empty never got a node and is skipped.
+                                if (fol.TreeNode != null && fol.TreeNode.Checked)
                                 {
                                     try
                                     {
