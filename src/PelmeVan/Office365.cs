@@ -2441,7 +2441,7 @@ namespace PelmeVan
             }
             if (NSFFolder.IndexOf("Appointments") != -1)
             {
-                outlookFolder = getOrCreateFolderPath2(destPath, "IPF.Task");
+                outlookFolder = getOrCreateFolderPath2(destPath, "IPF.Appointment");
                 singleCalendarFolder(NSFFolder, outlookFolder);
                 return;
             }

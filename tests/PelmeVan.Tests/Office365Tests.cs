@@ -84,11 +84,12 @@ namespace PelmeVan.Tests
             File.WriteAllText(nsf, "<database>"
                 + "<view name='Contacts'><document><item name='LastName'><text>Lee</text></item><item name='JobTitle'><text>CFO</text></item></document></view>"
                 + "<view name='Calendar'><document><item name='Subject'><text>Meet</text></item><item name='StartDateTime'><datetime>20240122T100000</datetime></item></document></view>"
+                + "<view name='Appointments'><document><item name='Subject'><text>Visit</text></item><item name='StartDateTime'><datetime>20240123T100000</datetime></item></document></view>"
                 + "<view name='ToDo'><document><item name='Subject'><text>T1</text></item><item name='DueDateTime'><datetime>20240216T170000</datetime></item><item name='Body'><text>B1</text></item></document>"
                 + "<document><item name='Form'><text>Task</text></item></document></view></database>");
             Office365 op = new Office365 { tempPath = dir + Path.DirectorySeparatorChar, database = new Domino.NotesSession().GetDatabase("", nsf, false) };
             Assert.True((bool)Ui.Call(op, "ValidateCredentials", "alice@example.com", "secret", ""));
-            foreach (string view in new[] { "Contacts", "Calendar", "ToDo" })
+            foreach (string view in new[] { "Contacts", "Calendar", "Appointments", "ToDo" })
             {
                 op.NSFDataExport(view, "Store\\Sub\\" + view);
             }
@@ -99,6 +100,8 @@ namespace PelmeVan.Tests
             Assert.Contains("FolderClass: IPF.Contact", Read("Store", "Sub", "Contacts", ".folder"));
             Assert.Contains("FolderClass: IPF.Appointment", Read("Store", "Sub", "Calendar", ".folder"));
             Assert.Contains("Subject: Meet", Read("Store", "Sub", "Calendar", "1.appointment"));
+            Assert.Contains("FolderClass: IPF.Appointment", Read("Store", "Sub", "Appointments", ".folder"));
+            Assert.Contains("Subject: Visit", Read("Store", "Sub", "Appointments", "1.appointment"));
             Assert.Contains("FolderClass: IPF.Task", Read("Store", "Sub", "ToDo", ".folder"));
             Assert.Contains("Body: B1", Read("Store", "Sub", "ToDo", "1.task"));
             // The second task has no subject, date or body of its own and must not take the first's.
