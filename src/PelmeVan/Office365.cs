@@ -3071,12 +3071,14 @@ namespace PelmeVan
                         if (!string.IsNullOrEmpty(body_text))
                         {
                             ContentType = "plain";
-                            // Replacements run in order, so the shorter "Content-Type: text/plain"
-                            // removal leaves any following "; charset=..." text in place; the
-                            // later longer patterns then no longer match.
+                            // Replacements run in order, so the bare "Content-Type: text/plain"
+                            // removal comes after the longer patterns that start with it.
                             body_text = body_text.Replace("Content-Type: text/plain; charset=us-ascii", "");
-                            body_text = body_text.Replace("Content-Type: text/plain", "");
                             body_text = body_text.Replace("Content-Type: text/plain; charset=ISO-8859-1", "");
+                            body_text = body_text.Replace("Content-Type: text/plain; charset=windows-1252;", "");
+                            body_text = body_text.Replace("Content-Type: text/plain; charset=gb2312", "");
+                            body_text = body_text.Replace("Content-Type: text/plain; charset=UTF-8", "");
+                            body_text = body_text.Replace("Content-Type: text/plain", "");
                             body_text = body_text.Replace("Content-Type: text/html; charset=iso-8859-1", "");
                             body_text = body_text.Replace("Content-Type: text/html; charset=utf-8", "");
                             body_text = body_text.Replace("\r\n\r\n\r\n\r\n", "\r\n");
@@ -3086,9 +3088,6 @@ namespace PelmeVan
                             body_text = body_text.Replace("Content-Type: text/html; charset=ISO-8859-1", "");
                             body_text = body_text.Replace("Content-Type: multipart/alternative", "");
                             body_text = body_text.Replace("Content-Type: text/html", "");
-                            body_text = body_text.Replace("Content-Type: text/plain; charset=windows-1252;", "");
-                            body_text = body_text.Replace("Content-Type: text/plain; charset=gb2312", "");
-                            body_text = body_text.Replace("Content-Type: text/plain; charset=UTF-8", "");
                         }
                         else
                         {
