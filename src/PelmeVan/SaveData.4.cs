@@ -372,15 +372,15 @@ namespace PelmeVan
                                             {
 
                                                 // Bodies without MIME are read either through the
-                                                // DXL export or as the item's Values text, which
-                                                // then becomes the plain body.
+                                                // DXL export or as the item's text, which then
+                                                // becomes the plain body.
                                                 if (extactBodyByDXL == true)
                                                 {
                                                     emailBody1 = extactDXLBody(notesDoc);
                                                 }
                                                 else
                                                 {
-                                                    String tempstr = emailItem.Values.ToString();
+                                                    String tempstr = emailItem.Text;
                                                     bodyParts = tempstr;
                                                 }
 

@@ -49,7 +49,7 @@ namespace PelmeVan.Tests
         [Fact]
         public void WritesTheCheckedFoldersWithTheirMails()
         {
-            List<string> messages = Export(save => { }, out SaveData dialog, out string store);
+            List<string> messages = Export(save => Ui.Node(Ui.Get<TreeView>(save, "treeView1"), "\\($ToDo)").Checked = true, out SaveData dialog, out string store);
 
             Assert.Equal("Please select destination !!", messages[0]);
             Assert.EndsWith("\\sample.pst", store);
@@ -66,7 +66,9 @@ namespace PelmeVan.Tests
             Assert.Contains("Attachment=agenda.txt", kickoff);
             Assert.Contains(items, l => l.Contains("Subject=Q1 report ready") && l.Contains("Body=Hello team,"));
             Assert.StartsWith("item\t\\($All)\\Projects\\Q1\tIPM.Note\t", items.Single(l => l.Contains("Subject=Q1 milestones")));
-            Assert.Equal(4, items.Count);
+            // A body that is a plain text item, not rich text or MIME, keeps its text.
+            Assert.Contains(items, l => l.StartsWith("item\t\\($All)\\($ToDo)\t") && l.Contains("Subject=Write Q1 report") && l.Contains("Body=Collect the numbers from all teams."));
+            Assert.Equal(6, items.Count);
         }
 
         [Fact]
