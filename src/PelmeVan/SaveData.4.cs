@@ -577,9 +577,10 @@ namespace PelmeVan
 
                                 
 
-                                    if (BiPjFedq2O == ".mbox")
+                                    if (BiPjFedq2O == ".mbox" && prePath == "")
                                     {
-                                        // Every mbox message passes through the same temp file,
+                                        // In PST mode (no prePath) every message goes into the
+                                        // current storage folder through the same temp file,
                                         // which is overwritten on each row.
                                         string outfilepath = tempPath + @"\LotusMail.eml";
 
