@@ -673,10 +673,10 @@ namespace PelmeVan
 
                                                 try
                                             {
-                                                // HTML body is used first, then plain text, then the
-                                                // raw data of each MIME entity. In that last case,
-                                                // each entity with data overwrites the body, so the
-                                                // last one wins.
+                                                // HTML body is used first, then plain text (as HTML
+                                                // when it holds "<HTML"), then the raw data of each
+                                                // MIME entity. In that last case, each entity with
+                                                // data overwrites the body, so the last one wins.
                                                 if (mimeMessage.BodyHtml != null)
                                                 {
                                                     msg.SetBodyContent(mimeMessage.BodyHtml, BodyContentType.Html);
@@ -685,7 +685,7 @@ namespace PelmeVan
                                                 {
                                                     if (mimeMessage.BodyText.Contains("<HTML"))
                                                     {
-                                                        msg.SetBodyContent(mimeMessage.BodyText, BodyContentType.Rtf);
+                                                        msg.SetBodyContent(mimeMessage.BodyText, BodyContentType.Html);
                                                     }
                                                     else
                                                     {
@@ -718,7 +718,7 @@ namespace PelmeVan
 
                                             if (BiPjFedq2O == ".msg")
                                             {
-                                                msg.Save(outfilepath, Aspose.Email.SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+                                                msg.Save(outfilepath, Aspose.Email.SaveOptions.CreateSaveOptions(MailMessageSaveType.OutlookMessageFormat));
                                             }
                                             else if (BiPjFedq2O == ".html")
                                             {
