@@ -357,7 +357,9 @@ namespace PelmeVan
 
                                                     }
                                                 }
-                                                if (emailBody1 == null)
+                                                // A part that is neither html nor plain gives no
+                                                // body, so the item's text is used instead.
+                                                if (emailBody1 == "" && bodyParts == "")
                                                 {
                                                     emailBody1 = emailItem.Text;
                                                 }
