@@ -183,12 +183,10 @@ public partial class SaveData : Form
                                             // subjects repeat.
                                             string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + ".Progress_";
 
-                                            // Past 250 characters the name is cut to 50 characters
-                                            // and rebuilt. Substring throws if the cleaned subject
-                                            // is shorter than 50, and the outer catch then skips
-                                            // the entry.
+                                            // Past 250 characters the name is cut to at most 50
+                                            // characters and rebuilt.
                                             if (filename.Length > 250)
-                                                filename = outputFolder + "\\" + fileextllname.Substring(0, 50) + ".Task_" + rowCount.ToString() + ".Progress_";
+                                                filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + ".Progress_";
 
                                             MapiTask message = new MapiTask();
 
@@ -412,7 +410,7 @@ public partial class SaveData : Form
                                 string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + "." + BiPjFedq2O;
 
                                 if (filename.Length > 250)
-                                    filename = outputFolder + "\\" + fileextllname.Substring(0, 50) + ".Task_" + rowCount.ToString() + "." + BiPjFedq2O;
+                                    filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + "." + BiPjFedq2O;
 
                                 MapiCalendar message = new MapiCalendar();
 

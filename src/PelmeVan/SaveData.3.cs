@@ -468,12 +468,10 @@ namespace PelmeVan
                                     // outputFolder\Anna-7.vcf.
                                     cfileName = outputFolder + @"\" + cmaxtime + "-" + rowCount.ToString() + ".vcf";
                                     // Paths longer than 250 characters are rebuilt with the name
-                                    // cut to its first 50 characters. Substring(0, 50) needs at
-                                    // least 50 characters and throws otherwise, which skips the
-                                    // contact through the per-contact handler.
+                                    // cut to at most its first 50 characters.
                                     if (cfileName.Length > 250)
                                     {
-                                        cfileName = outputFolder + @"\" + cmaxtime.Substring(0, 50) + "-" + rowCount.ToString() + ".vcf";
+                                        cfileName = outputFolder + @"\" + cmaxtime.Substring(0, Math.Min(50, cmaxtime.Length)) + "-" + rowCount.ToString() + ".vcf";
                                     }
                                     mc1 = new Aspose.Email.Mapi.MapiContact();
                                     if (strNickName != "")
@@ -608,7 +606,7 @@ namespace PelmeVan
                                     ffileName = outputFolder + @"\" + fmaxtime + "-" + rowCount.ToString() + ".msg";
                                     if (ffileName.Length > 250)
                                     {
-                                        ffileName = outputFolder + @"\" + fmaxtime.Substring(0, 50) + "-" + rowCount.ToString() + ".msg";
+                                        ffileName = outputFolder + @"\" + fmaxtime.Substring(0, Math.Min(50, fmaxtime.Length)) + "-" + rowCount.ToString() + ".msg";
                                     }
                                     mc2 = new Aspose.Email.Mapi.MapiContact();
                                     if (strNickName != "")

@@ -597,13 +597,11 @@ namespace PelmeVan
                                     string subject1 = subject;
                                         subject1 = RemoveSpecialCharacters(subject1);
                                     string outfilepath = prePath + @"\" + subject1 + rowCount + ".eml";
-                                    // Paths longer than 250 characters fall back to the first 50
-                                    // characters of the cleaned subject. This assumes the subject
-                                    // has at least 50 characters. If it has fewer, Substring
-                                    // throws and the row is skipped by the outer catch.
+                                    // Paths longer than 250 characters fall back to at most the
+                                    // first 50 characters of the cleaned subject.
                                     if (outfilepath.Length > 250)
                                     {
-                                        outfilepath = prePath + @"\" + subject1.Substring(0, 50) + rowCount + ".eml";
+                                        outfilepath = prePath + @"\" + subject1.Substring(0, Math.Min(50, subject1.Length)) + rowCount + ".eml";
                                     }
                                         saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
                                         
@@ -620,7 +618,7 @@ namespace PelmeVan
                                     string outfilepath = prePath + @"\" + subject1 + rowCount + BiPjFedq2O;
                                         if (outfilepath.Length > 250)
                                         {
-                                            outfilepath = prePath + @"\" + subject1.Substring(0, 50) + rowCount + BiPjFedq2O;
+                                            outfilepath = prePath + @"\" + subject1.Substring(0, Math.Min(50, subject1.Length)) + rowCount + BiPjFedq2O;
                                         }
                                         try
                                         {
@@ -754,7 +752,7 @@ namespace PelmeVan
                                             string tempfile = tempPath + @"\" + subject1 + rowCount + ".eml";
                                             if (tempfile.Length > 250)
                                             {
-                                                tempfile = tempPath + @"\" + subject1.Substring(0, 50) + rowCount + ".eml";
+                                                tempfile = tempPath + @"\" + subject1.Substring(0, Math.Min(50, subject1.Length)) + rowCount + ".eml";
                                             }
                                             saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
 
