@@ -173,7 +173,7 @@ public partial class SaveData : Form
                                             string fileextllname = subject;
                                             // This fallback assigns the same subject back, so an
                                             // empty subject leaves the name empty and gives a file
-                                            // like ".Task_3.Progress_".
+                                            // like ".Task_3.msg".
                                             if(fileextllname == "")
                                                 fileextllname = subject;
 
@@ -181,12 +181,12 @@ public partial class SaveData : Form
 
                                             // The row number makes each file name unique even when
                                             // subjects repeat.
-                                            string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + ".Progress_";
+                                            string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + ".msg";
 
                                             // Past 250 characters the name is cut to at most 50
                                             // characters and rebuilt.
                                             if (filename.Length > 250)
-                                                filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + ".Progress_";
+                                                filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + ".msg";
 
                                             MapiTask message = new MapiTask();
 
