@@ -245,16 +245,15 @@ namespace PelmeVan
                     string text5 = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
 
                     // The converter is resolved against the current working directory, not the
-                    // directory of the executable. Input and output paths are joined into the
-                    // argument string without quoting, so paths containing spaces are split into
-                    // separate arguments.
+                    // directory of the executable. Input and output paths are each quoted in the
+                    // argument string, so paths containing spaces stay whole arguments.
                     Process process = Process.Start(new ProcessStartInfo
                     {
                         FileName = text5,
                         UseShellExecute = false,
                         CreateNoWindow = true,
                         WindowStyle = ProcessWindowStyle.Hidden,
-                        Arguments = " " + text + "TMwA3qKVua" + FileName + " ",
+                        Arguments = " \"" + text + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
                     });
 
                     try
@@ -408,7 +407,7 @@ namespace PelmeVan
                         UseShellExecute = false,
                         CreateNoWindow = true,
                         WindowStyle = ProcessWindowStyle.Hidden,
-                        Arguments = " " + text + "TMwA3qKVua" + FileName + " ",
+                        Arguments = " \"" + text + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
                     });
 
                     try
