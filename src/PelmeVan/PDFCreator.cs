@@ -5,6 +5,7 @@ namespace PelmeVan
     using System;
     using System.Diagnostics;
     using System.IO;
+    using System.Net;
 
     public class PDFCreator
     {
@@ -81,7 +82,7 @@ namespace PelmeVan
                     if (recipient.RecipientType == type)
                     {
 
-                        text = text + recipient.DisplayName + "TMs2ih7EI1" + recipient.EmailAddress + "TMDe0IFAF";
+                        text = text + WebUtility.HtmlEncode(recipient.DisplayName) + "TMs2ih7EI1" + WebUtility.HtmlEncode(recipient.EmailAddress) + "TMDe0IFAF";
 
                     }
                 }
@@ -110,7 +111,7 @@ namespace PelmeVan
                 foreach (MailAddress recipient in address)
                 {
 
-                    text = text + recipient.DisplayName + "TMs2ih7EI1" + recipient.Address + "TMDe0IFAF";
+                    text = text + WebUtility.HtmlEncode(recipient.DisplayName) + "TMs2ih7EI1" + WebUtility.HtmlEncode(recipient.Address) + "TMDe0IFAF";
                 }
 
 
@@ -149,7 +150,7 @@ namespace PelmeVan
                 try
                 {
 
-                    text2 = text2 + "TMsqdMAtlf" + message.From.DisplayName + "TMsb37kyRl" + message.From.Address + "TMDe0IFAF" + Environment.NewLine;
+                    text2 = text2 + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.From.DisplayName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.From.Address) + "TMDe0IFAF" + Environment.NewLine;
 
                     text2 = text2 + "TMsCpLBrLc" + message.Date.ToString() + "TMDe0IFAF" + Environment.NewLine;
 
@@ -173,7 +174,7 @@ namespace PelmeVan
                     }
 
 
-                    text2 = text2 + "TMsrYhgHoi" + message.Subject + "TMDe0IFAF" + Environment.NewLine;
+                    text2 = text2 + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
                     try
                     {
                         if ((message.Attachments != null) && (message.Attachments.Count > 0))
@@ -184,7 +185,7 @@ namespace PelmeVan
                             foreach (Aspose.Email.Attachment attachment in message.Attachments)
                             {
 
-                                text2 = text2 + attachment.Name + "TMsvHdI7Im";
+                                text2 = text2 + WebUtility.HtmlEncode(attachment.Name) + "TMsvHdI7Im";
 
                                 // Attachments are written beside the intermediate file in
                                 // tempPath, and those files are not deleted afterwards. An
@@ -313,7 +314,7 @@ namespace PelmeVan
                 try
                 {
 
-                    text2 = text2 + "TMsqdMAtlf" + message.SenderName + "TMsb37kyRl" + message.SenderEmailAddress + "TMDe0IFAF" + Environment.NewLine;
+                    text2 = text2 + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.SenderName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.SenderEmailAddress) + "TMDe0IFAF" + Environment.NewLine;
 
                     // DeliveryTime is formatted with the current culture, so the header text
                     // varies with the machine's locale settings.
@@ -336,7 +337,7 @@ namespace PelmeVan
                     }
 
 
-                    text2 = text2 + "TMsrYhgHoi" + message.Subject + "TMDe0IFAF" + Environment.NewLine;
+                    text2 = text2 + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
                     try
                     {
                         if ((message.Attachments != null) && (message.Attachments.Count > 0))
@@ -347,7 +348,7 @@ namespace PelmeVan
                             foreach (MapiAttachment attachment in message.Attachments)
                             {
 
-                                text2 = text2 + attachment.FileName + "TMsvHdI7Im";
+                                text2 = text2 + WebUtility.HtmlEncode(attachment.FileName) + "TMsvHdI7Im";
 
                                 string text4 = GetAttachmentPath(this.tempPath, attachment.FileName);
 
