@@ -228,8 +228,8 @@ namespace PelmeVan
                     {
 
                         // The message is saved as HTML first, and then the header text is
-                        // prepended by rewriting the same file. If either step fails, the external
-                        // tool still runs on whatever file exists.
+                        // prepended by rewriting the same file. If either step fails, the failure
+                        // goes on and the external tool is not run.
                         message.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 
                         string contents = text2 + Environment.NewLine + File.ReadAllText(text);
@@ -239,7 +239,7 @@ namespace PelmeVan
                     }
                     catch
                     {
-
+                        throw;
                     }
 
 
@@ -277,19 +277,27 @@ namespace PelmeVan
                     }
 
 
-                    // The intermediate file is deleted only after the converter has finished. If
-                    // Process.Start throws, this line is skipped and the file is left behind.
+                    // No PDF written means the conversion failed.
+                    if (!File.Exists(FileName))
+                    {
+                        throw new FileNotFoundException(null, FileName);
+                    }
+
+                    // The intermediate file is deleted only after the converter has finished.
                     File.Delete(text);
                 }
                 catch (Exception)
                 {
-
+                    // A failure removes the intermediate file too and goes on to the caller,
+                    // which must not take the PDF as written.
+                    File.Delete(text);
+                    throw;
                 }
 
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -396,7 +404,7 @@ namespace PelmeVan
                     }
                     catch
                     {
-
+                        throw;
                     }
 
 
@@ -429,18 +437,24 @@ namespace PelmeVan
                     }
 
 
+                    if (!File.Exists(FileName))
+                    {
+                        throw new FileNotFoundException(null, FileName);
+                    }
+
                     File.Delete(text);
                 }
                 catch (Exception)
                 {
-
+                    File.Delete(text);
+                    throw;
                 }
 
 
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }

@@ -108,7 +108,7 @@ namespace PelmeVan
         /// <summary>
         /// Converts every entry of the named view to the format held in BiPjFedq2O and writes the
         /// output under prePath. Each row is wrapped in its own try/catch, so one bad message is
-        /// skipped and the loop moves on.
+        /// shown and skipped, and the loop moves on.
         /// </summary>
         private void export(string ViewName,string prePath)
         {
@@ -737,6 +737,7 @@ namespace PelmeVan
                                         }
                                         catch
                                         {
+                                            throw;
                                         }
 
                                     }
@@ -763,6 +764,7 @@ namespace PelmeVan
                                         }
                                         catch
                                         {
+                                            throw;
                                         }
                                     }
 
@@ -786,8 +788,10 @@ namespace PelmeVan
                                 OTmdYqhfdj.Value = rowCount;
                             }
                         }
-                        catch {
-                         }
+                        catch (Exception ex)
+                        {
+                            treeView1.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
+                        }
 
                     }
 
@@ -808,6 +812,7 @@ namespace PelmeVan
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
