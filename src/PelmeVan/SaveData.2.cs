@@ -60,7 +60,7 @@ public partial class SaveData : Form
                         // value, in the temp folder name and in the output file name.
                         for (int rowCount = 1; rowCount <= totalcountitems; rowCount++)
                         {
-                          // Any failure while reading or writing one entry is swallowed, so the
+                          // Any failure while reading or writing one entry is shown, and the
                           // loop goes on to the next row.
                           try
                                     {
@@ -160,12 +160,12 @@ public partial class SaveData : Form
                                                     }
 
                                                     // A failure anywhere in building or adding the item
-                                                    // skips only that item, because of the surrounding
-                                                    // empty catch.
+                                                    // goes on to the entry's catch, which shows it and
+                                                    // skips only that item.
                                                     AqTjR9IcVb.AddMapiMessageItem(task);
                                                 }
                                                 catch
-                                                { }
+                                                { throw; }
                                             }
                                         }
                                         else if (BiPjFedq2O == "msg")
@@ -245,6 +245,7 @@ public partial class SaveData : Form
                                                 }
                                                 catch
                                                 {
+                                                    throw;
                                                 }
                                             }
                                       }
@@ -264,15 +265,16 @@ public partial class SaveData : Form
 
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
                                     }
                         }
                     }
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
         }
 
@@ -395,7 +397,7 @@ public partial class SaveData : Form
                                     AqTjR9IcVb.AddMapiMessageItem(calendar);
                                 }
                                 catch
-                                { }
+                                { throw; }
                             }
                             else if (BiPjFedq2O == "msg" || BiPjFedq2O == "ics")
                             {
@@ -474,6 +476,7 @@ public partial class SaveData : Form
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
 
@@ -489,15 +492,16 @@ public partial class SaveData : Form
 
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
                         }
                     }
                 }
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
