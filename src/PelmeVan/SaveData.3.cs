@@ -14,8 +14,8 @@ namespace PelmeVan
         /// Runs one export pass over every entry in the named view and writes each contact in the
         /// format held in exportFormat: "M365" writes one CSV file, "CHIMP" adds contacts to
         /// contactsFolder, "VCF" writes one .vcf file per contact and "OUTLOOK" writes one .msg
-        /// file per contact. Any exception that escapes the per-contact handler ends the whole pass
-        /// without a message, so callers cannot tell a finished run from an aborted one.
+        /// file per contact. A contact that fails is shown and skipped; any other exception ends the
+        /// whole pass and goes on to the caller.
         /// </summary>
         private void GoAherad(string viewName, string outputFolder)
         {
@@ -37,6 +37,7 @@ namespace PelmeVan
                 Aspose.Email.Mapi.MapiContact mc2;
                 object[] items2;
                 string cmaxtime, cfileName;
+                DateTime date;
                 MethodInvoker methodInvoker1 = null;
                 int totalcountitems = 0;
                 writedata = "";
@@ -153,8 +154,8 @@ namespace PelmeVan
 
 
                         // Each contact is handled inside its own try block. A failure on one entry
-                        // skips the rest of that contact but still advances progress and moves on
-                        // to the next entry.
+                        // is shown and skips the rest of that contact but still advances progress
+                        // and moves on to the next entry.
                         try
                         {
 
@@ -343,11 +344,10 @@ namespace PelmeVan
                                         mc.PhysicalAddresses.HomeAddress.PostalCode = strHomepincode;
                                     if (strHomeCountry != "")
                                         mc.PhysicalAddresses.HomeAddress.Country = strHomeCountry;
-                                    // DateTime.Parse uses the current culture and throws on text
-                                    // it cannot read. The per-contact handler then catches it, so
-                                    // that contact is not added at all.
-                                    if (strBirthAnniversary != "")
-                                        mc.Events.Birthday = DateTime.Parse(strBirthAnniversary);
+                                    // A date is read in the current culture; one it cannot read is
+                                    // left unset, and the contact is still added.
+                                    if (strBirthAnniversary != "" && DateTime.TryParse(strBirthAnniversary, out date))
+                                        mc.Events.Birthday = date;
                                     if (strEmailDisplayname != "")
                                         mc.ElectronicAddresses.Email1.DisplayName = strEmailDisplayname;
                                     if (strEmailAddress != "")
@@ -358,8 +358,8 @@ namespace PelmeVan
                                         mc.Telephones.TtyTddPhoneNumber = strPhone3;
                                     if (strPager != "")
                                         mc.Telephones.PagerTelephoneNumber = strPager;
-                                    if (strWeddingAnniversary != "")
-                                        mc.Events.WeddingAnniversary = DateTime.Parse(strWeddingAnniversary);
+                                    if (strWeddingAnniversary != "" && DateTime.TryParse(strWeddingAnniversary, out date))
+                                        mc.Events.WeddingAnniversary = date;
                                     // The middle-name item is stored as Initials, not as a middle
                                     // name.
                                     if (strMiddlename != "")
@@ -512,8 +512,8 @@ namespace PelmeVan
                                         mc1.PhysicalAddresses.HomeAddress.PostalCode = strHomepincode;
                                     if (strHomeCountry != "")
                                         mc1.PhysicalAddresses.HomeAddress.Country = strHomeCountry;
-                                    if (strBirthAnniversary != "")
-                                        mc1.Events.Birthday = DateTime.Parse(strBirthAnniversary);
+                                    if (strBirthAnniversary != "" && DateTime.TryParse(strBirthAnniversary, out date))
+                                        mc1.Events.Birthday = date;
                                     if (strEmailDisplayname != "")
                                         mc1.ElectronicAddresses.Email1.DisplayName = strEmailDisplayname;
                                     if (strEmailAddress != "")
@@ -524,8 +524,8 @@ namespace PelmeVan
                                         mc1.Telephones.TtyTddPhoneNumber = strPhone3;
                                     if (strPager != "")
                                         mc1.Telephones.PagerTelephoneNumber = strPager;
-                                    if (strWeddingAnniversary != "")
-                                        mc1.Events.WeddingAnniversary = DateTime.Parse(strWeddingAnniversary);
+                                    if (strWeddingAnniversary != "" && DateTime.TryParse(strWeddingAnniversary, out date))
+                                        mc1.Events.WeddingAnniversary = date;
                                     if (strMiddlename != "")
                                         mc1.NameInfo.Initials = strMiddlename;
                                     if (strLastname != "")
@@ -647,8 +647,8 @@ namespace PelmeVan
                                         mc2.PhysicalAddresses.HomeAddress.PostalCode = strHomepincode;
                                     if (strHomeCountry != "")
                                         mc2.PhysicalAddresses.HomeAddress.Country = strHomeCountry;
-                                    if (strBirthAnniversary != "")
-                                        mc2.Events.Birthday = DateTime.Parse(strBirthAnniversary);
+                                    if (strBirthAnniversary != "" && DateTime.TryParse(strBirthAnniversary, out date))
+                                        mc2.Events.Birthday = date;
                                     if (strEmailDisplayname != "")
                                         mc2.ElectronicAddresses.Email1.DisplayName = strEmailDisplayname;
                                     if (strEmailAddress != "")
@@ -659,8 +659,8 @@ namespace PelmeVan
                                         mc2.Telephones.TtyTddPhoneNumber = strPhone3;
                                     if (strPager != "")
                                         mc2.Telephones.PagerTelephoneNumber = strPager;
-                                    if (strWeddingAnniversary != "")
-                                        mc2.Events.WeddingAnniversary = DateTime.Parse(strWeddingAnniversary);
+                                    if (strWeddingAnniversary != "" && DateTime.TryParse(strWeddingAnniversary, out date))
+                                        mc2.Events.WeddingAnniversary = date;
                                     if (strMiddlename != "")
                                         mc2.NameInfo.Initials = strMiddlename;
                                     if (strLastname != "")
@@ -729,7 +729,7 @@ namespace PelmeVan
                         }
                         catch (Exception oe)
                         {
-
+                            this.treeView1.Invoke((MethodInvoker)delegate { MessageBox.Show(oe.Message); });
                         }
                         // Progress is updated even when the contact failed, so the bar always
                         // reaches totalcountitems.
@@ -771,7 +771,7 @@ namespace PelmeVan
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
