@@ -642,6 +642,12 @@ namespace PelmeVan
                                                     subject = mimeMessage.MainEntity.Subject;
                                                     // Converted messages are marked as read.
                                                     msg.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
+                                                    // The converted attachments are removed, as they
+                                                    // are added again from the Mime parse below.
+                                                    foreach (MapiAttachment att in new List<MapiAttachment>(msg.Attachments))
+                                                    {
+                                                        msg.Attachments.Remove(att);
+                                                    }
                                                 }
                                                 catch
                                                 { }
