@@ -128,7 +128,7 @@ public partial class SaveData : Form
                                                         object[] items1 = (object[])document.Items;
                                                         foreach (NotesItem item in items1)
                                                         {
-                                                            if (item.Name.Equals("$File"))
+                                                            if (item.Name.Equals("$FILE"))
                                                             {
                                                                 object[] items2 = (object[])item.Values;
                                                                 taskOrgMessageBody = taskOrgMessageBody + items2[0].ToString() + Environment.NewLine;
@@ -216,7 +216,7 @@ public partial class SaveData : Form
                                                         object[] items3 = (object[])document.Items;
                                                         foreach (NotesItem item in items3)
                                                         {
-                                                            if (item.Name.Equals("$File"))
+                                                            if (item.Name.Equals("$FILE"))
                                                             {
                                                                 object[] items4 = (object[])item.Values;
 
@@ -370,7 +370,7 @@ public partial class SaveData : Form
                                         object[] items1 = (object[])document.Items;
                                         foreach (NotesItem item in items1)
                                         {
-                                            if (item.Name.Equals("$File"))
+                                            if (item.Name.Equals("$FILE"))
                                             {
                                                 object[] items2 = (object[])item.Values;
                                                 attachmentNames = attachmentNames + items2[0].ToString() + Environment.NewLine;
@@ -442,7 +442,7 @@ public partial class SaveData : Form
                                         object[] items3 = (object[])document.Items;
                                         foreach (NotesItem item in items3)
                                         {
-                                            if (item.Name.Equals("$File"))
+                                            if (item.Name.Equals("$FILE"))
                                             {
                                                 object[] items4 = (object[])item.Values;
 
