@@ -41,10 +41,9 @@ namespace PelmeVan
                 MethodInvoker methodInvoker1 = null;
                 int totalcountitems = 0;
                 writedata = "";
-                // outputFolder is joined directly with no separator, so it must already end with a
-                // path separator for contacts.txt to land inside the folder. The .vcf and .msg
-                // paths below add their own backslash.
-                file = outputFolder + "contacts.txt";
+                // contacts.txt goes inside outputFolder, which callers pass with no trailing
+                // separator; the .vcf and .msg paths below add the same backslash.
+                file = outputFolder + @"\contacts.txt";
                 // With no open database nothing is written, not even the CSV header.
                 if (database != null)
                 {
