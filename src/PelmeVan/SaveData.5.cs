@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Timers;
@@ -18,7 +19,8 @@ namespace PelmeVan
 		{
 			// Every MIME entity is scanned, so a later entity's From overwrites the sender and a
 			// later Subject overwrites the subject, while Cc, Bcc and To addresses from all
-			// entities are appended.
+			// entities are appended, except those the message already holds with that type (the
+			// conversion from the mail message has added the main entity's).
 			MimeEntity[] me = tempmime.MimeEntities;
 			if(me != null)
 			{ 
@@ -65,7 +67,7 @@ namespace PelmeVan
 									try
 									{
 										MailboxAddress mail = (MailboxAddress)addT[j];
-										if(mail !=null)
+										if(mail !=null && !msg.Recipients.Any(r => r.EmailAddress == mail.EmailAddress && r.RecipientType == Aspose.Email.Mapi.MapiRecipientType.MAPI_CC))
 										{
 											if(string.IsNullOrEmpty(mail.DisplayName))
 											{
@@ -92,7 +94,7 @@ namespace PelmeVan
 									try
 									{
 										MailboxAddress mail = (MailboxAddress)addT[j];
-										if(mail !=null)
+										if(mail !=null && !msg.Recipients.Any(r => r.EmailAddress == mail.EmailAddress && r.RecipientType == Aspose.Email.Mapi.MapiRecipientType.MAPI_BCC))
 										{
 											if(string.IsNullOrEmpty(mail.DisplayName))
 											{
@@ -119,7 +121,7 @@ namespace PelmeVan
 									try
 									{
 										MailboxAddress mail = (MailboxAddress)addT[j];
-										if(mail !=null)
+										if(mail !=null && !msg.Recipients.Any(r => r.EmailAddress == mail.EmailAddress && r.RecipientType == Aspose.Email.Mapi.MapiRecipientType.MAPI_TO))
 										{
 											if(string.IsNullOrEmpty(mail.DisplayName))
 											{

@@ -61,7 +61,9 @@ namespace PelmeVan.Tests
             Assert.Equal(3, items.Count(l => l.StartsWith("item\t\\($Inbox)\t")));
             string kickoff = items.Single(l => l.Contains("Subject=Kickoff agenda"));
             Assert.Contains("SenderEmailAddress=carol@example.com", kickoff);
+            Assert.Single(kickoff.Split('\t'), f => f.StartsWith("To="));
             Assert.Contains("To=Alice Example <alice@example.com>", kickoff);
+            Assert.Single(kickoff.Split('\t'), f => f.StartsWith("Bcc=") && f.EndsWith("<bob@example.com>"));
             Assert.Contains("Body=Please find the kickoff agenda attached.", kickoff);
             Assert.Contains("Attachment=agenda.txt", kickoff);
             Assert.Contains(items, l => l.Contains("Subject=Q1 report ready") && l.Contains("Body=Hello team,"));
