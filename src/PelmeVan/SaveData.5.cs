@@ -447,17 +447,17 @@ namespace PelmeVan
 								// that is also created.
 								if(PathItem == "收件箱")
 								{
-									FolderType="Generic";
+									FolderType="Inbox";
 								}else if(PathItem == "已删除邮件"){
-									FolderType="Notes";
+									FolderType="Deleteditems";
 								}else if(PathItem == "发件箱"){
 									FolderType="SentItems";
 								}else if(PathItem == "草稿"){
-									FolderType="Inbox";
+									FolderType="Drafts";
 								}else if(PathItem == "draft"){
 									FolderType="Drafts";
 								}else if(PathItem == "联系人"){
-									FolderType="Deleteditems";
+									FolderType="Contacts";
 								}else{
 									FolderType="Generic";
 								}
