@@ -212,15 +212,16 @@ namespace PelmeVan
 							int engMimeLength=temp.MimeEntities.Length;
 							if(engMimeLength > 0)
 							{
-								// SetBodyContent is called once for each entity that has data, in
-								// entity order.
+								// The first entity in entity order that has data and no file name
+								// (those were added as attachments above) becomes the body.
 								for(int i=0;i<engMimeLength;i++)
 								{
 									MimeEntity tempMimeEntity = temp.MimeEntities[i];
-									if(tempMimeEntity.Data != null)
+									if(tempMimeEntity.Data != null && tempMimeEntity.ContentDisposition_FileName == null)
 									{
 										byte[] bitData = tempMimeEntity.Data;
 										msg.SetBodyContent(BytesToString(bitData),Aspose.Email.Mapi.BodyContentType.Rtf);
+										break;
 									}
 								}
 							}
