@@ -198,13 +198,13 @@ namespace PelmeVan
 					try
 					{
 						// Body priority is HTML, then text, then raw entity data. Text containing
-						// "<span" is stored as RTF.
+						// "<span" is stored as HTML.
 						if(temp.BodyHtml != null)
 						{
 							msg.SetBodyContent(temp.BodyHtml,Aspose.Email.Mapi.BodyContentType.Html);
 						}else if(temp.BodyText != null){
 							if(temp.BodyText.Contains("<span")){
-								msg.SetBodyContent(temp.BodyText,Aspose.Email.Mapi.BodyContentType.Rtf);
+								msg.SetBodyContent(temp.BodyText,Aspose.Email.Mapi.BodyContentType.Html);
 							}else{
 								msg.SetBodyContent(temp.BodyText,Aspose.Email.Mapi.BodyContentType.PlainText);
 							}
