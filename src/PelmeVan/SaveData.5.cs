@@ -501,7 +501,7 @@ namespace PelmeVan
 				me.To =new AddressList();
 				// A null To throws here, and the outer catch returns FilePath without writing the
 				// file.
-				To.Trim();
+				To = To.Trim();
 				if(To !="")
 				{
 					try
@@ -543,7 +543,7 @@ namespace PelmeVan
 					try
 					{
 						me.From = new AddressList();
-						From.Trim();
+						From = From.Trim();
 						string[] fromAdd;
 						fromAdd  = System.Text.RegularExpressions.Regex.Split(From, ",");
 						foreach(string tmpFromAdd in fromAdd)
@@ -583,7 +583,7 @@ namespace PelmeVan
 					try
 					{
 						me.Cc = new AddressList();
-						Cc.Trim();
+						Cc = Cc.Trim();
 						string[] ccAdd;
 						ccAdd  = System.Text.RegularExpressions.Regex.Split(Cc, ",");
 						foreach(string tmpccAdd in ccAdd)
@@ -624,7 +624,7 @@ namespace PelmeVan
 					try
 					{
 						me.Bcc =new AddressList();
-						Bcc.Trim();
+						Bcc = Bcc.Trim();
 						string[] bccAdd;
 						bccAdd  = System.Text.RegularExpressions.Regex.Split(Bcc, ",");
 						foreach(string tmpbccAdd in bccAdd)
