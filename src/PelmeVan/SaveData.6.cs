@@ -32,9 +32,9 @@ namespace PelmeVan
             result = result.Replace("<head>", string.Empty);
             result = Regex.Replace(result, "style\\s*=\\s*\"(.*?)\"", "");
             // Without RegexOptions.Singleline, '.' stops at a newline, so only pairs opened and
-            // closed on one line are unwrapped.
-            result = Regex.Replace(result, @"<(style)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
-            result = Regex.Replace(result, @"<(script)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
+            // closed on one line are removed.
+            result = Regex.Replace(result, @"<(style)[^>]*>(.*?)</\1>", string.Empty, RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<(script)[^>]*>(.*?)</\1>", string.Empty, RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<(head)[^>]*>(.*?)</\1>", string.Empty, RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<(Font|font)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<(A|a)[^>]*>(.*?)</\1>", "$2", RegexOptions.IgnoreCase);
