@@ -41,10 +41,10 @@ namespace PelmeVan
             result = Regex.Replace(result, @"<\?xml[^>]*>(.*?)</\\?xml>", string.Empty, RegexOptions.IgnoreCase);
             result = Regex.Replace(result, "<img[^>]+>", "", RegexOptions.IgnoreCase);
             // [^¬] matches any character except '¬', newlines included, so these removals can span
-            // lines.
+            // lines; a span element loses its tags but keeps its content.
             result = Regex.Replace(result, @"<form .*?>[^¬]*?</form>", "", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<object .*?>[^¬]*?</object>", "", RegexOptions.IgnoreCase);
-            result = Regex.Replace(result, @"<span .*?>[^¬]*?</span>", "", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<span .*?>([^¬]*?)</span>", "$1", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<table .*?>", "<table>", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<tr .*?>", "<tr>", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"<td .*?>", "<td>", RegexOptions.IgnoreCase);
