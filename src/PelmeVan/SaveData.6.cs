@@ -229,11 +229,11 @@ namespace PelmeVan
                 try
                 {
 
-                    // Only a thread that is currently Running is suspended. Any exception is
+                    // Only a thread that is currently Running is stopped. Any exception is
                     // swallowed so the exit still goes ahead.
                     if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
                     {
-                        jw1jloO92H.Suspend();
+                        jw1jloO92H.Abort();
                         BSiji0rqIx = null;
                     }
                 }
@@ -245,7 +245,7 @@ namespace PelmeVan
 
 
                 // Close raises FormClosing, which repeats this check. The thread is then
-                // suspended, not Running, so nothing is done twice.
+                // aborting or stopped, not Running, so nothing is done twice.
                 Close();
 
             }
@@ -262,7 +262,7 @@ namespace PelmeVan
                 if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
                 {
 
-                    jw1jloO92H.Suspend();
+                    jw1jloO92H.Abort();
                     BSiji0rqIx = null;
                 }
             }
