@@ -464,6 +464,9 @@ namespace PelmeVan
                     // Defaults to 1 so a split size exists even if the invoker below has not
                     // assigned one; the delegate writes back into this captured local.
                     int textFileSize1 = 1;
+                    // The last error met while writing a folder; the other folders are still
+                    // written, and the run then ends with that error instead of success.
+                    Exception folderError = null;
                     MethodInvoker methodInvoker = delegate
                     {
                         this.btnBrowser.Enabled = false;
@@ -586,9 +589,9 @@ namespace PelmeVan
                                                         NSFDataExport(_objfol.foldername, "");
 
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
 
@@ -605,9 +608,9 @@ namespace PelmeVan
                                                         System.IO.Directory.CreateDirectory(filePath);
                                                         NSFDataExport(_objfol.foldername, filePath);
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
                                                 if (PSTFormatMSG == StringTable.Get(10))
@@ -618,9 +621,9 @@ namespace PelmeVan
                                                         System.IO.Directory.CreateDirectory(filePath);
                                                         NSFDataExport(_objfol.foldername, filePath);
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
 
@@ -643,9 +646,9 @@ namespace PelmeVan
                                                             NSFDataExport(_objfol.foldername, filePath);
                                                         }
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
 
@@ -658,9 +661,9 @@ namespace PelmeVan
                                                         System.IO.Directory.CreateDirectory(filePath);
                                                         NSFDataExport(_objfol.foldername, filePath);
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
 
@@ -672,9 +675,9 @@ namespace PelmeVan
                                                         System.IO.Directory.CreateDirectory(filePath);
                                                         NSFDataExport(_objfol.foldername, filePath);
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
-
+                                                        folderError = ex;
                                                     }
                                                 }
 
@@ -708,6 +711,11 @@ namespace PelmeVan
                             }
                         }
 
+                    }
+
+                    if (folderError != null)
+                    {
+                        throw folderError;
                     }
 
                     // On success the controls are re-enabled, the button text changes, and the
