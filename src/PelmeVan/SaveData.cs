@@ -392,8 +392,9 @@ namespace PelmeVan
       
         private bool isWithinRange(DateTime testDate, DateTime startDate, DateTime endDate)
         {
-            // Both ends are exclusive: a date equal to startDate or endDate is out of range.
-            return (startDate < testDate && testDate < endDate);
+            // The pickers show dates only and their values keep the time of day they were opened
+            // at, so the range is taken as whole days, the start and end dates included.
+            return (startDate.Date <= testDate && testDate < endDate.Date.AddDays(1));
         }
         /// <summary>
         /// Returns the checked state of the first selected node whose full path matches; false if

@@ -79,7 +79,8 @@ namespace PelmeVan.Tests
             Export(save =>
             {
                 Ui.Get<CheckBox>(save, "checkedListBox1").Checked = true;
-                Ui.Get<DateTimePicker>(save, "dateTimePicker1").Value = new DateTime(2024, 1, 14);
+                // A picked date keeps the picker's time of day; Kickoff agenda came earlier that day.
+                Ui.Get<DateTimePicker>(save, "dateTimePicker1").Value = new DateTime(2024, 1, 15, 12, 0, 0);
                 Ui.Get<DateTimePicker>(save, "dateTimePicker2").Value = new DateTime(2024, 12, 31);
                 Ui.Get<CheckBox>(save, "checkBox1").Checked = true;
                 ComboBox size = Ui.Get<ComboBox>(save, "comboBox1");
