@@ -254,7 +254,8 @@ namespace PelmeVan
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
-
+            // A running export stops after the message it is converting; the window is going.
+            DR8jw1dGTm = true;
 
             try
             {

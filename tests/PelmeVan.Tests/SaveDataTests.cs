@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,6 +95,40 @@ namespace PelmeVan.Tests
             Assert.Contains("Subject=Q1 report ready", text);
             Assert.DoesNotContain("Subject=Lunch on Friday?", text);
             Assert.DoesNotContain("Subject=Q1 milestones", text);
+        }
+
+        [Fact]
+        public void ExitingWhileItRunsStopsTheExport()
+        {
+            string nsf = Path.Combine(dir, "many.nsf");
+            string mail = "<document><item name='Subject'><text>Mail</text></item><item name='SendTo'><text>alice@example.com</text></item><item name='Body'><richtext>Hello</richtext></item></document>";
+            File.WriteAllText(nsf, "<database><view name='($Inbox)'>" + string.Concat(Enumerable.Repeat(mail, 600)) + "</view></database>");
+            Form1 main = Ui.MainWindow(nsf);
+            SaveData save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "CZncsweb38"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "JkkcIjNu7f"), pd = main.pd };
+            save.Show();
+            Ui.Set(save, "destPath", dir + Path.DirectorySeparatorChar);
+            Ui.WhileAnswering(Ui.Get<Button>(save, "btnBrowser").PerformClick);
+            string store = Path.Combine(dir, "many.pst");
+            Ui.Pump(() => File.Exists(store) && new FileInfo(store).Length > 4096);
+
+            Ui.Answer = DialogResult.Yes;
+            Ui.WhileAnswering(Ui.Get<Button>(save, "button3").PerformClick);
+            Ui.Answer = DialogResult.OK;
+            Assert.True(save.IsDisposed);
+            // The store stops growing, short of the 600 mails.
+            long length = 0;
+            Stopwatch still = Stopwatch.StartNew();
+            Ui.Pump(() =>
+            {
+                if (new FileInfo(store).Length != length)
+                {
+                    length = new FileInfo(store).Length;
+                    still.Restart();
+                }
+                return still.Elapsed.TotalSeconds > 2;
+            });
+            Assert.InRange(File.ReadAllLines(store).Count(l => l.StartsWith("item\t")), 1, 599);
+            Ui.Close(main);
         }
     }
 }
