@@ -681,8 +681,8 @@ namespace PelmeVan
                                             {
                                                 // HTML body is used first, then plain text (as HTML
                                                 // when it holds "<HTML"), then the raw data of each
-                                                // MIME entity. In that last case, each entity with
-                                                // data overwrites the body, so the last one wins.
+                                                // MIME entity. In that last case, the first entity
+                                                // with data and no file name becomes the body.
                                                 if (mimeMessage.BodyHtml != null)
                                                 {
                                                     msg.SetBodyContent(mimeMessage.BodyHtml, BodyContentType.Html);
@@ -707,10 +707,11 @@ namespace PelmeVan
                                                         for (int iLoop = 0; iLoop < noMime; iLoop++)
                                                         {
                                                             MimeEntity entityTemp = mimeMessage.MimeEntities[iLoop];
-                                                            if (entityTemp.Data != null)
+                                                            if (entityTemp.Data != null && entityTemp.ContentDisposition_FileName == null)
                                                             {
                                                                 byte[] abData = entityTemp.Data;
                                                                 msg.SetBodyContent(BytesToString(abData), BodyContentType.PlainText);
+                                                                break;
                                                             }
                                                         }
 
