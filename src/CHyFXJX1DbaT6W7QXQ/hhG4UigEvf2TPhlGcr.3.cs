@@ -28,16 +28,16 @@ namespace CHyFXJX1DbaT6W7QXQ
 
                 // Both tests are required: a key containing the field name is not enough unless
                 // fieldName is exactly this literal, compared with its case intact.
-                if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740))
+                if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(9740))
                 {
                     // Three different substrings are mapped to the same replacement here, while
                     // the other branches map only two. The first replacement runs only in this
                     // branch.
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1396), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(1396), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740)))
+                    if (value.Contains(StringTable.Get(9740)))
                     {
                         try
                         {
@@ -45,130 +45,130 @@ namespace CHyFXJX1DbaT6W7QXQ
                             // the marker itself. The marker was just confirmed present, so IndexOf
                             // is non-negative, and the empty catch leaves result as the whole
                             // replaced value if anything fails.
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9740)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(9740)));
                         }
                         catch { }
                     }
                     // The trimmed text is finally passed to SetMessageBody with a second literal,
                     // which differs from the marker used for the cut above.
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14784));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(14784));
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48258))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(48258))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48286)))
+                    if (value.Contains(StringTable.Get(48286)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48286)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(48286)));
                         }
                         catch { }
                     }
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48314));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(48314));
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48344))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(48344))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638)))
+                    if (value.Contains(StringTable.Get(14638)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(14638)));
                         }
                         catch { }
                     }
                     // In this branch and the two that follow, the same literal serves as both the
                     // cut marker and the argument to SetMessageBody.
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14638));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(14638));
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10128))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(10128))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360)))
+                    if (value.Contains(StringTable.Get(48360)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(48360)));
                         }
                         catch { }
                     }
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48360));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(48360));
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10144))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(10144))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378)))
+                    if (value.Contains(StringTable.Get(48378)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(48378)));
                         }
                         catch { }
                     }
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48378));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(48378));
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(10230))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(10230))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598)))
+                    if (value.Contains(StringTable.Get(14598)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(14598)));
                         }
                         catch { }
                     }
 
-                    result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14598));
+                    result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(14598));
 
                     // Only this branch among the special fields adds a cleandate pass after
                     // SetMessageBody.
                     result = new PelmeVan.DXLConverter().cleandate(result);
                     break;
                 }
-                else if (key.Contains(fieldName.ToLower()) && fieldName == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(9728) && key.ToLower().StartsWith(fieldName.ToLower()))
+                else if (key.Contains(fieldName.ToLower()) && fieldName == StringTable.Get(9728) && key.ToLower().StartsWith(fieldName.ToLower()))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     // Two markers are tried in order, and the first one found wins. If neither is
                     // present the whole replaced value is returned unchanged.
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684)))
+                    if (value.Contains(StringTable.Get(14684)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(14684)));
                         }
                         catch { }
                         // If Substring threw, result still holds the previous node's value or the
                         // empty string, because this branch does not preload result before the
                         // try.
-                        result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14684));
+                        result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(14684));
                         break;
                     }
 
-                    if (value.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670)))
+                    if (value.Contains(StringTable.Get(14670)))
                     {
                         try
                         {
-                            result = value.Substring(value.IndexOf(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670)));
+                            result = value.Substring(value.IndexOf(StringTable.Get(14670)));
                         }
                         catch { }
-                        result = new PelmeVan.DXLConverter().SetMessageBody(result, c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(14670));
+                        result = new PelmeVan.DXLConverter().SetMessageBody(result, StringTable.Get(14670));
                         break;
                     }
                     else
@@ -180,12 +180,12 @@ namespace CHyFXJX1DbaT6W7QXQ
 
                 else if (node.Key.Contains(fieldName))
                 {
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(764), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
-                    value = value.Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1390), c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(726));
+                    value = value.Replace(StringTable.Get(764), StringTable.Get(726));
+                    value = value.Replace(StringTable.Get(1390), StringTable.Get(726));
                     result = value;
                     // Nodes of this type go through cleandate with failures ignored. All other
                     // nodes go through SetMessageBody keyed by the lowercased field name.
-                    if (node.type == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(47360))
+                    if (node.type == StringTable.Get(47360))
                     {
                         try
                         {
@@ -205,28 +205,26 @@ namespace CHyFXJX1DbaT6W7QXQ
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public hhG4UigEvf2TPhlGcr()
         {
-            // Every constructor in these files makes this call first, before any field is set.
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
             // Seventeen literals held for use elsewhere in the class; this method does not read
             // them.
             kJ7cMkqNIH = new string[] {
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48406),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48432),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48458),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48488),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48520),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48548),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48596),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48622),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48648),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48674),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48700),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48726),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48752),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48784),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48828),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48870),
-                c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(48918)
+                StringTable.Get(48406),
+                StringTable.Get(48432),
+                StringTable.Get(48458),
+                StringTable.Get(48488),
+                StringTable.Get(48520),
+                StringTable.Get(48548),
+                StringTable.Get(48596),
+                StringTable.Get(48622),
+                StringTable.Get(48648),
+                StringTable.Get(48674),
+                StringTable.Get(48700),
+                StringTable.Get(48726),
+                StringTable.Get(48752),
+                StringTable.Get(48784),
+                StringTable.Get(48828),
+                StringTable.Get(48870),
+                StringTable.Get(48918)
             };
 
             EP1cqKbcnG = new List<string>();

@@ -110,7 +110,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public dxlfiledataobject()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 
@@ -282,7 +281,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AppointmentDT()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 
@@ -341,7 +339,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public messageBody()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 
@@ -353,7 +350,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AttachmentRef()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 
@@ -416,7 +412,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AttachmentFal()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 
@@ -434,7 +429,6 @@ namespace PelmeVan
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NodeDataValue()
         {
-            dLTBsP7cdxWUAy0a29.fXYHim2XBJsB3w4DDa.sr82lBFzb7OLJ();
         }
     }
 }

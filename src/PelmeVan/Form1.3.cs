@@ -22,239 +22,239 @@ namespace PelmeVan
             // Each check lower-cases the name and looks for a term anywhere in it, so any name
             // that contains a term counts, not only exact matches. Every branch gives the same
             // result, so the order of the checks does not change the outcome.
-            if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28808)))
+            if (e.ToLower().Contains(StringTable.Get(28808)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28862)))
+            else if (e.ToLower().Contains(StringTable.Get(28862)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28896)))
+            else if (e.ToLower().Contains(StringTable.Get(28896)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28918)))
+            else if (e.ToLower().Contains(StringTable.Get(28918)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(28996)))
+            else if (e.ToLower().Contains(StringTable.Get(28996)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29036)))
+            else if (e.ToLower().Contains(StringTable.Get(29036)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29078)))
+            else if (e.ToLower().Contains(StringTable.Get(29078)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29126)))
+            else if (e.ToLower().Contains(StringTable.Get(29126)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29172)))
+            else if (e.ToLower().Contains(StringTable.Get(29172)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29198)))
+            else if (e.ToLower().Contains(StringTable.Get(29198)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29226)))
+            else if (e.ToLower().Contains(StringTable.Get(29226)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29246)))
+            else if (e.ToLower().Contains(StringTable.Get(29246)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29266)))
+            else if (e.ToLower().Contains(StringTable.Get(29266)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29288)))
+            else if (e.ToLower().Contains(StringTable.Get(29288)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29310)))
+            else if (e.ToLower().Contains(StringTable.Get(29310)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29324)))
+            else if (e.ToLower().Contains(StringTable.Get(29324)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29338)))
+            else if (e.ToLower().Contains(StringTable.Get(29338)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29352)))
+            else if (e.ToLower().Contains(StringTable.Get(29352)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29368)))
+            else if (e.ToLower().Contains(StringTable.Get(29368)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29384)))
+            else if (e.ToLower().Contains(StringTable.Get(29384)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29404)))
+            else if (e.ToLower().Contains(StringTable.Get(29404)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29424)))
+            else if (e.ToLower().Contains(StringTable.Get(29424)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29448)))
+            else if (e.ToLower().Contains(StringTable.Get(29448)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29484)))
+            else if (e.ToLower().Contains(StringTable.Get(29484)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29504)))
+            else if (e.ToLower().Contains(StringTable.Get(29504)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29534)))
+            else if (e.ToLower().Contains(StringTable.Get(29534)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29550)))
+            else if (e.ToLower().Contains(StringTable.Get(29550)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29560)))
+            else if (e.ToLower().Contains(StringTable.Get(29560)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29584)))
+            else if (e.ToLower().Contains(StringTable.Get(29584)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29612)))
+            else if (e.ToLower().Contains(StringTable.Get(29612)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29628)))
+            else if (e.ToLower().Contains(StringTable.Get(29628)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29504)))
+            else if (e.ToLower().Contains(StringTable.Get(29504)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29658)))
+            else if (e.ToLower().Contains(StringTable.Get(29658)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29674)))
+            else if (e.ToLower().Contains(StringTable.Get(29674)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29704)))
+            else if (e.ToLower().Contains(StringTable.Get(29704)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29716)))
+            else if (e.ToLower().Contains(StringTable.Get(29716)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29736)))
+            else if (e.ToLower().Contains(StringTable.Get(29736)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29766)))
+            else if (e.ToLower().Contains(StringTable.Get(29766)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29780)))
+            else if (e.ToLower().Contains(StringTable.Get(29780)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29808)))
+            else if (e.ToLower().Contains(StringTable.Get(29808)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29824)))
+            else if (e.ToLower().Contains(StringTable.Get(29824)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29846)))
+            else if (e.ToLower().Contains(StringTable.Get(29846)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29880)))
+            else if (e.ToLower().Contains(StringTable.Get(29880)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29914)))
+            else if (e.ToLower().Contains(StringTable.Get(29914)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29940)))
+            else if (e.ToLower().Contains(StringTable.Get(29940)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29964)))
+            else if (e.ToLower().Contains(StringTable.Get(29964)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(29980)))
+            else if (e.ToLower().Contains(StringTable.Get(29980)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30004)))
+            else if (e.ToLower().Contains(StringTable.Get(30004)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30058)))
+            else if (e.ToLower().Contains(StringTable.Get(30058)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30078)))
+            else if (e.ToLower().Contains(StringTable.Get(30078)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30104)))
+            else if (e.ToLower().Contains(StringTable.Get(30104)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30144)))
+            else if (e.ToLower().Contains(StringTable.Get(30144)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30172)))
+            else if (e.ToLower().Contains(StringTable.Get(30172)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30210)))
+            else if (e.ToLower().Contains(StringTable.Get(30210)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30252)))
+            else if (e.ToLower().Contains(StringTable.Get(30252)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30284)))
+            else if (e.ToLower().Contains(StringTable.Get(30284)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30322)))
+            else if (e.ToLower().Contains(StringTable.Get(30322)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30352)))
+            else if (e.ToLower().Contains(StringTable.Get(30352)))
             {
                 i = true;
             }
-            else if (e.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30376)))
+            else if (e.ToLower().Contains(StringTable.Get(30376)))
             {
                 i = true;
             }
@@ -278,67 +278,67 @@ namespace PelmeVan
             {
                 imageIndex = 0;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6600) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6614))
+            else if (imagePath == StringTable.Get(6600) || imagePath == StringTable.Get(6614))
             {
                 imageIndex = 3;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6644) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1030))
+            else if (imagePath == StringTable.Get(6644) || imagePath == StringTable.Get(1030))
             {
                 imageIndex = 10;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6656))
+            else if (imagePath == StringTable.Get(6656))
             {
                 imageIndex = 9;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6700))
+            else if (imagePath == StringTable.Get(6700))
             {
                 imageIndex = 7;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1000))
+            else if (imagePath == StringTable.Get(1000))
             {
                 imageIndex = 5;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6720))
+            else if (imagePath == StringTable.Get(6720))
             {
                 imageIndex = 10;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1054))
+            else if (imagePath == StringTable.Get(1054))
             {
                 imageIndex = 4;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(962) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1324)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6742)))
+            else if (imagePath == StringTable.Get(962) || path.Contains(StringTable.Get(1324)) || path.Contains(StringTable.Get(6742)))
             {
                 imageIndex = 2;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(942) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1116)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6768)))
+            else if (imagePath == StringTable.Get(942) || path.Contains(StringTable.Get(1116)) || path.Contains(StringTable.Get(6768)))
             {
                 imageIndex = 1;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1248) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1274)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6802)))
+            else if (imagePath == StringTable.Get(1248) || path.Contains(StringTable.Get(1274)) || path.Contains(StringTable.Get(6802)))
             {
                 imageIndex = 8;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(982) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6834)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6860)))
+            else if (imagePath == StringTable.Get(982) || path.Contains(StringTable.Get(6834)) || path.Contains(StringTable.Get(6860)))
             {
                 imageIndex = 6;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6590))
+            else if (imagePath == StringTable.Get(6590))
             {
                 imageIndex = 10;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6886) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6904) || imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1216) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1228)) || path.Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6920)))
+            else if (imagePath == StringTable.Get(6886) || imagePath == StringTable.Get(6904) || imagePath == StringTable.Get(1216) || path.Contains(StringTable.Get(1228)) || path.Contains(StringTable.Get(6920)))
             {
                 imageIndex = 9;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6940))
+            else if (imagePath == StringTable.Get(6940))
             {
                 imageIndex = 10;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6960))
+            else if (imagePath == StringTable.Get(6960))
             {
                 imageIndex = 10;
             }
-            else if (imagePath == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6984))
+            else if (imagePath == StringTable.Get(6984))
             {
                 imageIndex = 10;
             }
@@ -363,7 +363,7 @@ namespace PelmeVan
                     // The embedded value goes through two transformations before it becomes the
                     // licence text. The order matters: the output of the first call is the input
                     // of the second.
-                    string e = c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(30420);
+                    string e = StringTable.Get(30420);
                     Aspose.Email.License x = new Aspose.Email.License();
                     e = ToUTF8(e);
                     string y = ToUTF8(e);
@@ -484,7 +484,7 @@ namespace PelmeVan
                             // The path argument selects a filter. With this value, every folder
                             // with a non-null path is shown. The other branches also require the
                             // folder's type to contain a given term.
-                            if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(6590))
+                            if (path == StringTable.Get(6590))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
@@ -508,9 +508,9 @@ namespace PelmeVan
                                             // before it is used as a display name and as part of
                                             // the key.
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             // The key accumulates every segment so far. For
                                             // example, the segments "Inbox" and "Sub" give the
                                             // keys "Inbox\" and then "Inbox\Sub\". Equal folder
@@ -547,7 +547,7 @@ namespace PelmeVan
                                     }
                                 }
                             }
-                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(514))
+                            else if (path == StringTable.Get(514))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
@@ -555,7 +555,7 @@ namespace PelmeVan
                                 // In the typed branches, the folder's type is lower-cased and must
                                 // contain the term. Folders of other types produce no nodes, so a
                                 // root can end up with no children.
-                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(514)))
+                                if (nodePath != null && node.type.ToLower().Contains(StringTable.Get(514)))
                                 {
                                     nodePath = nodePath.Replace(rootPath, "");
                                     string[] links = nodePath.Split(splitPath);
@@ -564,9 +564,9 @@ namespace PelmeVan
                                         if (link != "")
                                         {
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             dirPath += folderName + splitPath;
 
                                             int imageIndex = getImageIndex(folderName);
@@ -587,14 +587,14 @@ namespace PelmeVan
                                     }
                                 }
                             }
-                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1096))
+                            else if (path == StringTable.Get(1096))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
                                 string nodePath = node.folderpath;
                                 // This branch is selected by one value, but the type it filters on
                                 // is a different value.
-                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(568)))
+                                if (nodePath != null && node.type.ToLower().Contains(StringTable.Get(568)))
                                 {
                                     nodePath = nodePath.Replace(rootPath, "");
                                     string[] links = nodePath.Split(splitPath);
@@ -603,9 +603,9 @@ namespace PelmeVan
                                         if (link != "")
                                         {
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             dirPath += folderName + splitPath;
 
                                             int imageIndex = getImageIndex(folderName);
@@ -626,12 +626,12 @@ namespace PelmeVan
                                     }
                                 }
                             }
-                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7024))
+                            else if (path == StringTable.Get(7024))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
                                 string nodePath = node.folderpath;
-                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(544)))
+                                if (nodePath != null && node.type.ToLower().Contains(StringTable.Get(544)))
                                 {
                                     nodePath = nodePath.Replace(rootPath, "");
                                     string[] links = nodePath.Split(splitPath);
@@ -640,9 +640,9 @@ namespace PelmeVan
                                         if (link != "")
                                         {
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             dirPath += folderName + splitPath;
 
                                             int imageIndex = getImageIndex(folderName);
@@ -663,12 +663,12 @@ namespace PelmeVan
                                     }
                                 }
                             }
-                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(532))
+                            else if (path == StringTable.Get(532))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
                                 string nodePath = node.folderpath;
-                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(532)))
+                                if (nodePath != null && node.type.ToLower().Contains(StringTable.Get(532)))
                                 {
                                     nodePath = nodePath.Replace(rootPath, "");
                                     string[] links = nodePath.Split(splitPath);
@@ -677,9 +677,9 @@ namespace PelmeVan
                                         if (link != "")
                                         {
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             dirPath += folderName + splitPath;
 
                                             int imageIndex = getImageIndex(folderName);
@@ -700,12 +700,12 @@ namespace PelmeVan
                                     }
                                 }
                             }
-                            else if (path == c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1170))
+                            else if (path == StringTable.Get(1170))
                             {
                                 string dirPath = "";
                                 TreeNode folder = null;
                                 string nodePath = node.folderpath;
-                                if (nodePath != null && node.type.ToLower().Contains(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(1170)))
+                                if (nodePath != null && node.type.ToLower().Contains(StringTable.Get(1170)))
                                 {
                                     nodePath = nodePath.Replace(rootPath, "");
                                     string[] links = nodePath.Split(splitPath);
@@ -714,9 +714,9 @@ namespace PelmeVan
                                         if (link != "")
                                         {
                                             string folderName = link
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7006), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7012), "")
-                                                            .Replace(c1TEjrfko2yBchfER1.jBLFVsaOLwdjVrx3LD.YGlGHyRc6w(7018), "");
+                                                            .Replace(StringTable.Get(7006), "")
+                                                            .Replace(StringTable.Get(7012), "")
+                                                            .Replace(StringTable.Get(7018), "");
                                             dirPath += folderName + splitPath;
 
                                             int imageIndex = getImageIndex(folderName);
