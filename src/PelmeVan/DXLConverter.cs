@@ -17,7 +17,7 @@ namespace PelmeVan
         /// is kept.
         /// </summary>
         string[] delimete = new string[] { "\n" };
-        CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr twin = new CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr();
+        NsfConverter.DxlHelper twin = new NsfConverter.DxlHelper();
 
         /// <summary>
         /// Builds a dxlfiledataobject from the lines of one exported document. Returns null if the
@@ -364,7 +364,7 @@ namespace PelmeVan
         public List<messageBody> extractdxldata(List<NodeDataValue> nodeDataValues, string smail2keyword)
         {
             string[] delimete = new string[] { "\n" };
-        CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr twin = new CHyFXJX1DbaT6W7QXQ.hhG4UigEvf2TPhlGcr();
+        NsfConverter.DxlHelper twin = new NsfConverter.DxlHelper();
             List<messageBody> messageBodies = new List<messageBody>();
             foreach (NodeDataValue nodeDataValue in nodeDataValues)
             {

@@ -13,7 +13,7 @@ using Aspose.Email.Clients.Imap;
 using Aspose.Email.Clients;
 using MRG.Controls.UI;
 using LumiSoft.Net.Mime;
-using CHyFXJX1DbaT6W7QXQ;
+using NsfConverter;
 namespace PelmeVan
 {
     /// <summary>

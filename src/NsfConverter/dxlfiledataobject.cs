@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CHyFXJX1DbaT6W7QXQ
+namespace NsfConverter
 {
     /// <summary>
     /// One key/value pair taken from parsed DXL. extactDXLBody looks up the pair whose Key is

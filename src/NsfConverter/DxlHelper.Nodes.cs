@@ -7,9 +7,9 @@ using Microsoft.Win32;
 using System.Xml;
 using System.Security.Cryptography;
 using System.Text;
-namespace CHyFXJX1DbaT6W7QXQ
+namespace NsfConverter
 {
-    internal partial class hhG4UigEvf2TPhlGcr
+    internal partial class DxlHelper
     {
 		/// <summary>
 		/// Replaces control characters, the slash and both parentheses with single spaces, then

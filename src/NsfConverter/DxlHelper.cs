@@ -1,11 +1,11 @@
-namespace CHyFXJX1DbaT6W7QXQ
+namespace NsfConverter
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Linq.Expressions;
 
-    internal partial class hhG4UigEvf2TPhlGcr
+    internal partial class DxlHelper
     {
         private string[] kJ7cMkqNIH;
         private List<string> EP1cqKbcnG;
@@ -203,7 +203,7 @@ namespace CHyFXJX1DbaT6W7QXQ
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public hhG4UigEvf2TPhlGcr()
+        public DxlHelper()
         {
             // Seventeen literals held for use elsewhere in the class; this method does not read
             // them.

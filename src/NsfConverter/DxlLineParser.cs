@@ -6,7 +6,7 @@ using Aspose.Email;
 
 
 
-namespace CHyFXJX1DbaT6W7QXQ {
+namespace NsfConverter {
 	/// <summary>
 	/// Turns an array of DXL export lines into a dxlfiledataobject through the project's DXL parser.
 	/// </summary>

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 
 
-namespace CHyFXJX1DbaT6W7QXQ
+namespace NsfConverter
 {
-	internal partial class hhG4UigEvf2TPhlGcr
+	internal partial class DxlHelper
 	{
         /// <summary>
         /// Rewrites a block of markup by running a fixed, ordered list of literal swaps and then
