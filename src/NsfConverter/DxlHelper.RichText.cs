@@ -15,7 +15,7 @@ namespace NsfConverter
         /// final text even when each swap looks independent.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public string fxbcr3KM6E(string text)
+		public string CleanRichText(string text)
 		{
 			// String.Replace matches ordinally, so case and culture are not taken into account. It
 			// replaces every non-overlapping occurrence, scanning from left to right in one pass.
@@ -34,7 +34,7 @@ namespace NsfConverter
 			// itself must never be null or empty, because Replace throws for either.
 			text = text.Replace(StringTable.Get(2172), "");
 			// This step starts a long run of pairs whose replacements come back later in the
-			// method. The lines from 247 and from 471 onward map other keys to these same outputs,
+			// method. The second and third runs below map other keys to these same outputs,
 			// step for step in nearly the same order. If one output changes here, the matching
 			// lines in those later runs need the same change, or equivalent inputs will produce
 			// different text.
@@ -93,8 +93,8 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(40210),StringTable.Get(40224));
 			text = text.Replace(StringTable.Get(40230),StringTable.Get(40250));
 			text = text.Replace(StringTable.Get(40256),StringTable.Get(40276));
-			// This replacement is fetched from a lower index and is reused unchanged at lines 297
-			// and 521. Those three steps must stay consistent with each other.
+			// This replacement is fetched from a lower index and is reused unchanged in the second
+			// and third runs. Those three steps must stay consistent with each other.
 			text = text.Replace(StringTable.Get(40282),StringTable.Get(10700));
 			text = text.Replace(StringTable.Get(40302),StringTable.Get(40320));
 			text = text.Replace(StringTable.Get(40326),StringTable.Get(40346));
@@ -138,10 +138,10 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(41254),StringTable.Get(41274));
 			text = text.Replace(StringTable.Get(41280),StringTable.Get(41298));
 			text = text.Replace(StringTable.Get(41304),StringTable.Get(41320));
-			// This replacement is shared with lines 178, 342 and 402.
+			// This replacement is shared with three later steps.
 			text = text.Replace(StringTable.Get(41326),StringTable.Get(726));
 			text = text.Replace(StringTable.Get(41336),StringTable.Get(41346));
-			// This step reuses the same replacement as line 17, so two different keys produce
+			// This step reuses the same replacement as the second step, so two different keys produce
 			// identical output from here on.
 			text = text.Replace(StringTable.Get(41352),StringTable.Get(478));
 			text = text.Replace(StringTable.Get(41362),StringTable.Get(41372));
@@ -153,8 +153,8 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(41434),StringTable.Get(7012));
 			text = text.Replace(StringTable.Get(41444),StringTable.Get(496));
 			text = text.Replace(StringTable.Get(41454),StringTable.Get(28066));
-			// From this line on, the replacements are short entries that the later runs reuse in
-			// the same sequence, from 352 onward and from 354 onward.
+			// From this line on, the replacements are short entries that the second run reuses in
+			// the same sequence.
 			text = text.Replace(StringTable.Get(41464),StringTable.Get(160));
 			text = text.Replace(StringTable.Get(41474),StringTable.Get(2620));
 			text = text.Replace(StringTable.Get(41484),StringTable.Get(166));
@@ -169,18 +169,16 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(41574),StringTable.Get(21864));
 			text = text.Replace(StringTable.Get(41584),StringTable.Get(21870));
 			text = text.Replace(StringTable.Get(41594),StringTable.Get(21876));
-			// Lines 144 to 149 write the same outputs as lines 20, 21 and 16, so text that reached
+			// Some of the next steps write the same outputs as the first, fifth and sixth steps, so text that reached
 			// those outputs by either route is identical afterwards.
 			text = text.Replace(StringTable.Get(41604),StringTable.Get(460));
 			text = text.Replace(StringTable.Get(41614),StringTable.Get(688));
 			text = text.Replace(StringTable.Get(41624),StringTable.Get(466));
-			// Same output as line 16, and line 371 repeats the pair from line 16.
+			// Same output as the first step, whose pair the second run repeats.
 			text = text.Replace(StringTable.Get(41634),StringTable.Get(10066));
 			text = text.Replace(StringTable.Get(41644),StringTable.Get(472));
 			text = text.Replace(StringTable.Get(41654),StringTable.Get(490));
 			text = text.Replace(StringTable.Get(41664),StringTable.Get(15664));
-			// From here to line 245, each key maps to its own replacement. Lines 375 to 469 repeat
-			// these outputs in the same order from a second set of keys.
 			text = text.Replace(StringTable.Get(41674),StringTable.Get(41684));
 			text = text.Replace(StringTable.Get(41690),StringTable.Get(41700));
 			text = text.Replace(StringTable.Get(41706),StringTable.Get(41716));
@@ -211,7 +209,7 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(42094),StringTable.Get(726));
 			text = text.Replace(StringTable.Get(42104),StringTable.Get(22216));
 			text = text.Replace(StringTable.Get(42114),StringTable.Get(42124));
-			// This replacement comes from a low index and is shared with line 405.
+			// This replacement comes from a low index and is shared with its counterpart in the second run.
 			text = text.Replace(StringTable.Get(42130),StringTable.Get(12538));
 			text = text.Replace(StringTable.Get(42140),StringTable.Get(42150));
 			text = text.Replace(StringTable.Get(42156),StringTable.Get(42166));
@@ -241,14 +239,14 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(42528),StringTable.Get(42538));
 			text = text.Replace(StringTable.Get(42544),StringTable.Get(42554));
 			text = text.Replace(StringTable.Get(42560),StringTable.Get(42570));
-			// This replacement is shared with line 434.
+			// This replacement is shared with its counterpart in the second run.
 			text = text.Replace(StringTable.Get(42576),StringTable.Get(484));
 			text = text.Replace(StringTable.Get(42586),StringTable.Get(42596));
 			text = text.Replace(StringTable.Get(42602),StringTable.Get(42612));
-			// This step deletes its key outright. The same deletion pattern appears at line 437
+			// This step deletes its key outright. The same deletion pattern appears in the second run
 			// for the parallel key.
 			text = text.Replace(StringTable.Get(42618), "");
-			// Same replacement as line 182, so two different keys end up as the same text.
+			// Same replacement as an earlier step of this run, so two different keys end up as the same text.
 			text = text.Replace(StringTable.Get(42628),StringTable.Get(42150));
 			text = text.Replace(StringTable.Get(42638),StringTable.Get(42648));
 			text = text.Replace(StringTable.Get(42654),StringTable.Get(42664));
@@ -284,8 +282,8 @@ namespace NsfConverter
 			// This deletion sits between the first run and the second. Anything it removes is gone
 			// before the second run starts, so keys in that run can no longer match across it.
 			text = text.Replace(StringTable.Get(43134), "");
-			// A second run of keys mapping to the first run's outputs, in the same order as lines
-			// 23 onward. Because these steps run later, they also act on any text the first run
+			// A second run of keys mapping to the first run's outputs, in the same order as the
+			// first run. Because these steps run later, they also act on any text the first run
 			// produced that happens to contain these keys.
 			text = text.Replace(StringTable.Get(43144),StringTable.Get(39098));
 			text = text.Replace(StringTable.Get(43154),StringTable.Get(39120));
@@ -341,8 +339,8 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(43654),StringTable.Get(40320));
 			text = text.Replace(StringTable.Get(43664),StringTable.Get(40346));
 			text = text.Replace(StringTable.Get(43674),StringTable.Get(40368));
-			// This replacement matches line 54's output, although its neighbours follow the line
-			// 76–78 order. Keeping the position matters if either key can occur inside the other.
+			// The first run writes this replacement well before its neighbours' outputs, although
+			// it sits between them here. Keeping the position matters if either key can occur inside the other.
 			text = text.Replace(StringTable.Get(43684),StringTable.Get(39784));
 			text = text.Replace(StringTable.Get(43694),StringTable.Get(40394));
 			text = text.Replace(StringTable.Get(43704),StringTable.Get(40420));
@@ -375,8 +373,8 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(43974),StringTable.Get(41076));
 			text = text.Replace(StringTable.Get(43984),StringTable.Get(41102));
 			text = text.Replace(StringTable.Get(43994),StringTable.Get(41124));
-			// This replacement is the output of line 55, placed here between the outputs of lines
-			// 109 and 110.
+			// The first run also writes this replacement much earlier, placed here between the
+			// outputs of two neighbouring steps.
 			text = text.Replace(StringTable.Get(44004),StringTable.Get(39810));
 			text = text.Replace(StringTable.Get(44014),StringTable.Get(41150));
 			text = text.Replace(StringTable.Get(44024),StringTable.Get(41176));
@@ -399,7 +397,7 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(44194),StringTable.Get(496));
 			text = text.Replace(StringTable.Get(44204),StringTable.Get(28066));
 			// This key is fetched from a lower index than its neighbours but still runs at this
-			// point. Its output is the same as lines 130 and 355's counterpart.
+			// point. Its output is the same as its counterpart's in the first run.
 			text = text.Replace(StringTable.Get(20586),StringTable.Get(160));
 			text = text.Replace(StringTable.Get(44214),StringTable.Get(2620));
 			text = text.Replace(StringTable.Get(10294),StringTable.Get(166));
@@ -417,7 +415,7 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(44334),StringTable.Get(460));
 			text = text.Replace(StringTable.Get(44344),StringTable.Get(688));
 			text = text.Replace(StringTable.Get(44354),StringTable.Get(466));
-			// Same pair as line 16. It runs again here, after many intervening steps, so any
+			// Same pair as the first step. It runs again here, after many intervening steps, so any
 			// occurrence of this key that those steps produced is also rewritten.
 			text = text.Replace(StringTable.Get(10056),StringTable.Get(10066));
 			text = text.Replace(StringTable.Get(44364),StringTable.Get(472));
@@ -485,7 +483,7 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(44964),StringTable.Get(484));
 			text = text.Replace(StringTable.Get(44974),StringTable.Get(42596));
 			text = text.Replace(StringTable.Get(44984),StringTable.Get(42612));
-			// This deletion pairs with line 213 in the first run.
+			// This deletion pairs with the one in the first run.
 			text = text.Replace(StringTable.Get(44994), "");
 			text = text.Replace(StringTable.Get(45004),StringTable.Get(42150));
 			text = text.Replace(StringTable.Get(45014),StringTable.Get(42648));
@@ -519,11 +517,11 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(45294),StringTable.Get(43096));
 			text = text.Replace(StringTable.Get(45304),StringTable.Get(43112));
 			text = text.Replace(StringTable.Get(45314),StringTable.Get(43128));
-			// This deletion separates the second run from the third, just as line 246 separates
+			// This deletion separates the second run from the third, just as an earlier deletion separates
 			// the first from the second.
 			text = text.Replace(StringTable.Get(10254), "");
-			// A third run of keys mapping to the same outputs as lines 23 and 247 onward. Some of
-			// its keys come from low indexes (lines 504 and 536), but each still runs at its
+			// A third run of keys mapping to the same outputs as the first and second runs. Some of
+			// its keys come from low indexes, but each still runs at its
 			// listed position.
 			text = text.Replace(StringTable.Get(45324),StringTable.Get(39098));
 			text = text.Replace(StringTable.Get(45334),StringTable.Get(39120));
@@ -558,8 +556,8 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(45624),StringTable.Get(39760));
 			text = text.Replace(StringTable.Get(45634),StringTable.Get(39836));
 			text = text.Replace(StringTable.Get(45644),StringTable.Get(39862));
-			// This step writes the same text that line 566 later deletes. Output produced here, at
-			// line 58 and at line 280 does not survive to the return value.
+			// This step writes the same text that a deletion below removes. Output produced here and
+			// at its counterparts in the first and second runs does not survive to the return value.
 			text = text.Replace(StringTable.Get(10304),StringTable.Get(39886));
 			text = text.Replace(StringTable.Get(45654),StringTable.Get(39912));
 			text = text.Replace(StringTable.Get(45664),StringTable.Get(39934));
@@ -622,7 +620,7 @@ namespace NsfConverter
 			text = text.Replace(StringTable.Get(46224),StringTable.Get(41274));
 			text = text.Replace(StringTable.Get(46234),StringTable.Get(41298));
 			text = text.Replace(StringTable.Get(46244),StringTable.Get(41320));
-			// This deletes every occurrence of a value that lines 58, 280 and 504 wrote as a
+			// This deletes every occurrence of a value that one step of each run wrote as a
 			// replacement. Those swaps therefore only affect how later steps match, not the final
 			// string. Moving this line earlier would change that.
 			text = text.Replace(StringTable.Get(39886), "");

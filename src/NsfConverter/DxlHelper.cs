@@ -7,11 +7,11 @@ namespace NsfConverter
 
     internal partial class DxlHelper
     {
-        private string[] kJ7cMkqNIH;
-        private List<string> EP1cqKbcnG;
+        private string[] separators;
+        private List<string> items;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string PJ0c4bJGgY(List<PelmeVan.NodeDataValue> nodeValues, string fieldName)
+        public string GetFieldValue(List<PelmeVan.NodeDataValue> nodeValues, string fieldName)
         {
             string result = "";
             string key, value;
@@ -205,9 +205,8 @@ namespace NsfConverter
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DxlHelper()
         {
-            // Seventeen literals held for use elsewhere in the class; this method does not read
-            // them.
-            kJ7cMkqNIH = new string[] {
+            // Seventeen literals, set here for the class; no method reads them.
+            separators = new string[] {
                 StringTable.Get(48406),
                 StringTable.Get(48432),
                 StringTable.Get(48458),
@@ -227,7 +226,7 @@ namespace NsfConverter
                 StringTable.Get(48918)
             };
 
-            EP1cqKbcnG = new List<string>();
+            items = new List<string>();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace PelmeVan
         /// is kept.
         /// </summary>
         string[] delimete = new string[] { "\n" };
-        NsfConverter.DxlHelper twin = new NsfConverter.DxlHelper();
+        NsfConverter.DxlHelper dxlHelper = new NsfConverter.DxlHelper();
 
         /// <summary>
         /// Builds a dxlfiledataobject from the lines of one exported document. Returns null if the
@@ -97,7 +97,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue("text", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("text", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -109,7 +109,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue("datetime", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("datetime", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -121,7 +121,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue("number", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("number", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -133,7 +133,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue("richtext", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("richtext", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -145,7 +145,7 @@ namespace PelmeVan
                                                             {
                                                                 if (xchn.Name == "textlist")
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue("$$html", xchn.InnerText, xchn.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("$$html", xchn.InnerText, xchn.Name));
                                                                 }
                                                             }
                                                         }
@@ -163,7 +163,7 @@ namespace PelmeVan
                                             {
                                                 if (xfn.Name == "filename")
                                                 {
-                                                    nodeDatas.Add(twin.CreateNodeDataValue("filename", xfn.InnerText, xfn.Name));
+                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue("filename", xfn.InnerText, xfn.Name));
                                                 }
                                             }
                                         }
@@ -246,7 +246,7 @@ namespace PelmeVan
                                                             {
                                                                 string xs = "";
                                                                 string filen = "";
-                                                                xs = twin.fxbcr3KM6E(xhy.InnerText);
+                                                                xs = dxlHelper.CleanRichText(xhy.InnerText);
                                                                 // The rich text is passed through LeftShift with
                                                                 // this fixed marker and an empty replacement. Then
                                                                 // the literal "f20" with its quotes is removed.
@@ -260,7 +260,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "textlist")
                                                             {
@@ -271,7 +271,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "datetime")
                                                             {
@@ -282,7 +282,7 @@ namespace PelmeVan
                                                                 {
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
-                                                                nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
                                                             }
                                                             else if (xhy.Name == "html")
                                                             {
@@ -297,14 +297,14 @@ namespace PelmeVan
                                                                     filen = xw.Attributes[0].Value.ToString();
                                                                 }
                                                                 string msgbody = "";
-                                                                msgbody += twin.ConvertNodeText(xhy);
+                                                                msgbody += dxlHelper.ConvertNodeText(xhy);
                                                                 if (!String.IsNullOrEmpty(msgbody))
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue(filen, msgbody, xhy.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, msgbody, xhy.Name));
                                                                 }
                                                                 else
                                                                 {
-                                                                    nodeDatas.Add(twin.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
                                                                 }
                                                             }
                                                         }
@@ -364,7 +364,7 @@ namespace PelmeVan
         public List<messageBody> extractdxldata(List<NodeDataValue> nodeDataValues, string smail2keyword)
         {
             string[] delimete = new string[] { "\n" };
-        NsfConverter.DxlHelper twin = new NsfConverter.DxlHelper();
+        NsfConverter.DxlHelper dxlHelper = new NsfConverter.DxlHelper();
             List<messageBody> messageBodies = new List<messageBody>();
             foreach (NodeDataValue nodeDataValue in nodeDataValues)
             {

@@ -12,7 +12,7 @@ namespace PelmeVan
         private string _filename;
         private string _doctype;
         /// <summary>
-        /// This is the node list that PJ0c4bJGgY searches when pulling out a single field.
+        /// This is the node list that GetFieldValue searches when pulling out a single field.
         /// </summary>
         private List<NodeDataValue> _dxldata;
         private List<AttachmentRef> _attachmentref;
@@ -417,7 +417,7 @@ namespace PelmeVan
 
     /// <summary>
     /// Public fields rather than properties. Key is matched against field names and Value is the
-    /// raw text. PJ0c4bJGgY lowercases Key and passes Value to Replace, so it expects both to be
+    /// raw text. GetFieldValue lowercases Key and passes Value to Replace, so it expects both to be
     /// non-null. type selects how the fallback branch cleans the value.
     /// </summary>
     public class NodeDataValue
