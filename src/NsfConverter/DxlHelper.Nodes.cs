@@ -16,7 +16,6 @@ namespace NsfConverter
 		/// swaps each list entry for s_Replace. Each substitution keeps one character as one, so a
 		/// value like "a(b)" becomes "a b" after trimming.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void CleanValue(ref string sVal, List<string> m_list, string s_Replace, string s_Remember)
         {
             try
@@ -83,7 +82,6 @@ namespace NsfConverter
             {
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string DecodeBase64Text(string val)
         {
             // Line breaks in wrapped Base64 become spaces, which FromBase64String skips as
@@ -97,7 +95,6 @@ namespace NsfConverter
             returnValue = returnValue.Replace('\0', ' ');
             return returnValue;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public byte[] DecodeBase64Bytes(string val)
         {
             // Unlike DecodeBase64Text, this keeps the raw bytes and passes embedded line breaks
@@ -105,7 +102,6 @@ namespace NsfConverter
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(val);
             return encodedDataAsBytes;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PelmeVan.NodeDataValue CreateNodeDataValue(string name, string val, string type)
         {
             PelmeVan.NodeDataValue return_val = new PelmeVan.NodeDataValue();
@@ -114,7 +110,6 @@ namespace NsfConverter
             return_val.type = type;
             return return_val;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string ConvertTable(System.Xml.XmlNode xml)
         {
             // Only the id and width attributes of the source element are copied onto the table
@@ -209,7 +204,6 @@ namespace NsfConverter
             }
             return adobe_xml;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string ConvertNodeText(XmlNode xmlNode)
         {
             // Walks the children of a rich-text node and builds markup text recursively. With

@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-
-
 namespace NsfConverter
 {
 	internal partial class DxlHelper
@@ -14,7 +11,6 @@ namespace NsfConverter
         /// output of the steps before it, so moving, merging or deleting a step can change the
         /// final text even when each swap looks independent.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		public string CleanRichText(string text)
 		{
 			// String.Replace matches ordinally, so case and culture are not taken into account. It

@@ -10,7 +10,6 @@ namespace NsfConverter
         private string[] separators;
         private List<string> items;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetFieldValue(List<PelmeVan.NodeDataValue> nodeValues, string fieldName)
         {
             string result = "";
@@ -202,7 +201,6 @@ namespace NsfConverter
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DxlHelper()
         {
             // Seventeen literals, set here for the class; no method reads them.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Text;
 namespace NsfConverter
 {
@@ -8,28 +7,26 @@ namespace NsfConverter
     {
         private string[] separators;
         private List<string> items;
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string ReplaceText(StringBuilder e, string i, string o)
+        internal string ReplaceText(StringBuilder text, string oldValue, string newValue)
         {
             // Replace changes the caller's StringBuilder in place as well as returning the text.
-            e.Replace(i, o);
-            return e.ToString();
+            text.Replace(oldValue, newValue);
+            return text.ToString();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public string GetFirstPart(string e)
+        public string GetFirstPart(string text)
         {
             try
             {
-                if (!String.IsNullOrEmpty(e))
+                if (!String.IsNullOrEmpty(text))
                 {
-                    string[] i = e.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                    string[] parts = text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                     // Splitting drops empty pieces, so leading separators are skipped; if every
-                    // piece is empty, i[0] throws and the catch returns e unchanged.
-                    e = i[0];
+                    // piece is empty, parts[0] throws and the catch returns text unchanged.
+                    text = parts[0];
                 }
             }
             catch { }
-            return e;
+            return text;
         }
     }
 }
