@@ -99,8 +99,7 @@ namespace NsfConverter
         {
             // Unlike DecodeBase64Text, this keeps the raw bytes and passes embedded line breaks
             // straight to FromBase64String.
-            byte[] encodedDataAsBytes = System.Convert.FromBase64String(val);
-            return encodedDataAsBytes;
+            return System.Convert.FromBase64String(val);
         }
         public PelmeVan.NodeDataValue CreateNodeDataValue(string name, string val, string type)
         {

@@ -240,71 +240,71 @@ namespace PelmeVan
                                                     // string.
                                                     if (xw.HasChildNodes)
                                                     {
-                                                        foreach (XmlNode xhy in xw.ChildNodes)
+                                                        foreach (XmlNode fieldNode in xw.ChildNodes)
                                                         {
-                                                            if (xhy.Name == "richtext")
+                                                            if (fieldNode.Name == "richtext")
                                                             {
-                                                                string xs = "";
-                                                                string filen = "";
-                                                                xs = dxlHelper.CleanRichText(xhy.InnerText);
-                                                                // The rich text is passed through LeftShift with
+                                                                string fieldValue = "";
+                                                                string fieldName = "";
+                                                                fieldValue = dxlHelper.CleanRichText(fieldNode.InnerText);
+                                                                // The rich text is passed through ReplaceText with
                                                                 // this fixed marker and an empty replacement. Then
                                                                 // the literal "f20" with its quotes is removed.
-                                                                xs = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(xs, xs.Length * 2), "DD365DACACF0A05D6F932F20B375B012", "");
-                                                                xs = xs.Replace(@"""f20""", "");
+                                                                fieldValue = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(fieldValue, fieldValue.Length * 2), "DD365DACACF0A05D6F932F20B375B012", "");
+                                                                fieldValue = fieldValue.Replace(@"""f20""", "");
                                                                 // Only the first non-empty line of the cleaned rich
                                                                 // text is stored, or "" when it has none.
-                                                                string[] xs1 = xs.Split(delimete, StringSplitOptions.RemoveEmptyEntries);
-                                                                xs = xs1.Length > 0 ? xs1[0] : "";
+                                                                string[] fieldLines = fieldValue.Split(delimete, StringSplitOptions.RemoveEmptyEntries);
+                                                                fieldValue = fieldLines.Length > 0 ? fieldLines[0] : "";
                                                                 if (xw.Attributes.Count > 0)
                                                                 {
-                                                                    filen = xw.Attributes[0].Value.ToString();
+                                                                    fieldName = xw.Attributes[0].Value;
                                                                 }
-                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(fieldName, fieldValue, fieldNode.Name));
                                                             }
-                                                            else if (xhy.Name == "textlist")
+                                                            else if (fieldNode.Name == "textlist")
                                                             {
-                                                                string xs = "";
-                                                                string filen = "";
-                                                                xs = xhy.InnerText;
+                                                                string fieldValue = "";
+                                                                string fieldName = "";
+                                                                fieldValue = fieldNode.InnerText;
                                                                 if (xw.Attributes.Count > 0)
                                                                 {
-                                                                    filen = xw.Attributes[0].Value.ToString();
+                                                                    fieldName = xw.Attributes[0].Value;
                                                                 }
-                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(fieldName, fieldValue, fieldNode.Name));
                                                             }
-                                                            else if (xhy.Name == "datetime")
+                                                            else if (fieldNode.Name == "datetime")
                                                             {
-                                                                string xs = "";
-                                                                string filen = "";
-                                                                xs = xhy.InnerText;
+                                                                string fieldValue = "";
+                                                                string fieldName = "";
+                                                                fieldValue = fieldNode.InnerText;
                                                                 if (xw.Attributes.Count > 0)
                                                                 {
-                                                                    filen = xw.Attributes[0].Value.ToString();
+                                                                    fieldName = xw.Attributes[0].Value;
                                                                 }
-                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                nodeDatas.Add(dxlHelper.CreateNodeDataValue(fieldName, fieldValue, fieldNode.Name));
                                                             }
-                                                            else if (xhy.Name == "html")
+                                                            else if (fieldNode.Name == "html")
                                                             {
-                                                                string xs = "";
-                                                                string filen = "";
+                                                                string fieldValue = "";
+                                                                string fieldName = "";
                                                                 // The raw inner XML is kept as a fallback. It is
-                                                                // used only when parsehtmlnode yields an empty
+                                                                // used only when ConvertNodeText yields an empty
                                                                 // string.
-                                                                xs = xhy.InnerXml;
+                                                                fieldValue = fieldNode.InnerXml;
                                                                 if (xw.Attributes.Count > 0)
                                                                 {
-                                                                    filen = xw.Attributes[0].Value.ToString();
+                                                                    fieldName = xw.Attributes[0].Value;
                                                                 }
                                                                 string msgbody = "";
-                                                                msgbody += dxlHelper.ConvertNodeText(xhy);
+                                                                msgbody += dxlHelper.ConvertNodeText(fieldNode);
                                                                 if (!String.IsNullOrEmpty(msgbody))
                                                                 {
-                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, msgbody, xhy.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(fieldName, msgbody, fieldNode.Name));
                                                                 }
                                                                 else
                                                                 {
-                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(filen, xs, xhy.Name));
+                                                                    nodeDatas.Add(dxlHelper.CreateNodeDataValue(fieldName, fieldValue, fieldNode.Name));
                                                                 }
                                                             }
                                                         }
@@ -361,7 +361,7 @@ namespace PelmeVan
         /// parsing runs only when the keyword is exactly "Body", case-sensitive. Nodes that yield
         /// no text add no entry.
         /// </summary>
-        public List<messageBody> extractdxldata(List<NodeDataValue> nodeDataValues, string smail2keyword)
+        public List<messageBody> extractdxldata(List<NodeDataValue> nodeDataValues, string keyword)
         {
             string[] delimete = new string[] { "\n" };
         NsfConverter.DxlHelper dxlHelper = new NsfConverter.DxlHelper();
@@ -369,53 +369,53 @@ namespace PelmeVan
             foreach (NodeDataValue nodeDataValue in nodeDataValues)
             {
                 string keys = nodeDataValue.Key.ToLower();
-                string smail2rawmatch = nodeDataValue.Value;
+                string value = nodeDataValue.Value;
                 // HTML is stripped before matching, so the body lines below are plain text.
-                smail2rawmatch = striphtml(smail2rawmatch);
-                if (keys.Contains(smail2keyword.ToLower()))
+                value = striphtml(value);
+                if (keys.Contains(keyword.ToLower()))
                 {
-                    if (smail2keyword == "Body")
+                    if (keyword == "Body")
                     {
                         if (nodeDataValue.type == "html")
                         {
-                            if (!String.IsNullOrEmpty(nodeDataValue.Value.ToString()))
+                            if (!String.IsNullOrEmpty(nodeDataValue.Value))
                             {
                                 if (keys != "subject")
                                 {
                                     messageBody messageBodye = new messageBody();
                                     messageBodye.messagetype = "html";
                                     messageBodye.encoding = "";
-                                    messageBodye.MessageBody = smail2rawmatch.ToString();
+                                    messageBodye.MessageBody = value;
                                     messageBodies.Add(messageBodye);
                                 }
                             }
                         }
                         else
                         {
-                            smail2rawmatch = striphtml(smail2rawmatch);
-                            string[] rbody = smail2rawmatch.Split(delimete, StringSplitOptions.RemoveEmptyEntries);
+                            value = striphtml(value);
+                            string[] bodyLines = value.Split(delimete, StringSplitOptions.RemoveEmptyEntries);
                             StringBuilder bodystring = new StringBuilder();
                             bool regionfound = false;
                             string bodyencoding = "";
                             string messagetype = "";
-                            foreach (string bitsrb in rbody)
+                            foreach (string line in bodyLines)
                             {
-                                string nhsbodytem = bitsrb;
+                                string bodyLine = line;
                                 // A line with "@body" may carry the body encoding in square
                                 // brackets. The bracketed text, with "@body" removed and trimmed,
                                 // becomes the encoding.
-                                if (nhsbodytem.ToLower().Contains("@body"))
+                                if (bodyLine.ToLower().Contains("@body"))
                                 {
                                     Regex body = new Regex(@"\[(.*?)\](\r\n){1}");
-                                    Match m = body.Match(nhsbodytem.ToLower());
+                                    Match m = body.Match(bodyLine.ToLower());
                                     if (!m.Success)
                                     {
                                         body = new Regex(@"\[(.*?)\]");
                                         // A newline is appended so the line can still be matched
                                         // after the first pattern, which needs a trailing CRLF,
                                         // fails.
-                                        nhsbodytem = nhsbodytem + System.Environment.NewLine;
-                                        m = body.Match(nhsbodytem.ToLower());
+                                        bodyLine = bodyLine + System.Environment.NewLine;
+                                        m = body.Match(bodyLine.ToLower());
                                         if (m.Success)
                                         {
                                             string encod = m.Groups[1].Value;
@@ -431,18 +431,18 @@ namespace PelmeVan
                                 }
                                 // Only the first line containing "contenttype:" is examined. From
                                 // that line on, every later line counts as body text.
-                                if (!regionfound && nhsbodytem.ToLower().Contains(@"contenttype:"))
+                                if (!regionfound && bodyLine.ToLower().Contains(@"contenttype:"))
                                 {
                                     // Only one character after "contenttype:" is captured. For
                                     // example, "contenttype:2" gives ctype "2", which maps to
                                     // "Plain/text".
                                     Regex body = new Regex(@"contenttype:\d");
-                                    Match m = body.Match(nhsbodytem.ToLower());
+                                    Match m = body.Match(bodyLine.ToLower());
                                     if (!m.Success)
                                     {
                                         body = new Regex(@"contenttype:\w");
-                                        nhsbodytem = nhsbodytem + System.Environment.NewLine;
-                                        m = body.Match(nhsbodytem.ToLower());
+                                        bodyLine = bodyLine + System.Environment.NewLine;
+                                        m = body.Match(bodyLine.ToLower());
                                     }
                                     if (m.Success)
                                     {
@@ -487,7 +487,7 @@ namespace PelmeVan
                                         }
                                         // The content-type line itself is blanked once matched. It
                                         // still adds an empty line to the body.
-                                        nhsbodytem = "";
+                                        bodyLine = "";
                                     }
                                     // This is set even when no type was matched, so body
                                     // collection starts anyway with an empty messagetype.
@@ -497,7 +497,7 @@ namespace PelmeVan
                                 // content, are left out of the body.
                                 if (regionfound && messagetype != "image/(.png|.bmp|.jpeg)")
                                 {
-                                    bodystring.Append(nhsbodytem + System.Environment.NewLine);
+                                    bodystring.Append(bodyLine + System.Environment.NewLine);
                                 }
                                 
                             }
@@ -608,17 +608,14 @@ namespace PelmeVan
         /// Converts the text to ASCII. Characters outside ASCII become '?', so "café" becomes
         /// "caf?".
         /// </summary>
-        public string leftshift(string xs)
+        public string leftshift(string text)
         {
-            System.Text.Encoding unicode = Encoding.UTF8;
-            byte[] bytesIso = unicode.GetBytes(xs);
+            byte[] utf8Bytes = Encoding.UTF8.GetBytes(text);
             // Encoding.Convert uses the ASCII encoder's replacement fallback, so no exception is
             // raised for non-ASCII input.
-            byte[] bytesAnsi = Encoding.Convert(Encoding.UTF8, Encoding.ASCII, bytesIso);
+            byte[] asciiBytes = Encoding.Convert(Encoding.UTF8, Encoding.ASCII, utf8Bytes);
 
-            Encoding encAnsi = Encoding.ASCII;
-
-            return encAnsi.GetString(bytesAnsi);
+            return Encoding.ASCII.GetString(asciiBytes);
         }
 
         /// <summary>
