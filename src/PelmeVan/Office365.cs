@@ -195,7 +195,7 @@ namespace PelmeVan
             this.radioButton2.TabIndex = 7;
             this.radioButton2.Text = "Exchange Server";
             this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
             // 
             // radioButton1
             // 
@@ -208,7 +208,7 @@ namespace PelmeVan
             this.radioButton1.TabStop = true;
             this.radioButton1.Text = "Office 365";
             this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
             // 
             // password_txt
             // 
@@ -261,7 +261,7 @@ namespace PelmeVan
             this.button2.TabIndex = 0;
             this.button2.Text = "Validate and Migrate";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // groupBox2
             // 
@@ -857,7 +857,7 @@ namespace PelmeVan
         /// check returns early, so migration starts only when lblStatus reads exactly "Validated
         /// Successfully".
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             if (radioButton1.Checked)
             {
@@ -1109,7 +1109,7 @@ namespace PelmeVan
         /// Handles the Office 365 radio button. When it is checked, the domain and version inputs
         /// are disabled and the cloud path is chosen; otherwise the on-premises path is chosen.
         /// </summary>
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton1.Checked)
             {
@@ -3456,7 +3456,7 @@ namespace PelmeVan
         /// Handles the Exchange Server radio button. When it is unchecked, the domain box stays
         /// enabled and only the version inputs are disabled.
         /// </summary>
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton2.Checked)
             {
