@@ -1247,7 +1247,7 @@ namespace PelmeVan
         /// which SaveContactInNSF turns into an EWS contact. A failure on one row is caught so the
         /// loop goes on.
         /// </summary>
-        private void singletonFolder(string NSFFolder, Folder outlookFolder)
+        private void singleContactFolder(string NSFFolder, Folder outlookFolder)
         {
             try
             {
@@ -2424,7 +2424,7 @@ namespace PelmeVan
             if (NSFFolder.ToUpper().IndexOf("CONTACT") != -1)
             {
                 outlookFolder = getOrCreateFolderPath2(destPath, "IPF.Contact");
-                singletonFolder(NSFFolder, outlookFolder);
+                singleContactFolder(NSFFolder, outlookFolder);
                 return;
             }
             if (NSFFolder.IndexOf("Calendar") != -1)
