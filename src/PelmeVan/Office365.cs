@@ -587,7 +587,7 @@ namespace PelmeVan
             {
                 if (type == "ALL")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null)
@@ -596,34 +596,34 @@ namespace PelmeVan
                         // not only as a prefix.
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
                                 // All '$' characters and the ".nsf" and ".ntf" suffixes are
                                 // removed from the display name, so "$Inbox" and "Inbox" map to
                                 // the same node key.
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
                                 // The search is recursive, by key, over the whole branch, so a
                                 // matching key at any depth is reused as this segment's node.
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         // fl.TreeNode follows each segment, created or found, so
                                         // it ends on the node of the entry's full path.
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -639,34 +639,34 @@ namespace PelmeVan
                 }
                 else if (type == "contact")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null && fl.type.ToLower().Contains("contact"))
                     {
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -681,34 +681,34 @@ namespace PelmeVan
                 }
                 else if (type == "CALENDAR")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null && fl.type.ToLower().Contains("calendar"))
                     {
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -723,34 +723,34 @@ namespace PelmeVan
                 }
                 else if (type == "MAIL")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null && fl.type.ToLower().Contains("mail"))
                     {
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -765,34 +765,34 @@ namespace PelmeVan
                 }
                 else if (type == "task")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null && fl.type.ToLower().Contains("task"))
                     {
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -807,34 +807,34 @@ namespace PelmeVan
                 }
                 else if (type == "memo")
                 {
-                    string ext = "";
+                    string nodeKey = "";
                     TreeNode newNode = null;
                     string folderpath = fl.folderpath;
                     if (folderpath != null && fl.type.ToLower().Contains("memo"))
                     {
                         folderpath = folderpath.Replace(parent.Text, "");
                         string[] folderpathdata = folderpath.Split(c);
-                        foreach (string s3 in folderpathdata)
+                        foreach (string segment in folderpathdata)
                         {
-                            if (s3 != "")
+                            if (segment != "")
                             {
-                                string folderName = s3.Replace("$", "");
+                                string folderName = segment.Replace("$", "");
                                 folderName = folderName.Replace(".nsf", "");
                                 folderName = folderName.Replace(".ntf", "");
-                                ext = ext + folderName + c;
+                                nodeKey = nodeKey + folderName + c;
                                 int idx = imageIndex(folderName, fl.type);
-                                TreeNode[] nodes = parent.Nodes.Find(ext, true);
+                                TreeNode[] nodes = parent.Nodes.Find(nodeKey, true);
 
                                 if (nodes.Length == 0)
                                 {
                                     if (newNode == null)
                                     {
-                                        newNode = parent.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = parent.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                     else
                                     {
-                                        newNode = newNode.Nodes.Add(ext, folderName, idx, idx);
+                                        newNode = newNode.Nodes.Add(nodeKey, folderName, idx, idx);
                                         fl.TreeNode = newNode;
                                     }
                                 }
@@ -1586,16 +1586,16 @@ namespace PelmeVan
                                 {
                                     if (item.Name.Equals("$FILE"))
                                     {
-                                        object[] ls = (object[])item.Values;
-                                        AttachList = AttachList + ls[0].ToString() + ",";
+                                        object[] files = (object[])item.Values;
+                                        AttachList = AttachList + files[0].ToString() + ",";
                                         // Attachments are extracted to tempPath plus the row
                                         // number, for example tempPath "C:\t\" and row 7 give
                                         // "C:\t\7". tempPath must end with a separator, or the
                                         // folder becomes a sibling with a joined name.
                                         string temp = tempPath + rowCount.ToString();
                                         Directory.CreateDirectory(temp);
-                                        String filePath = temp + "\\" + Path.GetFileName(ls[0].ToString());
-                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(ls[0].ToString());
+                                        String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
+                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
                                         obj.ExtractFile(filePath);
                                         try
                                         {
@@ -2573,12 +2573,12 @@ namespace PelmeVan
                                     {
                                         if (item.Name.Equals("$FILE"))
                                         {
-                                            object[] ls = (object[])item.Values;
-                                            AttachList = AttachList + ls[0].ToString() + ",";
+                                            object[] files = (object[])item.Values;
+                                            AttachList = AttachList + files[0].ToString() + ",";
                                             string temp = tempPath + rowCount.ToString();
                                             Directory.CreateDirectory(temp);
-                                            String filePath = temp + "\\" + Path.GetFileName(ls[0].ToString());
-                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(ls[0].ToString());
+                                            String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
+                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
                                             obj.ExtractFile(filePath);
                                             try
                                             {
@@ -2696,12 +2696,12 @@ namespace PelmeVan
                                 {
                                     if (item.Name.Equals("$FILE"))
                                     {
-                                        object[] ls = (object[])item.Values;
-                                        AttachList = AttachList + ls[0].ToString() + ",";
+                                        object[] files = (object[])item.Values;
+                                        AttachList = AttachList + files[0].ToString() + ",";
                                         string temp = tempPath + rowCount.ToString();
                                         Directory.CreateDirectory(temp);
-                                        String filePath = temp + "\\" + Path.GetFileName(ls[0].ToString());
-                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(ls[0].ToString());
+                                        String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
+                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
                                         obj.ExtractFile(filePath);
                                         try
                                         {
@@ -2996,7 +2996,7 @@ namespace PelmeVan
                         String cc = "";
                         String bcc = "";
                         String receviveDate = "";
-                        object receiveDate1 = null;
+                        object receivedHeaders = null;
                         String AttachList = "";
                         if (temp != null)
                         {
@@ -3009,7 +3009,7 @@ namespace PelmeVan
                                 bcc = GanGetDisplayFieldText(tempdoc.GetItemValue("BlindCopyTo"));
                                 from = GanGetDisplayFieldText(tempdoc.GetItemValue("From"));
                                 receviveDate = GanGetDisplayFieldText(tempdoc.GetItemValue("PostedDate"));
-                                receiveDate1 = tempdoc.GetReceivedItemText();
+                                receivedHeaders = tempdoc.GetReceivedItemText();
 
                                 try
                                 {
@@ -3041,20 +3041,20 @@ namespace PelmeVan
                                     {
                                         if (item.Name.Equals("$FILE"))
                                         {
-                                            object[] ls = (object[])item.Values;
-                                            AttachList = AttachList + ls[0].ToString() + ",";
-                                            string atflist = ls[0].ToString();
+                                            object[] files = (object[])item.Values;
+                                            AttachList = AttachList + files[0].ToString() + ",";
+                                            string attachmentName = files[0].ToString();
                                             // Attachment folders are named by the row index under
                                             // tempPath, so a file name shared by two messages in
                                             // different rows does not collide.
                                             string temp1 = tempPath + i.ToString();
                                             Directory.CreateDirectory(temp1);
-                                            String filePath = temp1 + "\\" + Path.GetFileName(ls[0].ToString());
-                                            AttachmentList at = new AttachmentList();
-                                            at.fileName = atflist;
-                                            at.filepath = filePath;
-                                            attaches.Add(at);
-                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)tempdoc.GetAttachment(ls[0].ToString());
+                                            String filePath = temp1 + "\\" + Path.GetFileName(files[0].ToString());
+                                            AttachmentList attachment = new AttachmentList();
+                                            attachment.fileName = attachmentName;
+                                            attachment.filepath = filePath;
+                                            attaches.Add(attachment);
+                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)tempdoc.GetAttachment(files[0].ToString());
                                             obj.ExtractFile(filePath);
                                         }
                                     }
@@ -3099,7 +3099,7 @@ namespace PelmeVan
                             // One temp EML path is reused for every message, so each is written,
                             // uploaded and deleted before the next row begins.
                             string pathSource = tempPath + "mig.txt";
-                            createEmlFile(pathSource, "", body_text, ContentType, attaches, from, to, cc, bcc, receviveDate, subject, receiveDate1);
+                            createEmlFile(pathSource, "", body_text, ContentType, attaches, from, to, cc, bcc, receviveDate, subject, receivedHeaders);
                             singleMailUpload(outlookFolder.Id, pathSource);
                             File.Delete(pathSource);
                         }
@@ -3167,7 +3167,7 @@ namespace PelmeVan
         /// headers, attachments, then one inline text or HTML body part. Always returns Dirpath,
         /// even if writing failed.
         /// </summary>
-        private string createEmlFile(string Dirpath, string htmlString, string body, string type, List<AttachmentList> lstAttachList, string from, string to, string cc, string bcc, string date, string subject, object ReceivedDate)
+        private string createEmlFile(string Dirpath, string htmlString, string body, string type, List<AttachmentList> lstAttachList, string from, string to, string cc, string bcc, string date, string subject, object receivedHeaders)
         {
             string fileName = "";
             try
@@ -3190,14 +3190,14 @@ namespace PelmeVan
                         {
                             if (ar != "")
                             {
-                                string[] EarlierOrg;
+                                string[] nameAndAddress;
                                 // "Name <addr>" is split at " <" into name and address, and the
                                 // trailing '>' is removed. Any text after a second " <" is
                                 // ignored.
-                                EarlierOrg = Regex.Split(ar, " <");
+                                nameAndAddress = Regex.Split(ar, " <");
                                 int split = 0;
                                 string ToName = "", ToAddress = "";
-                                split = EarlierOrg.Length;
+                                split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
                                     myMainPart.To.Add(new MailboxAddress(ar));
@@ -3206,8 +3206,8 @@ namespace PelmeVan
                                 {
                                     if (split > 1)
                                     {
-                                        ToName = EarlierOrg[0];
-                                        ToAddress = EarlierOrg[1];
+                                        ToName = nameAndAddress[0];
+                                        ToAddress = nameAndAddress[1];
                                         string temp = ToAddress.Replace(">", "");
                                         ToAddress = temp;
                                     }
@@ -3237,10 +3237,10 @@ namespace PelmeVan
                         {
                             if (ar != "")
                             {
-                                string[] EarlierOrg;
-                                EarlierOrg = Regex.Split(ar, " <");
+                                string[] nameAndAddress;
+                                nameAndAddress = Regex.Split(ar, " <");
                                 int split = 0;
-                                split = EarlierOrg.Length;
+                                split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
                                     myMainPart.From.Add(new MailboxAddress(ar));
@@ -3250,8 +3250,8 @@ namespace PelmeVan
                                     string FromName = "", FromAddress = "";
                                     if (split > 1)
                                     {
-                                        FromName = EarlierOrg[0];
-                                        FromAddress = EarlierOrg[1];
+                                        FromName = nameAndAddress[0];
+                                        FromAddress = nameAndAddress[1];
                                         string temp = FromAddress.Replace(">", "");
                                         FromAddress = temp;
                                     }
@@ -3283,10 +3283,10 @@ namespace PelmeVan
                         {
                             if (ar != "")
                             {
-                                String[] EarlierOrg;
-                                EarlierOrg = Regex.Split(ar, " <");
+                                String[] nameAndAddress;
+                                nameAndAddress = Regex.Split(ar, " <");
                                 int split = 0;
-                                split = EarlierOrg.Length;
+                                split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
                                     myMainPart.Cc.Add(new MailboxAddress(ar));
@@ -3296,8 +3296,8 @@ namespace PelmeVan
                                     String CcName = "", CcAddress = "";
                                     if (split > 1)
                                     {
-                                        CcName = EarlierOrg[0];
-                                        CcAddress = EarlierOrg[1];
+                                        CcName = nameAndAddress[0];
+                                        CcAddress = nameAndAddress[1];
 
                                         string temp = CcAddress.Replace(">", "");
                                         CcAddress = temp;
@@ -3329,10 +3329,10 @@ namespace PelmeVan
                         {
                             if (ar != "")
                             {
-                                String[] EarlierOrg;
-                                EarlierOrg = Regex.Split(ar, " <");
+                                String[] nameAndAddress;
+                                nameAndAddress = Regex.Split(ar, " <");
                                 int split = 0;
-                                split = EarlierOrg.Length;
+                                split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
                                     myMainPart.Bcc.Add(new MailboxAddress(ar));
@@ -3342,8 +3342,8 @@ namespace PelmeVan
                                     String BccName = "", BccAddress = "";
                                     if (split > 1)
                                     {
-                                        BccName = EarlierOrg[0];
-                                        BccAddress = EarlierOrg[1];
+                                        BccName = nameAndAddress[0];
+                                        BccAddress = nameAndAddress[1];
 
                                         string temp = BccAddress.Replace(">", "");
                                         BccAddress = temp;
@@ -3377,7 +3377,7 @@ namespace PelmeVan
                 }
                 try
                 {
-                    List<string> headers = GetMultiValues(ReceivedDate);
+                    List<string> headers = GetMultiValues(receivedHeaders);
                     foreach (String s1 in headers)
                     {
                         myMainPart.Header.Add("Received", s1);
@@ -3396,12 +3396,12 @@ namespace PelmeVan
                             if (item != null)
                             {
                                 fileName = Path.GetFileName(item.filepath);
-                                MimeEntity plainText2 = myMainPart.ChildEntities.Add();
-                                plainText2.ContentType = MediaType_enum.Application_octet_stream;
-                                plainText2.ContentDisposition = ContentDisposition_enum.Attachment;
-                                plainText2.ContentTransferEncoding = ContentTransferEncoding_enum.Base64;
-                                plainText2.ContentDisposition_FileName = fileName;
-                                plainText2.DataFromFile(item.filepath);
+                                MimeEntity attachmentEntity = myMainPart.ChildEntities.Add();
+                                attachmentEntity.ContentType = MediaType_enum.Application_octet_stream;
+                                attachmentEntity.ContentDisposition = ContentDisposition_enum.Attachment;
+                                attachmentEntity.ContentTransferEncoding = ContentTransferEncoding_enum.Base64;
+                                attachmentEntity.ContentDisposition_FileName = fileName;
+                                attachmentEntity.DataFromFile(item.filepath);
                             }
                         }
                     }
