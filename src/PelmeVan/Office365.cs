@@ -1595,7 +1595,7 @@ namespace PelmeVan
                                         string temp = tempPath + rowCount.ToString();
                                         Directory.CreateDirectory(temp);
                                         String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
-                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
+                                        NotesEmbeddedObject obj = doc.GetAttachment(files[0].ToString());
                                         obj.ExtractFile(filePath);
                                         try
                                         {
@@ -2578,7 +2578,7 @@ namespace PelmeVan
                                             string temp = tempPath + rowCount.ToString();
                                             Directory.CreateDirectory(temp);
                                             String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
-                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
+                                            NotesEmbeddedObject obj = doc.GetAttachment(files[0].ToString());
                                             obj.ExtractFile(filePath);
                                             try
                                             {
@@ -2701,7 +2701,7 @@ namespace PelmeVan
                                         string temp = tempPath + rowCount.ToString();
                                         Directory.CreateDirectory(temp);
                                         String filePath = temp + "\\" + Path.GetFileName(files[0].ToString());
-                                        NotesEmbeddedObject obj = (NotesEmbeddedObject)doc.GetAttachment(files[0].ToString());
+                                        NotesEmbeddedObject obj = doc.GetAttachment(files[0].ToString());
                                         obj.ExtractFile(filePath);
                                         try
                                         {
@@ -2861,7 +2861,7 @@ namespace PelmeVan
                                             // levels.
                                             for (NotesMIMEEntity myChildEntity = MIMEentity.GetFirstChildEntity(); myChildEntity != null; myChildEntity = myNextEntity)
                                             {
-                                                if (((object)myChildEntity.Encoding).ToString() == "base64")
+                                                if (myChildEntity.Encoding.ToString() == "base64")
                                                 {
                                                     if (myChildEntity.ContentSubType.ToLower().ToString() == "plain")
                                                     {
@@ -2909,7 +2909,7 @@ namespace PelmeVan
                                         }
                                         else
                                         {
-                                            if (((object)MIMEentity.Encoding).ToString() == "base64")
+                                            if (MIMEentity.Encoding.ToString() == "base64")
                                             {
                                                 try
                                                 {
@@ -2973,7 +2973,7 @@ namespace PelmeVan
                                             }
                                             else
                                             {
-                                                htmlStringText = ((object)bodyItem.Values).ToString();
+                                                htmlStringText = bodyItem.Values.ToString();
                                             }
                                         }
                                         catch { }
@@ -3054,7 +3054,7 @@ namespace PelmeVan
                                             attachment.fileName = attachmentName;
                                             attachment.filepath = filePath;
                                             attaches.Add(attachment);
-                                            NotesEmbeddedObject obj = (NotesEmbeddedObject)tempdoc.GetAttachment(files[0].ToString());
+                                            NotesEmbeddedObject obj = tempdoc.GetAttachment(files[0].ToString());
                                             obj.ExtractFile(filePath);
                                         }
                                     }
@@ -3208,8 +3208,7 @@ namespace PelmeVan
                                     {
                                         ToName = nameAndAddress[0];
                                         ToAddress = nameAndAddress[1];
-                                        string temp = ToAddress.Replace(">", "");
-                                        ToAddress = temp;
+                                        ToAddress = ToAddress.Replace(">", "");
                                     }
                                     if (ToName == ToAddress)
                                     {
@@ -3252,8 +3251,7 @@ namespace PelmeVan
                                     {
                                         FromName = nameAndAddress[0];
                                         FromAddress = nameAndAddress[1];
-                                        string temp = FromAddress.Replace(">", "");
-                                        FromAddress = temp;
+                                        FromAddress = FromAddress.Replace(">", "");
                                     }
 
                                     if (FromName == FromAddress)
@@ -3299,8 +3297,7 @@ namespace PelmeVan
                                         CcName = nameAndAddress[0];
                                         CcAddress = nameAndAddress[1];
 
-                                        string temp = CcAddress.Replace(">", "");
-                                        CcAddress = temp;
+                                        CcAddress = CcAddress.Replace(">", "");
                                     }
 
                                     if (CcName == CcAddress)
@@ -3345,8 +3342,7 @@ namespace PelmeVan
                                         BccName = nameAndAddress[0];
                                         BccAddress = nameAndAddress[1];
 
-                                        string temp = BccAddress.Replace(">", "");
-                                        BccAddress = temp;
+                                        BccAddress = BccAddress.Replace(">", "");
                                     }
 
                                     if (BccName == BccAddress)
