@@ -602,45 +602,45 @@ namespace PelmeVan
         /// </summary>
         private int GetImage(string foldername, string type)
         {
-            int a = 0;
+            int imageIndex = 0;
             if (foldername == ProductName)
-                a = 0;
+                imageIndex = 0;
             else if (foldername == "Deferred Delivery" || foldername == "Deferred Acti")
-                a = 3;
+                imageIndex = 3;
             else if (foldername == "Outgoing" || foldername == "Deleted Items")
-                a = 10;
+                imageIndex = 10;
             else if (foldername == "Contacts")
-                a = 9;
+                imageIndex = 9;
             else if (foldername == "Tasks")
-                a = 7;
+                imageIndex = 7;
             else if (foldername == "Local Failures")
-                a = 5;
+                imageIndex = 5;
             else if (foldername == "Conflicts")
-                a = 10;
+                imageIndex = 10;
             else if (foldername == "Sync Issues")
-                a = 4;
+                imageIndex = 4;
             else if (foldername == "Inbox" || type.Contains("Inbox") || type.Contains("InboxSearch"))
-                a = 2;
+                imageIndex = 2;
             else if (foldername == "Calendar" || type.Contains("Calendar") || type.Contains("CalendarSearch"))
-                a = 1;
+                imageIndex = 1;
             else if (foldername == "Journal" || type.Contains("Journal") || type.Contains("JournalSearch"))
-                a = 8;
+                imageIndex = 8;
             else if (foldername == "Notes" || type.Contains("Notes") || type.Contains("NotesSearch"))
-                a = 6;
+                imageIndex = 6;
             else if (foldername == "Source")
-                a = 10;
+                imageIndex = 10;
             else if (foldername == "Conflict" || foldername == "Orphaned_" || foldername == "Drafts" || type.Contains("Draft") || type.Contains("DraftSearch"))
-                a = 9;
+                imageIndex = 9;
             else if (foldername == "Sent Items")
-                a = 10;
+                imageIndex = 10;
             else if (foldername == "Junk E-mail")
-                a = 10;
+                imageIndex = 10;
             else if (foldername == "Close")
-                a = 10;
+                imageIndex = 10;
             else
-                a = 10;
+                imageIndex = 10;
 
-            return a;
+            return imageIndex;
         }
 
         #region Add Outlook DataFolders item in to TreeView
@@ -1395,7 +1395,7 @@ namespace PelmeVan
                     foldername = inboxFolderName + "." + foldername.Replace(@"\", ".");
                     SepChar = '.';
                 }
-                string dd = "";
+                string folderPath = "";
 
                 if (!string.IsNullOrEmpty(foldername))
                 {
@@ -1403,31 +1403,31 @@ namespace PelmeVan
                     // new level.
                     var tempNodes = foldername.Split('/', '.');
 
-                    int newgroup = 0;
+                    int segmentNumber = 0;
 
                     foreach (var fName in tempNodes)
                     {
-                        newgroup++;
+                        segmentNumber++;
                         if (!string.IsNullOrEmpty(fName))
                         {
-                            dd = dd + fName;
+                            folderPath = folderPath + fName;
 
-                            if (!imapClient.ExistFolder(dd))
-                                imapClient.CreateFolder(dd);
+                            if (!imapClient.ExistFolder(folderPath))
+                                imapClient.CreateFolder(folderPath);
 
-                            if (tempNodes.Count() != newgroup)
-                                dd = dd + SepChar;
+                            if (tempNodes.Count() != segmentNumber)
+                                folderPath = folderPath + SepChar;
                         }
                     }
                 }
-                if (imapClient.ExistFolder(dd))
+                if (imapClient.ExistFolder(folderPath))
                 {
-                    _folderInfo = imapClient.GetFolderInfo(dd);
+                    _folderInfo = imapClient.GetFolderInfo(folderPath);
                 }
                 else
                 {
-                    imapClient.CreateFolder(dd);
-                    _folderInfo = imapClient.GetFolderInfo(dd);
+                    imapClient.CreateFolder(folderPath);
+                    _folderInfo = imapClient.GetFolderInfo(folderPath);
 
                 }
                 return _folderInfo;
@@ -1977,8 +1977,8 @@ namespace PelmeVan
 
                         string[] toLookFor = dxleData.Split('\n');
 
-                        DxlLineParser pg = new DxlLineParser();
-                        var dxldataobject = pg.ParseLines(toLookFor);
+                        DxlLineParser parser = new DxlLineParser();
+                        var dxldataobject = parser.ParseLines(toLookFor);
                         try
                         {
                             doc1.Remove(true);
@@ -2009,10 +2009,10 @@ namespace PelmeVan
         }
 
         /// <summary>
-        /// Uploads each document in the view as one message to puser's folder. The puser argument
+        /// Uploads each document in the view as one message to destFolder. The destFolder argument
         /// itself is not read; uploads go to the selected folder.
         /// </summary>
-        private void ExportDatatoPST(string viewName, ImapFolderInfo puser)
+        private void ExportDatatoPST(string viewName, ImapFolderInfo destFolder)
         {
             string Body = "html";
             int rowCount = 0;
@@ -2247,8 +2247,8 @@ namespace PelmeVan
                         string CC = "";
                         string Bcc = "";
                         string sentDate = "";
-                        string prio = "";
-                        Object dv = null;
+                        string attachmentNames = "";
+                        Object receivedHeaders = null;
                         if (entry1 != null)
                         {
                             try
@@ -2263,7 +2263,7 @@ namespace PelmeVan
 
                                 from = GetValueFromObject(doc.GetItemValue("From"));
                                 sentDate = GetValueFromObject(doc.GetItemValue("DeliveredDate"));
-                                dv = doc.GetReceivedItemText();
+                                receivedHeaders = doc.GetReceivedItemText();
                                 try
                                 {
                                     if (from.Contains("CN="))
@@ -2278,8 +2278,8 @@ namespace PelmeVan
 
                                         if (from.Contains("&"))
                                         {
-                                            var pl = from.Split(new string[] { "&" }, System.StringSplitOptions.None);
-                                            from = pl[0];
+                                            var parts = from.Split(new string[] { "&" }, System.StringSplitOptions.None);
+                                            from = parts[0];
                                         }
                                     }
                                 }
@@ -2295,7 +2295,7 @@ namespace PelmeVan
                                     sentDate = GetValueFromObject(doc.GetItemValue("PostedDate"));
                                 }
 
-                                prio = "";
+                                attachmentNames = "";
 
                                 _attachfilelist = new List<AttachmentList>();
 
@@ -2309,7 +2309,7 @@ namespace PelmeVan
                                         {
 
                                             object[] files = (object[])Item.Values;
-                                            prio = prio + files[0].ToString() + ";";
+                                            attachmentNames = attachmentNames + files[0].ToString() + ";";
                                             String file_name = files[0].ToString();
                                             // Each message extracts its files into its own folder,
                                             // tempPath plus the row number, so files with the same
@@ -2324,10 +2324,10 @@ namespace PelmeVan
                                             {
                                                 continue;
                                             }
-                                            AttachmentList attand = new AttachmentList();
-                                            attand.fileName = file_name;
-                                            attand.filepath = filepath;
-                                            _attachfilelist.Add(attand);
+                                            AttachmentList attachment = new AttachmentList();
+                                            attachment.fileName = file_name;
+                                            attachment.filepath = filepath;
+                                            _attachfilelist.Add(attachment);
                                             doc.GetAttachment(files[0].ToString()).ExtractFile(filepath);
                                         }
                                     }
@@ -2377,7 +2377,7 @@ namespace PelmeVan
                             // after each upload.
                             string path = tempPath + "msg_file.txt";
 
-                            WriteEmailOutlook(path, "", _msgbody, Body, _attachfilelist, from, To, CC, Bcc, sentDate, subject, dv);
+                            WriteEmailOutlook(path, "", _msgbody, Body, _attachfilelist, from, To, CC, Bcc, sentDate, subject, receivedHeaders);
                             WriteMsgFile("Inbox", path);
                             File.Delete(path);
                         }
