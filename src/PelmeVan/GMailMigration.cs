@@ -1696,9 +1696,7 @@ namespace PelmeVan
         {
             byte[] encodedDataAsBytes
 = System.Convert.FromBase64String(encodedData);
-            string returnValue =
-   System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
-            return returnValue;
+            return System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
         }
 
         /// <summary>
@@ -2254,8 +2252,7 @@ namespace PelmeVan
                             try
                             {
                                 NotesDocument doc = entry1.Document;
-                                Object _Object = doc.GetItemValue("Subject");
-                                subject = GetValueFromObject(_Object);
+                                subject = GetValueFromObject(doc.GetItemValue("Subject"));
                                 To = GetValueFromObject(doc.GetItemValue("SendTo"));
                                 CC = GetValueFromObject(doc.GetItemValue("CopyTo"));
 
