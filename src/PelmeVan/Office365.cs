@@ -2534,7 +2534,7 @@ namespace PelmeVan
                             }
 
                             if (nItem.Name == "Categories")
-                            { string tex = nItem.Text; }
+                            { string categories = nItem.Text; }
 
                             if (nItem.Name == "Priority")
                             { string priority = nItem.Text; }
@@ -3186,21 +3186,21 @@ namespace PelmeVan
                         // Recipients are split on ';' followed by at least one whitespace
                         // character; "a@x;b@y" with no space stays as one entry.
                         toList = Regex.Split(to, ";\\s+");
-                        foreach (string ar in toList)
+                        foreach (string address in toList)
                         {
-                            if (ar != "")
+                            if (address != "")
                             {
                                 string[] nameAndAddress;
                                 // "Name <addr>" is split at " <" into name and address, and the
                                 // trailing '>' is removed. Any text after a second " <" is
                                 // ignored.
-                                nameAndAddress = Regex.Split(ar, " <");
+                                nameAndAddress = Regex.Split(address, " <");
                                 int split = 0;
                                 string ToName = "", ToAddress = "";
                                 split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
-                                    myMainPart.To.Add(new MailboxAddress(ar));
+                                    myMainPart.To.Add(new MailboxAddress(address));
                                 }
                                 else
                                 {
@@ -3232,17 +3232,17 @@ namespace PelmeVan
                         myMainPart.From = new AddressList();
                         from.Trim();
                         fromList = Regex.Split(from, ";\\s+");
-                        foreach (string ar in fromList)
+                        foreach (string address in fromList)
                         {
-                            if (ar != "")
+                            if (address != "")
                             {
                                 string[] nameAndAddress;
-                                nameAndAddress = Regex.Split(ar, " <");
+                                nameAndAddress = Regex.Split(address, " <");
                                 int split = 0;
                                 split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
-                                    myMainPart.From.Add(new MailboxAddress(ar));
+                                    myMainPart.From.Add(new MailboxAddress(address));
                                 }
                                 else
                                 {
@@ -3277,17 +3277,17 @@ namespace PelmeVan
                         cc.Trim();
                         String[] ccList;
                         ccList = Regex.Split(cc, ";\\s+");
-                        foreach (string ar in ccList)
+                        foreach (string address in ccList)
                         {
-                            if (ar != "")
+                            if (address != "")
                             {
                                 String[] nameAndAddress;
-                                nameAndAddress = Regex.Split(ar, " <");
+                                nameAndAddress = Regex.Split(address, " <");
                                 int split = 0;
                                 split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
-                                    myMainPart.Cc.Add(new MailboxAddress(ar));
+                                    myMainPart.Cc.Add(new MailboxAddress(address));
                                 }
                                 else
                                 {
@@ -3322,17 +3322,17 @@ namespace PelmeVan
                         bcc.Trim();
                         String[] bccList;
                         bccList = Regex.Split(bcc, ";\\s+");
-                        foreach (string ar in bccList)
+                        foreach (string address in bccList)
                         {
-                            if (ar != "")
+                            if (address != "")
                             {
                                 String[] nameAndAddress;
-                                nameAndAddress = Regex.Split(ar, " <");
+                                nameAndAddress = Regex.Split(address, " <");
                                 int split = 0;
                                 split = nameAndAddress.Length;
                                 if (split == 1)
                                 {
-                                    myMainPart.Bcc.Add(new MailboxAddress(ar));
+                                    myMainPart.Bcc.Add(new MailboxAddress(address));
                                 }
                                 else
                                 {
@@ -3374,9 +3374,9 @@ namespace PelmeVan
                 try
                 {
                     List<string> headers = GetMultiValues(receivedHeaders);
-                    foreach (String s1 in headers)
+                    foreach (String received in headers)
                     {
-                        myMainPart.Header.Add("Received", s1);
+                        myMainPart.Header.Add("Received", received);
                     }
                 }
                 catch { }
