@@ -284,7 +284,7 @@ namespace PelmeVan
 						hD1cNd88tP.Add(StFcKUQKS5);
 						if (HJJDuaa0Px.InvokeRequired)
 						{
-							Paravit.FastObjectListView invokable2 = HJJDuaa0Px;
+							BrightIdeasSoftware.FastObjectListView invokable2 = HJJDuaa0Px;
 							// Invoke blocks until the UI thread has run the delegate, so the
 							// shared header field and rowCount still refer to this entry when it
 							// is added.
@@ -453,7 +453,7 @@ namespace PelmeVan
 						hD1cNd88tP.Add(StFcKUQKS5);
 						if (HJJDuaa0Px.InvokeRequired)
 						{
-							Paravit.FastObjectListView invokable2 = HJJDuaa0Px;
+							BrightIdeasSoftware.FastObjectListView invokable2 = HJJDuaa0Px;
 							invokable2.Invoke((MethodInvoker)delegate
 							{
 								HJJDuaa0Px.AddObject(StFcKUQKS5);

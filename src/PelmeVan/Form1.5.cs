@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 using Domino;
-using Paravit;
+using BrightIdeasSoftware;
 using App=System.Windows.Forms.Application;
 
 namespace PelmeVan

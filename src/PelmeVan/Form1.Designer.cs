@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using MRG.Controls.UI;
 using OutlookStyleControls;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Drawing;
 using System.ComponentModel;
 

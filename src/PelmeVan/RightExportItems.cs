@@ -15,7 +15,7 @@ namespace PelmeVan
     public class RightExportItems : Form
     {
         public string tempPath, folderClass, SoftwareAs, SourceOSTPath, SelectedFolder, DestinationStoreName;
-        public Paravit.FastObjectListView objectListView1;
+        public BrightIdeasSoftware.FastObjectListView objectListView1;
         public List<MapiMessage> tempMessageList;
         public Product pd;
         private readonly TextBox txtDestination = new TextBox { Location = new Point(12, 30), Size = new Size(360, 22), ReadOnly = true };

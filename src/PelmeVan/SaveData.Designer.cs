@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MRG.Controls.UI;
-using Paravit;
+using BrightIdeasSoftware;
 using MarkupConverter;
 using System.Drawing;
 using System.ComponentModel;

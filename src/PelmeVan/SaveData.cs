@@ -3,7 +3,7 @@ using Aspose.Email.Storage.Pst;
 using Domino;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Win32;
-using Paravit;
+using BrightIdeasSoftware;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stand-in for the Paravit object list view (an ObjectListView-like control): FastObjectListView
+// Stand-in for ObjectListView (namespace BrightIdeasSoftware): FastObjectListView
 // shows one row per added object, each cell being the value of its column's AspectName member.
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Paravit
+namespace BrightIdeasSoftware
 {
     public class OLVColumn : ColumnHeader
     {

@@ -17,7 +17,7 @@ namespace PelmeVan.Tests
             Assert.Equal(form.pd.pd_title + " " + form.pd.pd_version, form.Text);
             Assert.Equal("PelmeVan NSF Converter", form.pd.pd_title);
             Assert.True(Ui.Get<TreeView>(form, "jgtDojlpen").Visible);
-            Assert.True(Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px").Visible);
+            Assert.True(Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px").Visible);
             Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "IipDLMB2dj").Buttons.Count);
 
             int seen = Ui.Messages.Count;
@@ -101,7 +101,7 @@ namespace PelmeVan.Tests
         public void SelectingAFolderListsItsItems()
         {
             Form1 form = Ui.MainWindow(Ui.Sample);
-            Paravit.FastObjectListView list = Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
 
             List<clsMessageHeader> mails = Select(form, "\\($Inbox)");
             Assert.Equal(3, list.Items.Count);
@@ -128,7 +128,7 @@ namespace PelmeVan.Tests
             ListView attachments = Ui.Get<ListView>(form, "WMSDOoOLIY");
             attachments.Items.Add("left over");
 
-            Paravit.FastObjectListView list = Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
             list.Items[1].Selected = true;
             Ui.Pump(() => attachments.Items.Count == 0);
 

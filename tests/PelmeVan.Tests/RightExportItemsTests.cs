@@ -15,7 +15,7 @@ namespace PelmeVan.Tests
             string destination = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(destination);
             Form1 form = Ui.MainWindow(Ui.Sample);
-            Paravit.FastObjectListView list = Ui.Get<Paravit.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
             Ui.Call(form, "ToolStripMenuItem1_Click", null, EventArgs.Empty);
             Assert.Empty(Application.OpenForms.OfType<RightExportItems>());
 
