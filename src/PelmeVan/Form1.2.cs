@@ -30,23 +30,23 @@ namespace PelmeVan
                     // The tree and status controls belong to the UI thread, so this worker thread
                     // must marshal to it. Invoke is synchronous, so rootNode is already assigned
                     // when the code below reads it.
-                    if (jgtDojlpen.InvokeRequired)
+                    if (folderTreeView.InvokeRequired)
                     {
-                        jgtDojlpen.Invoke((MethodInvoker)delegate
+                        folderTreeView.Invoke((MethodInvoker)delegate
                         {
-                            b9IDq4gZIl.Visible = true;
-                            l0mDw72DH2.Text = "Processing...";
-                            GTaDmoPGFB.Active = true;
-                            rootNode = jgtDojlpen.Nodes.Add(mJZcfxdqc7);
+                            loadingPanel.Visible = true;
+                            loadingLabel.Text = "Processing...";
+                            loadingCircle.Active = true;
+                            rootNode = folderTreeView.Nodes.Add(mJZcfxdqc7);
                         });
                     }
                     else
                     {
-                        b9IDq4gZIl.Visible = true;
-                        l0mDw72DH2.Text = "Processing...";
+                        loadingPanel.Visible = true;
+                        loadingLabel.Text = "Processing...";
 
-                        GTaDmoPGFB.Active = true;
-                        rootNode = jgtDojlpen.Nodes.Add(mJZcfxdqc7);
+                        loadingCircle.Active = true;
+                        rootNode = folderTreeView.Nodes.Add(mJZcfxdqc7);
                     }
                     try
                     {
@@ -86,7 +86,7 @@ namespace PelmeVan
                             // still runs and checks for null first. Like the controls, the box
                             // belongs to the UI thread: under Mono a form run on this worker thread
                             // corrupts the UI thread's drawing.
-                            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
+                            folderTreeView.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                         }
                         try
                         {
@@ -107,18 +107,18 @@ namespace PelmeVan
                                         var Aliases = view.Aliases;
                                         folde_node.foldername = view.Name;
                                         folde_node.record = view.EntryCount;
-                                        if (jgtDojlpen.InvokeRequired)
+                                        if (folderTreeView.InvokeRequired)
                                         {
-                                            jgtDojlpen.Invoke((MethodInvoker)delegate
+                                            folderTreeView.Invoke((MethodInvoker)delegate
                                             {
-                                                fUVDl7mXAY.Text = "Initializing : " + folde_node.foldername.ToString() + "...";
+                                                statusLabel.Text = "Initializing : " + folde_node.foldername.ToString() + "...";
 
                                             });
 
                                         }
                                         else
                                         {
-                                            fUVDl7mXAY.Text = "Initializing : " + folde_node.foldername.ToString() + "...";
+                                            statusLabel.Text = "Initializing : " + folde_node.foldername.ToString() + "...";
                                         }
 
                                         // Views with an empty or whitespace name get no FolderList
@@ -231,14 +231,14 @@ namespace PelmeVan
                                     }
                                     catch (Exception ex)
                                     {
-                                        jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
+                                        folderTreeView.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                                     }
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
+                            folderTreeView.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
                         }
 
                         try
@@ -254,49 +254,49 @@ namespace PelmeVan
                     }
                     catch (Exception ex)
                     {
-                        jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message.ToString()); });
+                        folderTreeView.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message.ToString()); });
                     }
                 }
             }
 
             // Final UI reset after all files are processed. It selects the first root, expands
             // everything and stops the progress indicator.
-            if (jgtDojlpen.InvokeRequired)
+            if (folderTreeView.InvokeRequired)
             {
-                jgtDojlpen.Invoke((MethodInvoker)delegate
+                folderTreeView.Invoke((MethodInvoker)delegate
                 {
-                    OXCDHDi4Sn.Value = 0;
-                    if (jgtDojlpen.Nodes != null && jgtDojlpen.Nodes.Count > 0)
+                    progressBar.Value = 0;
+                    if (folderTreeView.Nodes != null && folderTreeView.Nodes.Count > 0)
                     {
-                        jgtDojlpen.SelectedNode = jgtDojlpen.Nodes[0];
+                        folderTreeView.SelectedNode = folderTreeView.Nodes[0];
                     }
-                    jgtDojlpen.ExpandAll();
-                    fUVDl7mXAY.Text = "";
-                    fUVDl7mXAY.Visible = false;
-                    b9IDq4gZIl.Visible = false;
-                    l0mDw72DH2.Text = "";
-                    GTaDmoPGFB.Active = false;
+                    folderTreeView.ExpandAll();
+                    statusLabel.Text = "";
+                    statusLabel.Visible = false;
+                    loadingPanel.Visible = false;
+                    loadingLabel.Text = "";
+                    loadingCircle.Active = false;
 
                 });
 
             }
             else
             {
-                OXCDHDi4Sn.Value = 0;
-                if (jgtDojlpen.Nodes != null && jgtDojlpen.Nodes.Count > 0)
+                progressBar.Value = 0;
+                if (folderTreeView.Nodes != null && folderTreeView.Nodes.Count > 0)
                 {
-                    jgtDojlpen.SelectedNode = jgtDojlpen.Nodes[0];
+                    folderTreeView.SelectedNode = folderTreeView.Nodes[0];
                 }
-                jgtDojlpen.ExpandAll();
-                fUVDl7mXAY.Text = "";
-                fUVDl7mXAY.Visible = false;
-                b9IDq4gZIl.Visible = false;
-                l0mDw72DH2.Text = "";
-                GTaDmoPGFB.Active = false;
+                folderTreeView.ExpandAll();
+                statusLabel.Text = "";
+                statusLabel.Visible = false;
+                loadingPanel.Visible = false;
+                loadingLabel.Text = "";
+                loadingCircle.Active = false;
             }
             // This message is shown on every run, including when files were skipped or errors were
             // shown above.
-            jgtDojlpen.Invoke((MethodInvoker)delegate { MessageBox.Show("Source File Initialized Successfully.", pd.pd_title); });
+            folderTreeView.Invoke((MethodInvoker)delegate { MessageBox.Show("Source File Initialized Successfully.", pd.pd_title); });
         }
 
         /// <summary>
@@ -479,12 +479,12 @@ namespace PelmeVan
                 if (result.Length == 0)
                 {
                     imageIndex = getImageIndex(subPath);
-                    if (jgtDojlpen.InvokeRequired)
+                    if (folderTreeView.InvokeRequired)
                     {
                         // lastNode is assigned inside the delegate. Invoke waits for the delegate
                         // to finish, so the next iteration and the folde_node update see the new
                         // node.
-                        jgtDojlpen.Invoke((MethodInvoker)delegate
+                        folderTreeView.Invoke((MethodInvoker)delegate
                         {
                             if (lastNode == null)
                             {

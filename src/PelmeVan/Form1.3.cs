@@ -407,19 +407,19 @@ namespace PelmeVan
                         {
                             // Invoke marshals the node insertion to the thread that owns the tree.
                             // Each root uses its file path as both key and text, with image 0.
-                            jgtDojlpen.Invoke(new MethodInvoker(() =>
+                            folderTreeView.Invoke(new MethodInvoker(() =>
                             {
-                                jgtDojlpen.Nodes.Add(sourceFile.FilePath, sourceFile.FilePath, 0, 0);
+                                folderTreeView.Nodes.Add(sourceFile.FilePath, sourceFile.FilePath, 0, 0);
                             }));
                            
                         }
 
                         // The tree is refreshed from JkkcIjNu7f after the roots are added, and
                         // then fully expanded.
-                        UpdateTreeView(jgtDojlpen.Nodes, JkkcIjNu7f);
-                        jgtDojlpen.Invoke(new MethodInvoker(() =>
+                        UpdateTreeView(folderTreeView.Nodes, JkkcIjNu7f);
+                        folderTreeView.Invoke(new MethodInvoker(() =>
                         {
-                            jgtDojlpen.ExpandAll();
+                            folderTreeView.ExpandAll();
                         }));
                     }
                    
@@ -437,11 +437,11 @@ namespace PelmeVan
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void jgtDojlpen_AfterCheck(object e, System.Windows.Forms.TreeViewEventArgs i)
+        private void FolderTree_AfterCheck(object e, System.Windows.Forms.TreeViewEventArgs i)
         {
             // autoCheckBox is set to true around the propagation call and set back to false
             // afterwards. If the call throws, it stays true.
-            jgtDojlpen.Invoke(new MethodInvoker(() =>
+            folderTreeView.Invoke(new MethodInvoker(() =>
             {
                 autoCheckBox.Checked = true;
             }));
@@ -450,7 +450,7 @@ namespace PelmeVan
                 V0KTYAR7YP(i.Node, true);
             else
                 V0KTYAR7YP(i.Node, false);
-            jgtDojlpen.Invoke(new MethodInvoker(() =>
+            folderTreeView.Invoke(new MethodInvoker(() =>
             {
                 autoCheckBox.Checked = false;
             }));
@@ -461,7 +461,7 @@ namespace PelmeVan
         {
             // The tree is cleared and rebuilt from scratch, so every call replaces all existing
             // nodes, including the roots added elsewhere.
-            jgtDojlpen.Nodes.Clear();
+            folderTreeView.Nodes.Clear();
 
             // When the source list is null, the tree is simply left empty.
             if (JkkcIjNu7f != null)
@@ -469,7 +469,7 @@ namespace PelmeVan
                 foreach (var sourceFile in JkkcIjNu7f)
                 {
                     string rootPath = sourceFile.FilePath;
-                    var rootFolderNode = jgtDojlpen.Nodes.Add(rootPath, rootPath, 0, 0);
+                    var rootFolderNode = folderTreeView.Nodes.Add(rootPath, rootPath, 0, 0);
 
                     // The field holds the current file's folder list while the tree is built, and
                     // it is written back to that same file at the end.
@@ -745,7 +745,7 @@ namespace PelmeVan
                 }
                 // Everything is expanded once at the end, including roots whose children were
                 // added without their own Expand call.
-                jgtDojlpen.ExpandAll();
+                folderTreeView.ExpandAll();
             }
         }
     }

@@ -7,38 +7,38 @@ namespace PelmeVan
 		private void OutlookBar_ButtonClick(object e, OutlookStyleControls.OutlookBar.ButtonClickEventArgs i)
 		{
 			// A button missing from the bar gives -1 and falls to the default, which shows Mail.
-			int num = IipDLMB2dj.Buttons.IndexOf(i.SelectedButton);
+			int num = outlookBar.Buttons.IndexOf(i.SelectedButton);
 			int num2 = num;
 			switch (num2)
 			{
 			case 0:
 				ShowFolderView("Mail");
-				myDDtTrQAJ.Text = "Mail";
+				headerLabel.Text = "Mail";
 				break;
 			case 1:
 				ShowFolderView("Contacts");
-				myDDtTrQAJ.Text = "Contacts";
+				headerLabel.Text = "Contacts";
 				break;
 			case 2:
 				ShowFolderView("Task");
-				myDDtTrQAJ.Text = "Task";
+				headerLabel.Text = "Task";
 				break;
 			case 3:
 				ShowFolderView("Calendar");
-				myDDtTrQAJ.Text = "Calendar";
+				headerLabel.Text = "Calendar";
 				break;
 			case 4:
 				ShowFolderView("Notes");
-				myDDtTrQAJ.Text = "Notes";
+				headerLabel.Text = "Notes";
 				break;
 			case 5:
 				ShowFolderView("JournalEntry");
 				// The view name has no space, but the label does.
-				myDDtTrQAJ.Text = "Journal Entry";
+				headerLabel.Text = "Journal Entry";
 				break;
 			default:
 				ShowFolderView("Mail");
-				myDDtTrQAJ.Text = "Mail";
+				headerLabel.Text = "Mail";
 				break;
 			}
 		}
@@ -47,48 +47,48 @@ namespace PelmeVan
 		{
 			// DoWork runs off the UI thread, so control changes are marshalled through Invoke. The
 			// direct branch covers a call made on the UI thread.
-			if (jgtDojlpen.InvokeRequired)
+			if (folderTreeView.InvokeRequired)
 			{
-				TreeView invokable = jgtDojlpen;
+				TreeView invokable = folderTreeView;
 				invokable.Invoke((MethodInvoker)delegate
 				{
-					jgtDojlpen.Enabled = false;
-					b9IDq4gZIl.Visible = true;
-					GTaDmoPGFB.Active = true;
-					l0mDw72DH2.Text = "Process is running...";
+					folderTreeView.Enabled = false;
+					loadingPanel.Visible = true;
+					loadingCircle.Active = true;
+					loadingLabel.Text = "Process is running...";
 				});
 			}
 			else
 			{
-				jgtDojlpen.Enabled = false;
-				b9IDq4gZIl.Visible = true;
-				GTaDmoPGFB.Active = true;
-				l0mDw72DH2.Text = "Process is running...";
+				folderTreeView.Enabled = false;
+				loadingPanel.Visible = true;
+				loadingCircle.Active = true;
+				loadingLabel.Text = "Process is running...";
 			}
 			// Runs on the calling thread. Each loader marshals its own list and progress updates.
 			ProcessFolder(c0WcW4HCLD);
-			if (jgtDojlpen.InvokeRequired)
+			if (folderTreeView.InvokeRequired)
 			{
-				TreeView invokable2 = jgtDojlpen;
+				TreeView invokable2 = folderTreeView;
 				invokable2.Invoke((MethodInvoker)delegate
 				{
-					jgtDojlpen.Enabled = true;
-					b9IDq4gZIl.Visible = false;
-					GTaDmoPGFB.Active = false;
-					plaD26ZeXa.Visible = false;
-					l0mDw72DH2.Text = "Property";
-					fUVDl7mXAY.Text = "";
-					plaD26ZeXa.Visible = false;
+					folderTreeView.Enabled = true;
+					loadingPanel.Visible = false;
+					loadingCircle.Active = false;
+					statusStrip.Visible = false;
+					loadingLabel.Text = "Property";
+					statusLabel.Text = "";
+					statusStrip.Visible = false;
 				});
 				return;
 			}
-			jgtDojlpen.Enabled = true;
-			b9IDq4gZIl.Visible = false;
-			GTaDmoPGFB.Active = false;
-			plaD26ZeXa.Visible = false;
-			l0mDw72DH2.Text = "Property";
-			fUVDl7mXAY.Text = "";
-			plaD26ZeXa.Visible = false;
+			folderTreeView.Enabled = true;
+			loadingPanel.Visible = false;
+			loadingCircle.Active = false;
+			statusStrip.Visible = false;
+			loadingLabel.Text = "Property";
+			statusLabel.Text = "";
+			statusStrip.Visible = false;
 		}
 
 		/// <summary>
@@ -184,27 +184,27 @@ namespace PelmeVan
 					string text5 = "";
 					string text6 = "";
 					int num = 0;
-					if (jgtDojlpen.InvokeRequired)
+					if (folderTreeView.InvokeRequired)
 					{
-						TreeView invokable = jgtDojlpen;
+						TreeView invokable = folderTreeView;
 						invokable.Invoke((MethodInvoker)delegate
 						{
-							jgtDojlpen.Enabled = false;
-							b9IDq4gZIl.Visible = true;
-							l0mDw72DH2.Text = "Process is running...";
-							OXCDHDi4Sn.Value = 0;
-							plaD26ZeXa.Visible = false;
+							folderTreeView.Enabled = false;
+							loadingPanel.Visible = true;
+							loadingLabel.Text = "Process is running...";
+							progressBar.Value = 0;
+							statusStrip.Visible = false;
 							if (notesViewCollection.Count > 100)
 							{
-								OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-								plaD26ZeXa.Visible = true;
+								progressBar.Maximum = notesViewCollection.Count;
+								statusStrip.Visible = true;
 							}
 						});
 					}
 					else if (notesViewCollection.Count > 100)
 					{
-						OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-						plaD26ZeXa.Visible = true;
+						progressBar.Maximum = notesViewCollection.Count;
+						statusStrip.Visible = true;
 					}
 					// Domino view entry positions start at 1, so the loop runs from 1 to Count
 					// inclusive.
@@ -282,22 +282,22 @@ namespace PelmeVan
 						StFcKUQKS5.startdate_timezone = text4;
 						StFcKUQKS5.enddate_timezone = text5;
 						hD1cNd88tP.Add(StFcKUQKS5);
-						if (HJJDuaa0Px.InvokeRequired)
+						if (objectListView.InvokeRequired)
 						{
-							BrightIdeasSoftware.FastObjectListView invokable2 = HJJDuaa0Px;
+							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
 							// Invoke blocks until the UI thread has run the delegate, so the
 							// shared header field and rowCount still refer to this entry when it
 							// is added.
 							invokable2.Invoke((MethodInvoker)delegate
 							{
-								HJJDuaa0Px.AddObject(StFcKUQKS5);
-								OXCDHDi4Sn.Value = rowCount;
+								objectListView.AddObject(StFcKUQKS5);
+								progressBar.Value = rowCount;
 							});
 						}
 						else
 						{
-							HJJDuaa0Px.AddObject(StFcKUQKS5);
-							OXCDHDi4Sn.Value = rowCount;
+							objectListView.AddObject(StFcKUQKS5);
+							progressBar.Value = rowCount;
 						}
 					}
 				}
@@ -331,26 +331,26 @@ namespace PelmeVan
 					string text5 = "";
 					int num = 0;
 					System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
-					if (jgtDojlpen.InvokeRequired)
+					if (folderTreeView.InvokeRequired)
 					{
-						TreeView invokable = jgtDojlpen;
+						TreeView invokable = folderTreeView;
 						invokable.Invoke((MethodInvoker)delegate
 						{
-							jgtDojlpen.Enabled = false;
-							b9IDq4gZIl.Visible = true;
-							l0mDw72DH2.Text = "Process is running...";
-							OXCDHDi4Sn.Value = 0;
+							folderTreeView.Enabled = false;
+							loadingPanel.Visible = true;
+							loadingLabel.Text = "Process is running...";
+							progressBar.Value = 0;
 							if (notesViewCollection.Count > 100)
 							{
-								OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-								plaD26ZeXa.Visible = true;
+								progressBar.Maximum = notesViewCollection.Count;
+								statusStrip.Visible = true;
 							}
 						});
 					}
 					else if (notesViewCollection.Count > 100)
 					{
-						OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-						plaD26ZeXa.Visible = true;
+						progressBar.Maximum = notesViewCollection.Count;
+						statusStrip.Visible = true;
 					}
 					for (int rowCount = 1; rowCount <= notesViewCollection.Count; rowCount++)
 					{
@@ -451,19 +451,19 @@ namespace PelmeVan
 						StFcKUQKS5.startdate_timezone = text4;
 						StFcKUQKS5.enddate_timezone = text5;
 						hD1cNd88tP.Add(StFcKUQKS5);
-						if (HJJDuaa0Px.InvokeRequired)
+						if (objectListView.InvokeRequired)
 						{
-							BrightIdeasSoftware.FastObjectListView invokable2 = HJJDuaa0Px;
+							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
 							invokable2.Invoke((MethodInvoker)delegate
 							{
-								HJJDuaa0Px.AddObject(StFcKUQKS5);
-								OXCDHDi4Sn.Value = rowCount;
+								objectListView.AddObject(StFcKUQKS5);
+								progressBar.Value = rowCount;
 							});
 						}
 						else
 						{
-							HJJDuaa0Px.AddObject(StFcKUQKS5);
-							OXCDHDi4Sn.Value = rowCount;
+							objectListView.AddObject(StFcKUQKS5);
+							progressBar.Value = rowCount;
 						}
 					}
 				}

@@ -31,16 +31,16 @@ namespace PelmeVan
                     // The progress controls belong to the UI thread. When this runs on a worker
                     // thread, the update is marshalled through Invoke, and both branches must stay
                     // identical.
-                    if (jgtDojlpen.InvokeRequired)
+                    if (folderTreeView.InvokeRequired)
                     {
-                        jgtDojlpen.Invoke((MethodInvoker)delegate {
+                        folderTreeView.Invoke((MethodInvoker)delegate {
                             // The progress panel is shown only for views with more than 100
                             // entries. Maximum is set to the entry count so that Value = rowCount
                             // reaches exactly Maximum on the last entry.
                             if (notesViewCollection.Count > 100)
                             {
-                                OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-                                plaD26ZeXa.Visible = true;
+                                progressBar.Maximum = notesViewCollection.Count;
+                                statusStrip.Visible = true;
                             }
                         }); 
                     }
@@ -48,8 +48,8 @@ namespace PelmeVan
                     {
                         if (notesViewCollection.Count > 100)
                         {
-                            OXCDHDi4Sn.Maximum = notesViewCollection.Count;
-                            plaD26ZeXa.Visible = true;
+                            progressBar.Maximum = notesViewCollection.Count;
+                            statusStrip.Visible = true;
                         }
                     }
 
@@ -313,18 +313,18 @@ namespace PelmeVan
 
                             // The list view and progress bar are updated together, in one
                             // UI-thread call per entry.
-                            if (HJJDuaa0Px.InvokeRequired)
+                            if (objectListView.InvokeRequired)
                             {
-                                HJJDuaa0Px.Invoke((MethodInvoker)delegate 
+                                objectListView.Invoke((MethodInvoker)delegate 
                                 {
-                                    HJJDuaa0Px.AddObject(StFcKUQKS5);
-                                    OXCDHDi4Sn.Value = (rowCount);
+                                    objectListView.AddObject(StFcKUQKS5);
+                                    progressBar.Value = (rowCount);
                                 });
                             }
                             else
                             {
-                                HJJDuaa0Px.AddObject(StFcKUQKS5);
-                                OXCDHDi4Sn.Value = (rowCount);
+                                objectListView.AddObject(StFcKUQKS5);
+                                progressBar.Value = (rowCount);
                             }
 
                         }

@@ -18,13 +18,13 @@ namespace PelmeVan
             em = strCtype = strBdy = strBdyP = "";
 
 
-            if (jgtDojlpen.InvokeRequired)
-                jgtDojlpen.Invoke(new MethodInvoker(delegate
+            if (folderTreeView.InvokeRequired)
+                folderTreeView.Invoke(new MethodInvoker(delegate
                 {
-                    WMSDOoOLIY.Items.Clear();
+                    attachmentListView.Items.Clear();
                 }));
             else
-                WMSDOoOLIY.Items.Clear();
+                attachmentListView.Items.Clear();
 
             if (e != null)
             {
@@ -42,24 +42,24 @@ namespace PelmeVan
                                 List<AttachmentList> elist = clist.List_Attachment;
                                 foreach (AttachmentList atlist in elist)
                                 {
-                                    if (jgtDojlpen.InvokeRequired)
-                                        jgtDojlpen.Invoke(new MethodInvoker(delegate
+                                    if (folderTreeView.InvokeRequired)
+                                        folderTreeView.Invoke(new MethodInvoker(delegate
                                         {
-                                            WMSDOoOLIY.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                            attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
                                         }));
                                     else
-                                        WMSDOoOLIY.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                        attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
                                 }                               
                             }
                         }
                         catch (Exception)
                         {
                         }
-                        quHDSZSiVJ.Text = clist.szFrom;
-                        BSjD628Zdp.Text = clist.szSubject;
-                        J4PDi9fRlB.Text = clist.szDate;
-                        tXFDEegZJl.Text = clist.szTo;
-                        rw7Dbh1Ndw.Text = clist.szCc;
+                        fromLabel.Text = clist.szFrom;
+                        subjectLabel.Text = clist.szSubject;
+                        dateLabel.Text = clist.szDate;
+                        toLabel.Text = clist.szTo;
+                        ccLabel.Text = clist.szCc;
 
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
@@ -97,7 +97,7 @@ namespace PelmeVan
                         sw.Close();
                         if (File.Exists(file))
                         {
-                            jTfD1xFrVm.Url = new Uri(file);
+                            webBrowser.Url = new Uri(file);
                         }
                     }
                     else if (strCtype == StringTable.Get(23596))
@@ -117,16 +117,16 @@ namespace PelmeVan
                                 List<AttachmentList> elist = clist.List_Attachment;
                                 foreach (AttachmentList atlist in elist)
                                 {
-                                    WMSDOoOLIY.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                    attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
                                 }
                             }
                         }
                         catch (Exception)
                         {
                         }
-                        quHDSZSiVJ.Text = clist.szFrom;
-                        BSjD628Zdp.Text = clist.szSubject;
-                        J4PDi9fRlB.Text = clist.szDate;
+                        fromLabel.Text = clist.szFrom;
+                        subjectLabel.Text = clist.szSubject;
+                        dateLabel.Text = clist.szDate;
 
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
@@ -136,7 +136,7 @@ namespace PelmeVan
                         sw.Close();
                         if (File.Exists(file))
                         {
-                            jTfD1xFrVm.Url = new Uri(file);
+                            webBrowser.Url = new Uri(file);
                         }
                     }
                     else if (strCtype == StringTable.Get(532))
@@ -154,16 +154,16 @@ namespace PelmeVan
                                 List<AttachmentList> elist = clist.List_Attachment;
                                 foreach (AttachmentList atlist in elist)
                                 {
-                                    WMSDOoOLIY.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                    attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
                                 }
                             }
                         }
                         catch (Exception)
                         {
                         }
-                        quHDSZSiVJ.Text = clist.szFrom;
-                        BSjD628Zdp.Text = clist.szSubject;
-                        J4PDi9fRlB.Text = clist.szDate;
+                        fromLabel.Text = clist.szFrom;
+                        subjectLabel.Text = clist.szSubject;
+                        dateLabel.Text = clist.szDate;
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
                         String file = d3IcG90wLf + StringTable.Get(36086);
@@ -172,7 +172,7 @@ namespace PelmeVan
                         sw.Close();
                         if (File.Exists(file))
                         {
-                            jTfD1xFrVm.Url = new Uri(file);
+                            webBrowser.Url = new Uri(file);
                         }
                     }
                     else if (strCtype == StringTable.Get(28724) || strCtype == StringTable.Get(6742))
@@ -340,7 +340,7 @@ namespace PelmeVan
                         sw.Close();
                         if (File.Exists(file))
                         {
-                            jTfD1xFrVm.Url = new Uri(file);
+                            webBrowser.Url = new Uri(file);
                         }
                     }
                 }
@@ -365,7 +365,7 @@ namespace PelmeVan
         /// </summary>
         private void SaveClick(object sender, EventArgs e)
         {
-            if (jgtDojlpen.Nodes.Count == 0)
+            if (folderTreeView.Nodes.Count == 0)
                 return;
 
             bcTcVjOkEd = true;

@@ -39,14 +39,14 @@ namespace PelmeVan
         private void ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             // With an empty list there is nothing to export, so the dialog is not opened.
-            if (HJJDuaa0Px.Items.Count == 0) { return; }
+            if (objectListView.Items.Count == 0) { return; }
             RightExportItems rei = new RightExportItems();
             rei.Owner = this;
             rei.tempPath = d3IcG90wLf;
             rei.folderClass = XIFcDIgKKq;
             rei.SoftwareAs = CZncsweb38;
             rei.SourceOSTPath = mJZcfxdqc7;
-            rei.objectListView1 = HJJDuaa0Px;
+            rei.objectListView1 = objectListView;
             rei.tempMessageList = pSqceylk28;
             rei.pd = pd;
             rei.SelectedFolder = bgGcTZhpB3;
@@ -94,7 +94,7 @@ namespace PelmeVan
         private void menuItem3_Click(object sender, EventArgs e)
         {
             // Migration needs a loaded folder tree. With no nodes the dialog is not shown.
-            if (jgtDojlpen.Nodes.Count == 0) { return; }
+            if (folderTreeView.Nodes.Count == 0) { return; }
             // The flag is set before the dialog opens, even if the user cancels it.
             bcTcVjOkEd = true;
 
@@ -153,7 +153,7 @@ namespace PelmeVan
 
         private void menuItem2_Click(object sender, EventArgs e)
         {
-            if (this.jgtDojlpen.Nodes.Count == 0) { return; }
+            if (this.folderTreeView.Nodes.Count == 0) { return; }
             this.bcTcVjOkEd = true;
 
             GMailMigration op = new GMailMigration();
@@ -207,7 +207,7 @@ namespace PelmeVan
 
         void FolderTree_ImageList()
         {
-            jgtDojlpen.ImageList = dLBDZvZHWo;
+            folderTreeView.ImageList = folderImageList;
         }
 
     
@@ -222,19 +222,19 @@ namespace PelmeVan
 
         private void FolderTree_Reset()
         {
-            OXCDHDi4Sn.Value = 0;
+            progressBar.Value = 0;
             // Indexing Nodes[0] on an empty tree would throw, so selection happens only when nodes
             // exist.
-            if (jgtDojlpen.Nodes != null && jgtDojlpen.Nodes.Count > 0)
+            if (folderTreeView.Nodes != null && folderTreeView.Nodes.Count > 0)
             {
-                this.jgtDojlpen.SelectedNode = this.jgtDojlpen.Nodes[0];
+                this.folderTreeView.SelectedNode = this.folderTreeView.Nodes[0];
             }
-            jgtDojlpen.ExpandAll();
-            fUVDl7mXAY.Text = "";
-            fUVDl7mXAY.Visible = false;
-            b9IDq4gZIl.Visible = false;
-            l0mDw72DH2.Text = "Loading...";
-            GTaDmoPGFB.Active = false;
+            folderTreeView.ExpandAll();
+            statusLabel.Text = "";
+            statusLabel.Visible = false;
+            loadingPanel.Visible = false;
+            loadingLabel.Text = "Loading...";
+            loadingCircle.Active = false;
         }
 
         /// <summary>
@@ -243,12 +243,12 @@ namespace PelmeVan
         /// </summary>
         private void FolderTree_Locked()
         {
-            jgtDojlpen.BeginUpdate();
+            folderTreeView.BeginUpdate();
         }
 
         private void FolderTree_Unlocked()
         {
-            jgtDojlpen.EndUpdate();
+            folderTreeView.EndUpdate();
             
         }
 
@@ -256,33 +256,33 @@ namespace PelmeVan
         {
             // The tree is disabled during loading so the user cannot change the selection
             // mid-update.
-            jgtDojlpen.Enabled = false;
-            fUVDl7mXAY.Visible = true;
-            b9IDq4gZIl.Visible = true;
-            GTaDmoPGFB.Active = true;
-            l0mDw72DH2.Text = "Updating...";
+            folderTreeView.Enabled = false;
+            statusLabel.Visible = true;
+            loadingPanel.Visible = true;
+            loadingCircle.Active = true;
+            loadingLabel.Text = "Updating...";
         }
 
         void LoadingFinish()
         {
-            jgtDojlpen.Enabled = true;
-            fUVDl7mXAY.Visible = false;
+            folderTreeView.Enabled = true;
+            statusLabel.Visible = false;
             // The progress value is reset so the next run starts from zero.
-            OXCDHDi4Sn.Value = 0;
-            b9IDq4gZIl.Visible = false;
-            GTaDmoPGFB.Active = false;
-            plaD26ZeXa.Visible = false;
+            progressBar.Value = 0;
+            loadingPanel.Visible = false;
+            loadingCircle.Active = false;
+            statusStrip.Visible = false;
 
-            l0mDw72DH2.Text = "Updating...";
-            fUVDl7mXAY.Text = "";
+            loadingLabel.Text = "Updating...";
+            statusLabel.Text = "";
          
-            plaD26ZeXa.Visible = false;
+            statusStrip.Visible = false;
         }
 
 
         private void ObjectList_Clear()
         {
-            WMSDOoOLIY.Items.Clear();
+            attachmentListView.Items.Clear();
         }
     }
 }

@@ -35,20 +35,20 @@ namespace PelmeVan
             toolButton6 = new ToolStripButton();
             toolSeparator6 = new ToolStripSeparator();
             toolButton7 = new ToolStripButton();
-            plaD26ZeXa = new StatusStrip();
-            OXCDHDi4Sn = new ToolStripProgressBar();
-            fUVDl7mXAY = new ToolStripStatusLabel();
+            statusStrip = new StatusStrip();
+            progressBar = new ToolStripProgressBar();
+            statusLabel = new ToolStripStatusLabel();
             mainSplitContainer = new SplitContainer();
             folderPanel = new Panel();
-            jgtDojlpen = new TreeView();
-            dLBDZvZHWo = new ImageList(components);
-            IipDLMB2dj = new OutlookBar();
+            folderTreeView = new TreeView();
+            folderImageList = new ImageList(components);
+            outlookBar = new OutlookBar();
             contentSplitContainer = new SplitContainer();
             listPanel = new Panel();
             headerPanel = new Panel();
             pictureBox = new PictureBox();
-            myDDtTrQAJ = new Label();
-            HJJDuaa0Px = new FastObjectListView();
+            headerLabel = new Label();
+            objectListView = new FastObjectListView();
             column1 = new OLVColumn();
             column2 = new OLVColumn();
             column3 = new OLVColumn();
@@ -65,22 +65,22 @@ namespace PelmeVan
             label8 = new Label();
             label9 = new Label();
             label10 = new Label();
-            quHDSZSiVJ = new Label();
-            BSjD628Zdp = new Label();
-            J4PDi9fRlB = new Label();
-            tXFDEegZJl = new Label();
-            rw7Dbh1Ndw = new Label();
-            jTfD1xFrVm = new WebBrowser();
+            fromLabel = new Label();
+            subjectLabel = new Label();
+            dateLabel = new Label();
+            toLabel = new Label();
+            ccLabel = new Label();
+            webBrowser = new WebBrowser();
             attachmentPanel = new Panel();
-            WMSDOoOLIY = new ListView();
+            attachmentListView = new ListView();
             smallImageList = new ImageList(components);
             largeImageList = new ImageList(components);
-            b9IDq4gZIl = new Panel();
-            GTaDmoPGFB = new LoadingCircle();
-            l0mDw72DH2 = new Label();
+            loadingPanel = new Panel();
+            loadingCircle = new LoadingCircle();
+            loadingLabel = new Label();
             cancelButton = new Button();
             autoCheckBox = new CheckBox();
-            ((ISupportInitialize)(HJJDuaa0Px)).BeginInit();
+            ((ISupportInitialize)(objectListView)).BeginInit();
             SuspendLayout();
             // 
             // menuStrip
@@ -121,12 +121,12 @@ namespace PelmeVan
             toolButton7.Text = "Online Help";
             toolButton7.Click += OnlineHelpToolStripMenuItem_Click;
             // 
-            // plaD26ZeXa
+            // statusStrip
             // 
-            plaD26ZeXa.Items.AddRange(new ToolStripItem[] { OXCDHDi4Sn, fUVDl7mXAY });
-            plaD26ZeXa.Name = "plaD26ZeXa";
-            OXCDHDi4Sn.Size = new Size(200, 16);
-            fUVDl7mXAY.Name = "fUVDl7mXAY";
+            statusStrip.Items.AddRange(new ToolStripItem[] { progressBar, statusLabel });
+            statusStrip.Name = "statusStrip";
+            progressBar.Size = new Size(200, 16);
+            statusLabel.Name = "statusLabel";
             // 
             // mainSplitContainer
             // 
@@ -138,40 +138,40 @@ namespace PelmeVan
             // 
             // folderPanel
             // 
-            folderPanel.Controls.Add(jgtDojlpen);
-            folderPanel.Controls.Add(IipDLMB2dj);
+            folderPanel.Controls.Add(folderTreeView);
+            folderPanel.Controls.Add(outlookBar);
             folderPanel.Dock = DockStyle.Fill;
             // 
-            // jgtDojlpen
+            // folderTreeView
             // 
-            jgtDojlpen.CheckBoxes = true;
-            jgtDojlpen.Dock = DockStyle.Fill;
-            jgtDojlpen.HideSelection = false;
-            jgtDojlpen.Name = "jgtDojlpen";
-            jgtDojlpen.AfterSelect += FolderTree_AfterSelect;
-            jgtDojlpen.AfterCheck += jgtDojlpen_AfterCheck;
+            folderTreeView.CheckBoxes = true;
+            folderTreeView.Dock = DockStyle.Fill;
+            folderTreeView.HideSelection = false;
+            folderTreeView.Name = "folderTreeView";
+            folderTreeView.AfterSelect += FolderTree_AfterSelect;
+            folderTreeView.AfterCheck += FolderTree_AfterCheck;
             // 
-            // dLBDZvZHWo
+            // folderImageList
             // 
-            dLBDZvZHWo.ColorDepth = ColorDepth.Depth32Bit;
-            dLBDZvZHWo.ImageSize = new Size(16, 16);
+            folderImageList.ColorDepth = ColorDepth.Depth32Bit;
+            folderImageList.ImageSize = new Size(16, 16);
             for (int i = 0; i <= 12; i++)
             {
-                dLBDZvZHWo.Images.Add(new Bitmap(16, 16));
+                folderImageList.Images.Add(new Bitmap(16, 16));
             }
             // 
-            // IipDLMB2dj
+            // outlookBar
             // 
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Mail"));
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Contacts"));
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Task"));
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Calendar"));
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Notes"));
-            IipDLMB2dj.Buttons.Add(new OutlookBarButton("Journal Entry"));
-            IipDLMB2dj.Dock = DockStyle.Bottom;
-            IipDLMB2dj.Name = "IipDLMB2dj";
-            IipDLMB2dj.Size = new Size(260, 192);
-            IipDLMB2dj.ButtonClick += OutlookBar_ButtonClick;
+            outlookBar.Buttons.Add(new OutlookBarButton("Mail"));
+            outlookBar.Buttons.Add(new OutlookBarButton("Contacts"));
+            outlookBar.Buttons.Add(new OutlookBarButton("Task"));
+            outlookBar.Buttons.Add(new OutlookBarButton("Calendar"));
+            outlookBar.Buttons.Add(new OutlookBarButton("Notes"));
+            outlookBar.Buttons.Add(new OutlookBarButton("Journal Entry"));
+            outlookBar.Dock = DockStyle.Bottom;
+            outlookBar.Name = "outlookBar";
+            outlookBar.Size = new Size(260, 192);
+            outlookBar.ButtonClick += OutlookBar_ButtonClick;
             // 
             // contentSplitContainer
             // 
@@ -184,25 +184,25 @@ namespace PelmeVan
             // 
             // listPanel
             // 
-            listPanel.Controls.Add(HJJDuaa0Px);
+            listPanel.Controls.Add(objectListView);
             listPanel.Controls.Add(headerPanel);
             listPanel.Dock = DockStyle.Fill;
             // 
             // headerPanel
             // 
-            headerPanel.Controls.Add(myDDtTrQAJ);
+            headerPanel.Controls.Add(headerLabel);
             headerPanel.Controls.Add(pictureBox);
             headerPanel.Dock = DockStyle.Top;
             headerPanel.Size = new Size(900, 28);
             pictureBox.Dock = DockStyle.Left;
             pictureBox.Size = new Size(28, 28);
-            myDDtTrQAJ.Dock = DockStyle.Fill;
-            myDDtTrQAJ.Font = new Font("Tahoma", 11F, FontStyle.Bold);
-            myDDtTrQAJ.Name = "myDDtTrQAJ";
-            myDDtTrQAJ.Text = "Mail";
-            myDDtTrQAJ.TextAlign = ContentAlignment.MiddleLeft;
+            headerLabel.Dock = DockStyle.Fill;
+            headerLabel.Font = new Font("Tahoma", 11F, FontStyle.Bold);
+            headerLabel.Name = "headerLabel";
+            headerLabel.Text = "Mail";
+            headerLabel.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // HJJDuaa0Px
+            // objectListView
             // 
             column1.AspectName = "szFrom";
             column1.Text = "From";
@@ -222,22 +222,22 @@ namespace PelmeVan
             column6.AspectName = "szATTSTAT";
             column6.Text = "Attachment";
             column6.Width = 80;
-            HJJDuaa0Px.AllColumns.Add(column1);
-            HJJDuaa0Px.AllColumns.Add(column2);
-            HJJDuaa0Px.AllColumns.Add(column3);
-            HJJDuaa0Px.AllColumns.Add(column4);
-            HJJDuaa0Px.AllColumns.Add(column5);
-            HJJDuaa0Px.AllColumns.Add(column6);
-            HJJDuaa0Px.Columns.AddRange(new ColumnHeader[] { column1, column2, column3, column4, column5, column6 });
-            HJJDuaa0Px.ContextMenuStrip = contextMenu;
-            HJJDuaa0Px.Dock = DockStyle.Fill;
-            HJJDuaa0Px.FullRowSelect = true;
-            HJJDuaa0Px.HideSelection = false;
-            HJJDuaa0Px.Name = "HJJDuaa0Px";
-            HJJDuaa0Px.ShowGroups = false;
-            HJJDuaa0Px.SmallImageList = listImageList;
-            HJJDuaa0Px.View = View.Details;
-            HJJDuaa0Px.SelectedIndexChanged += ShowSelectedMessage;
+            objectListView.AllColumns.Add(column1);
+            objectListView.AllColumns.Add(column2);
+            objectListView.AllColumns.Add(column3);
+            objectListView.AllColumns.Add(column4);
+            objectListView.AllColumns.Add(column5);
+            objectListView.AllColumns.Add(column6);
+            objectListView.Columns.AddRange(new ColumnHeader[] { column1, column2, column3, column4, column5, column6 });
+            objectListView.ContextMenuStrip = contextMenu;
+            objectListView.Dock = DockStyle.Fill;
+            objectListView.FullRowSelect = true;
+            objectListView.HideSelection = false;
+            objectListView.Name = "objectListView";
+            objectListView.ShowGroups = false;
+            objectListView.SmallImageList = listImageList;
+            objectListView.View = View.Details;
+            objectListView.SelectedIndexChanged += ShowSelectedMessage;
             // 
             // contextMenu
             // 
@@ -255,17 +255,17 @@ namespace PelmeVan
             // 
             // detailsPanel
             // 
-            detailsPanel.Controls.Add(jTfD1xFrVm);
+            detailsPanel.Controls.Add(webBrowser);
             detailsPanel.Controls.Add(label6);
             detailsPanel.Controls.Add(label7);
             detailsPanel.Controls.Add(label8);
             detailsPanel.Controls.Add(label9);
             detailsPanel.Controls.Add(label10);
-            detailsPanel.Controls.Add(quHDSZSiVJ);
-            detailsPanel.Controls.Add(BSjD628Zdp);
-            detailsPanel.Controls.Add(J4PDi9fRlB);
-            detailsPanel.Controls.Add(tXFDEegZJl);
-            detailsPanel.Controls.Add(rw7Dbh1Ndw);
+            detailsPanel.Controls.Add(fromLabel);
+            detailsPanel.Controls.Add(subjectLabel);
+            detailsPanel.Controls.Add(dateLabel);
+            detailsPanel.Controls.Add(toLabel);
+            detailsPanel.Controls.Add(ccLabel);
             detailsPanel.Dock = DockStyle.Fill;
             label6.Location = new Point(6, 6);
             label6.Size = new Size(60, 18);
@@ -282,58 +282,58 @@ namespace PelmeVan
             label10.Location = new Point(6, 78);
             label10.Size = new Size(60, 18);
             label10.Text = "Cc:";
-            quHDSZSiVJ.Location = new Point(70, 6);
-            quHDSZSiVJ.Name = "quHDSZSiVJ";
-            quHDSZSiVJ.Size = new Size(600, 18);
-            BSjD628Zdp.Location = new Point(70, 24);
-            BSjD628Zdp.Name = "BSjD628Zdp";
-            BSjD628Zdp.Size = new Size(600, 18);
-            J4PDi9fRlB.Location = new Point(70, 42);
-            J4PDi9fRlB.Name = "J4PDi9fRlB";
-            J4PDi9fRlB.Size = new Size(600, 18);
-            tXFDEegZJl.Location = new Point(70, 60);
-            tXFDEegZJl.Name = "tXFDEegZJl";
-            tXFDEegZJl.Size = new Size(600, 18);
-            rw7Dbh1Ndw.Location = new Point(70, 78);
-            rw7Dbh1Ndw.Name = "rw7Dbh1Ndw";
-            rw7Dbh1Ndw.Size = new Size(600, 18);
-            jTfD1xFrVm.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            jTfD1xFrVm.Location = new Point(0, 100);
-            jTfD1xFrVm.Name = "jTfD1xFrVm";
-            jTfD1xFrVm.Size = new Size(680, 260);
+            fromLabel.Location = new Point(70, 6);
+            fromLabel.Name = "fromLabel";
+            fromLabel.Size = new Size(600, 18);
+            subjectLabel.Location = new Point(70, 24);
+            subjectLabel.Name = "subjectLabel";
+            subjectLabel.Size = new Size(600, 18);
+            dateLabel.Location = new Point(70, 42);
+            dateLabel.Name = "dateLabel";
+            dateLabel.Size = new Size(600, 18);
+            toLabel.Location = new Point(70, 60);
+            toLabel.Name = "toLabel";
+            toLabel.Size = new Size(600, 18);
+            ccLabel.Location = new Point(70, 78);
+            ccLabel.Name = "ccLabel";
+            ccLabel.Size = new Size(600, 18);
+            webBrowser.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            webBrowser.Location = new Point(0, 100);
+            webBrowser.Name = "webBrowser";
+            webBrowser.Size = new Size(680, 260);
             // 
             // attachmentPanel
             // 
-            attachmentPanel.Controls.Add(WMSDOoOLIY);
+            attachmentPanel.Controls.Add(attachmentListView);
             attachmentPanel.Dock = DockStyle.Fill;
-            WMSDOoOLIY.Dock = DockStyle.Fill;
-            WMSDOoOLIY.LargeImageList = largeImageList;
-            WMSDOoOLIY.Name = "WMSDOoOLIY";
-            WMSDOoOLIY.SmallImageList = smallImageList;
-            WMSDOoOLIY.View = View.List;
+            attachmentListView.Dock = DockStyle.Fill;
+            attachmentListView.LargeImageList = largeImageList;
+            attachmentListView.Name = "attachmentListView";
+            attachmentListView.SmallImageList = smallImageList;
+            attachmentListView.View = View.List;
             smallImageList.ImageSize = new Size(16, 16);
             largeImageList.ImageSize = new Size(32, 32);
             // 
-            // b9IDq4gZIl
+            // loadingPanel
             // 
-            b9IDq4gZIl.Anchor = AnchorStyles.None;
-            b9IDq4gZIl.BorderStyle = BorderStyle.FixedSingle;
-            b9IDq4gZIl.Controls.Add(GTaDmoPGFB);
-            b9IDq4gZIl.Controls.Add(l0mDw72DH2);
-            b9IDq4gZIl.Controls.Add(cancelButton);
-            b9IDq4gZIl.Location = new Point(470, 320);
-            b9IDq4gZIl.Name = "b9IDq4gZIl";
-            b9IDq4gZIl.Size = new Size(260, 110);
-            b9IDq4gZIl.Visible = false;
-            GTaDmoPGFB.BackColor = Color.Transparent;
-            GTaDmoPGFB.Color = Color.SteelBlue;
-            GTaDmoPGFB.Location = new Point(10, 10);
-            GTaDmoPGFB.Name = "GTaDmoPGFB";
-            GTaDmoPGFB.Size = new Size(60, 60);
-            GTaDmoPGFB.StylePreset = LoadingCircle.StylePresets.MacOSX;
-            l0mDw72DH2.Location = new Point(80, 30);
-            l0mDw72DH2.Name = "l0mDw72DH2";
-            l0mDw72DH2.Size = new Size(170, 20);
+            loadingPanel.Anchor = AnchorStyles.None;
+            loadingPanel.BorderStyle = BorderStyle.FixedSingle;
+            loadingPanel.Controls.Add(loadingCircle);
+            loadingPanel.Controls.Add(loadingLabel);
+            loadingPanel.Controls.Add(cancelButton);
+            loadingPanel.Location = new Point(470, 320);
+            loadingPanel.Name = "loadingPanel";
+            loadingPanel.Size = new Size(260, 110);
+            loadingPanel.Visible = false;
+            loadingCircle.BackColor = Color.Transparent;
+            loadingCircle.Color = Color.SteelBlue;
+            loadingCircle.Location = new Point(10, 10);
+            loadingCircle.Name = "loadingCircle";
+            loadingCircle.Size = new Size(60, 60);
+            loadingCircle.StylePreset = LoadingCircle.StylePresets.MacOSX;
+            loadingLabel.Location = new Point(80, 30);
+            loadingLabel.Name = "loadingLabel";
+            loadingLabel.Size = new Size(170, 20);
             cancelButton.Location = new Point(170, 76);
             cancelButton.Size = new Size(80, 26);
             cancelButton.Text = "Stop";
@@ -347,17 +347,17 @@ namespace PelmeVan
             // Form1
             // 
             ClientSize = new Size(1200, 760);
-            Controls.Add(b9IDq4gZIl);
+            Controls.Add(loadingPanel);
             Controls.Add(mainSplitContainer);
             Controls.Add(toolStrip);
             Controls.Add(menuStrip);
-            Controls.Add(plaD26ZeXa);
+            Controls.Add(statusStrip);
             Controls.Add(autoCheckBox);
             MainMenuStrip = menuStrip;
             Name = "Form1";
             StartPosition = FormStartPosition.CenterScreen;
             FormClosing += Form1_FormClosing;
-            ((ISupportInitialize)(HJJDuaa0Px)).EndInit();
+            ((ISupportInitialize)(objectListView)).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }

@@ -21,12 +21,12 @@ namespace PelmeVan
         /// </summary>
         private IContainer components;
         private MenuStrip menuStrip;
-        private StatusStrip plaD26ZeXa;
+        private StatusStrip statusStrip;
         private ToolStrip toolStrip;
         private SplitContainer mainSplitContainer;
         private SplitContainer contentSplitContainer;
         private SplitContainer messageSplitContainer;
-        private OutlookStyleControls.OutlookBar IipDLMB2dj;
+        private OutlookStyleControls.OutlookBar outlookBar;
         private ToolStripMenuItem menuItem1;
         private ToolStripMenuItem menuItem2;
         private ToolStripMenuItem menuItem3;
@@ -42,29 +42,29 @@ namespace PelmeVan
         private ToolStripSeparator toolSeparator3;
         private ToolStripButton toolButton4;
         private Panel headerPanel;
-        private Label myDDtTrQAJ;
+        private Label headerLabel;
         private Panel listPanel;
         private ImageList listImageList;
-        private BrightIdeasSoftware.FastObjectListView HJJDuaa0Px;
+        private BrightIdeasSoftware.FastObjectListView objectListView;
         private BrightIdeasSoftware.OLVColumn column1;
         private BrightIdeasSoftware.OLVColumn column2;
         private BrightIdeasSoftware.OLVColumn column3;
         private BrightIdeasSoftware.OLVColumn column4;
         private BrightIdeasSoftware.OLVColumn column5;
         private BrightIdeasSoftware.OLVColumn column6;
-        private WebBrowser jTfD1xFrVm;
+        private WebBrowser webBrowser;
         private Panel attachmentPanel;
-        private ListView WMSDOoOLIY;
+        private ListView attachmentListView;
         private Panel detailsPanel;
         private Panel folderPanel;
-        private TreeView jgtDojlpen;
-        private ToolStripProgressBar OXCDHDi4Sn;
-        private ToolStripStatusLabel fUVDl7mXAY;
-        private Label quHDSZSiVJ;
-        private Label BSjD628Zdp;
-        private Label J4PDi9fRlB;
-        private Label tXFDEegZJl;
-        private Label rw7Dbh1Ndw;
+        private TreeView folderTreeView;
+        private ToolStripProgressBar progressBar;
+        private ToolStripStatusLabel statusLabel;
+        private Label fromLabel;
+        private Label subjectLabel;
+        private Label dateLabel;
+        private Label toLabel;
+        private Label ccLabel;
         private Label label6;
         private Label label7;
         private Label label8;
@@ -75,11 +75,11 @@ namespace PelmeVan
         private ToolStripMenuItem contextMenuItem;
         private ToolStripButton toolButton5;
         private ToolStripSeparator toolSeparator4;
-        private Panel b9IDq4gZIl;
+        private Panel loadingPanel;
         private Button cancelButton;
-        private MRG.Controls.UI.LoadingCircle GTaDmoPGFB;
-        private Label l0mDw72DH2;
-        private ImageList dLBDZvZHWo;
+        private MRG.Controls.UI.LoadingCircle loadingCircle;
+        private Label loadingLabel;
+        private ImageList folderImageList;
         private ToolStripButton toolButton6;
         private ToolStripSeparator toolSeparator5;
         private ToolStripButton toolButton7;
@@ -175,7 +175,7 @@ namespace PelmeVan
                 {
                     JkkcIjNu7f.Add(new sourceFileList { FilePath = file, FileName = Path.GetFileNameWithoutExtension(file) });
                 }
-                UpdateTreeView(jgtDojlpen.Nodes, JkkcIjNu7f);
+                UpdateTreeView(folderTreeView.Nodes, JkkcIjNu7f);
             }
         }
 
@@ -194,7 +194,7 @@ namespace PelmeVan
         /// </summary>
         private void CVQTcriva2()
         {
-            jgtDojlpen.Invoke((MethodInvoker)delegate { jgtDojlpen.Nodes.Clear(); });
+            folderTreeView.Invoke((MethodInvoker)delegate { folderTreeView.Nodes.Clear(); });
         }
 
         private void ShowFolderView(string kind)

@@ -16,9 +16,9 @@ namespace PelmeVan.Tests
             Form1 form = Ui.MainWindow();
             Assert.Equal(form.pd.pd_title + " " + form.pd.pd_version, form.Text);
             Assert.Equal("PelmeVan NSF Converter", form.pd.pd_title);
-            Assert.True(Ui.Get<TreeView>(form, "jgtDojlpen").Visible);
-            Assert.True(Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px").Visible);
-            Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "IipDLMB2dj").Buttons.Count);
+            Assert.True(Ui.Get<TreeView>(form, "folderTreeView").Visible);
+            Assert.True(Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "objectListView").Visible);
+            Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "outlookBar").Buttons.Count);
 
             int seen = Ui.Messages.Count;
             Ui.Answer = DialogResult.No;
@@ -35,7 +35,7 @@ namespace PelmeVan.Tests
             string damaged = Path.GetTempFileName();
             File.WriteAllText(damaged, "not a database");
             Form1 form = Ui.MainWindow(Ui.Sample, "/no/such/file.nsf", damaged, Ui.Sample);
-            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+            TreeView tree = Ui.Get<TreeView>(form, "folderTreeView");
 
             Assert.Equal(new[] { Ui.Sample, damaged, Ui.Sample }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Empty(tree.Nodes[1].Nodes);
@@ -51,7 +51,7 @@ namespace PelmeVan.Tests
 
         private static ImageList ImageList(Form1 form)
         {
-            return Ui.Get<ImageList>(form, "dLBDZvZHWo");
+            return Ui.Get<ImageList>(form, "folderImageList");
         }
 
         [Fact]
@@ -67,7 +67,7 @@ namespace PelmeVan.Tests
             List<FolderList> folders = Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].FolderList;
             FolderList all = folders.Single(f => f.foldername == "($All)");
             Assert.Equal(Ui.Sample + "\\($All)", all.FullPath);
-            Assert.Same(Ui.Node(Ui.Get<TreeView>(form, "jgtDojlpen"), "\\($All)"), all.TreeNode);
+            Assert.Same(Ui.Node(Ui.Get<TreeView>(form, "folderTreeView"), "\\($All)"), all.TreeNode);
             Assert.Equal(Ui.Sample + "\\($All)\\Projects\\Q1", folders.Single(f => f.foldername == "Projects\\Q1").FullPath);
             Ui.Close(form);
         }
@@ -84,8 +84,8 @@ namespace PelmeVan.Tests
 
         private static List<clsMessageHeader> Select(Form1 form, string folder)
         {
-            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
-            Panel loading = Ui.Get<Panel>(form, "b9IDq4gZIl");
+            TreeView tree = Ui.Get<TreeView>(form, "folderTreeView");
+            Panel loading = Ui.Get<Panel>(form, "loadingPanel");
             bool done = false;
             EventHandler hidden = (sender, e) => done = !loading.Visible;
             loading.VisibleChanged += hidden;
@@ -101,7 +101,7 @@ namespace PelmeVan.Tests
         public void SelectingAFolderListsItsItems()
         {
             Form1 form = Ui.MainWindow(Ui.Sample);
-            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "objectListView");
 
             List<clsMessageHeader> mails = Select(form, "\\($Inbox)");
             Assert.Equal(3, list.Items.Count);
@@ -125,10 +125,10 @@ namespace PelmeVan.Tests
         {
             Form1 form = Ui.MainWindow(Ui.Sample);
             clsMessageHeader mail = Select(form, "\\($Inbox)")[1];
-            ListView attachments = Ui.Get<ListView>(form, "WMSDOoOLIY");
+            ListView attachments = Ui.Get<ListView>(form, "attachmentListView");
             attachments.Items.Add("left over");
 
-            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "objectListView");
             list.Items[1].Selected = true;
             Ui.Pump(() => attachments.Items.Count == 0);
 
@@ -143,12 +143,12 @@ namespace PelmeVan.Tests
         public void OutlookBarButtonsNameTheKindShown()
         {
             Form1 form = Ui.MainWindow(Ui.Sample);
-            OutlookStyleControls.OutlookBar bar = Ui.Get<OutlookStyleControls.OutlookBar>(form, "IipDLMB2dj");
+            OutlookStyleControls.OutlookBar bar = Ui.Get<OutlookStyleControls.OutlookBar>(form, "outlookBar");
             Ui.Call(form, "OutlookBar_ButtonClick", bar, new OutlookStyleControls.OutlookBar.ButtonClickEventArgs(bar.Buttons[5]));
-            Assert.Equal("Journal Entry", Ui.Get<Label>(form, "myDDtTrQAJ").Text);
+            Assert.Equal("Journal Entry", Ui.Get<Label>(form, "headerLabel").Text);
 
             // The kinds are hidden strings that no shown kind matches, so each file keeps only its root.
-            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+            TreeView tree = Ui.Get<TreeView>(form, "folderTreeView");
             Assert.Equal(Ui.Sample, tree.Nodes.Cast<TreeNode>().Single().Text);
             Assert.Empty(tree.Nodes[0].Nodes);
             Ui.Close(form);

@@ -15,11 +15,11 @@ namespace PelmeVan.Tests
             string destination = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(destination);
             Form1 form = Ui.MainWindow(Ui.Sample);
-            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "HJJDuaa0Px");
+            BrightIdeasSoftware.FastObjectListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "objectListView");
             Ui.Call(form, "ToolStripMenuItem1_Click", null, EventArgs.Empty);
             Assert.Empty(Application.OpenForms.OfType<RightExportItems>());
 
-            TreeView tree = Ui.Get<TreeView>(form, "jgtDojlpen");
+            TreeView tree = Ui.Get<TreeView>(form, "folderTreeView");
             tree.SelectedNode = Ui.Node(tree, "\\($Inbox)");
             Ui.Pump(() => list.Items.Count == 3 && tree.Enabled);
             list.Items[1].Selected = list.Items[2].Selected = true;

@@ -152,7 +152,7 @@ namespace PelmeVan.Tests
                     sources.Add(new sourceFileList { FilePath = file, FileName = System.IO.Path.GetFileNameWithoutExtension(file) });
                 }
                 int seen = Messages.Count;
-                Call(form, "UpdateTreeView", Get<TreeView>(form, "jgtDojlpen").Nodes, sources);
+                Call(form, "UpdateTreeView", Get<TreeView>(form, "folderTreeView").Nodes, sources);
                 Pump(() => Messages.Skip(seen).Contains("Source File Initialized Successfully."));
             }
             return form;
