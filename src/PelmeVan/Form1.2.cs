@@ -21,11 +21,11 @@ namespace PelmeVan
         private void vjNTjBETCD(object e, DoWorkEventArgs i)
         {
             CVQTcriva2();
-            foreach (var item in JkkcIjNu7f)
+            foreach (var item in sourceFiles)
             {
-                mJZcfxdqc7 = item.FilePath;
+                sourceFilePath = item.FilePath;
                 TreeNode rootNode = null;
-                if (File.Exists(mJZcfxdqc7))
+                if (File.Exists(sourceFilePath))
                 {
                     // The tree and status controls belong to the UI thread, so this worker thread
                     // must marshal to it. Invoke is synchronous, so rootNode is already assigned
@@ -37,7 +37,7 @@ namespace PelmeVan
                             loadingPanel.Visible = true;
                             loadingLabel.Text = "Processing...";
                             loadingCircle.Active = true;
-                            rootNode = folderTreeView.Nodes.Add(mJZcfxdqc7);
+                            rootNode = folderTreeView.Nodes.Add(sourceFilePath);
                         });
                     }
                     else
@@ -46,19 +46,19 @@ namespace PelmeVan
                         loadingLabel.Text = "Processing...";
 
                         loadingCircle.Active = true;
-                        rootNode = folderTreeView.Nodes.Add(mJZcfxdqc7);
+                        rootNode = folderTreeView.Nodes.Add(sourceFilePath);
                     }
                     try
                     {
                         try
                         {
                             // A file that fails to open must not show the previous file's views.
-                            YAbctQJjRw = null;
+                            notesDatabase = null;
                             // A new list is created per file, so each item keeps only its own
                             // views.
-                            d2ocyj5FQ6 = new List<FolderList>();
+                            folderList = new List<FolderList>();
                             NotesSession session = new NotesSession();
-                            SGDcvnPBEm = session;
+                            notesSession = session;
 
                             session.Initialize("");
                             session.ConvertMime = false;
@@ -68,15 +68,15 @@ namespace PelmeVan
                             session.CreateDXLExporter();
                             NotesDXLExporter exporter = session.CreateDXLExporter();
                             exporter.ConvertNotesbitmapsToGIF = true;
-                            usec1uhTnk = exporter;
+                            dxlExporter = exporter;
 
 
-                            YAbctQJjRw = session.GetDatabase("", mJZcfxdqc7, false);
+                            notesDatabase = session.GetDatabase("", sourceFilePath, false);
 
                             // The session, database and exporter are stored on the item so they
                             // stay reachable after this loop moves on to the next file.
                             item.session = session;
-                            item.database = YAbctQJjRw;
+                            item.database = notesDatabase;
                             item.exporter = exporter;
 
                         }
@@ -91,11 +91,11 @@ namespace PelmeVan
                         try
                         {
 
-                            if (YAbctQJjRw != null)
+                            if (notesDatabase != null)
                             {
                                 // The COM Views property comes back as an object array, so each
                                 // element is cast to NotesView.
-                                object[] oViewArray = YAbctQJjRw.Views as object[];
+                                object[] oViewArray = notesDatabase.Views as object[];
                                 foreach (object oView in oViewArray)
                                 {
                                     try
@@ -103,7 +103,7 @@ namespace PelmeVan
                                         FolderList folde_node = new FolderList();
 
                                         NotesView view = oView as NotesView;
-                                        ktBcg8oSDF = view.Name;
+                                        currentViewName = view.Name;
                                         var Aliases = view.Aliases;
                                         folde_node.foldername = view.Name;
                                         folde_node.record = view.EntryCount;
@@ -124,24 +124,24 @@ namespace PelmeVan
                                         // Views with an empty or whitespace name get no FolderList
                                         // entry and no node. The status text has already been
                                         // updated for them.
-                                        if (!string.IsNullOrWhiteSpace(ktBcg8oSDF))
+                                        if (!string.IsNullOrWhiteSpace(currentViewName))
                                         {
                                             // This branch is for names that contain a literal
                                             // double backslash. Both of its paths end in continue,
                                             // so the checks after this block only see names
                                             // without one.
-                                            if (ktBcg8oSDF.Contains(@"\\"))
+                                            if (currentViewName.Contains(@"\\"))
                                             {
                                                 // The listed system views are kept at the top level
                                                 // of the file's tree, using their own name as the
                                                 // path.
-                                                if (ktBcg8oSDF == "($All)" || ktBcg8oSDF == "($Conflicts)" || ktBcg8oSDF == "($DBAcl)" || ktBcg8oSDF == "($FolderAbstracts)" || ktBcg8oSDF == "($Inbox)" || ktBcg8oSDF == "($Inbox1)" || ktBcg8oSDF == "($Inbox2)" || ktBcg8oSDF == "($Notes4PendingActions)" || ktBcg8oSDF == "($StdViewErrors)" || ktBcg8oSDF == "($TemplatesView)" || ktBcg8oSDF == "($void)" || ktBcg8oSDF == "($Blogs)")
+                                                if (currentViewName == "($All)" || currentViewName == "($Conflicts)" || currentViewName == "($DBAcl)" || currentViewName == "($FolderAbstracts)" || currentViewName == "($Inbox)" || currentViewName == "($Inbox1)" || currentViewName == "($Inbox2)" || currentViewName == "($Notes4PendingActions)" || currentViewName == "($StdViewErrors)" || currentViewName == "($TemplatesView)" || currentViewName == "($void)" || currentViewName == "($Blogs)")
                                                 {
                                                     try
                                                     {
-                                                        folde_node.folderpath = ktBcg8oSDF;
-                                                        folde_node.type = getFolderClass(ktBcg8oSDF);
-                                                        d2ocyj5FQ6.Add(folde_node);
+                                                        folde_node.folderpath = currentViewName;
+                                                        folde_node.type = getFolderClass(currentViewName);
+                                                        folderList.Add(folde_node);
                                                         var subPath = folde_node.folderpath;
                                                         // These are verbatim strings, so this removes
                                                         // literal double backslashes. Single backslashes
@@ -162,15 +162,15 @@ namespace PelmeVan
                                                 {
                                                     try
                                                     {
-                                                        folde_node.type = getFolderClass(ktBcg8oSDF);
+                                                        folde_node.type = getFolderClass(currentViewName);
                                                         // Views that are not in the list above are nested
                                                         // under the ($All) node. For example, "Projects"
                                                         // becomes "($All)\Projects". The class is taken from
                                                         // the name before the prefix is added, so the prefix
                                                         // does not make it match "($all)".
-                                                        ktBcg8oSDF = "($All)" + "\\" + ktBcg8oSDF;
-                                                        folde_node.folderpath = ktBcg8oSDF;
-                                                        d2ocyj5FQ6.Add(folde_node);
+                                                        currentViewName = "($All)" + "\\" + currentViewName;
+                                                        folde_node.folderpath = currentViewName;
+                                                        folderList.Add(folde_node);
                                                         var subPath = folde_node.folderpath;
                                                         subPath = subPath.Replace(@"\\", "");
                                                         subPath = subPath.Replace(@"\\\", "");
@@ -186,13 +186,13 @@ namespace PelmeVan
                                             }
                                             // This is the same top-level list as above, applied to
                                             // names without a double backslash.
-                                            if (ktBcg8oSDF == "($All)" || ktBcg8oSDF == "($Conflicts)" || ktBcg8oSDF == "($DBAcl)" || ktBcg8oSDF == "($FolderAbstracts)" || ktBcg8oSDF == "($Inbox)" || ktBcg8oSDF == "($Inbox1)" || ktBcg8oSDF == "($Inbox2)" || ktBcg8oSDF == "($Notes4PendingActions)" || ktBcg8oSDF == "($StdViewErrors)" || ktBcg8oSDF == "($TemplatesView)" || ktBcg8oSDF == "($void)" || ktBcg8oSDF == "($Blogs)")
+                                            if (currentViewName == "($All)" || currentViewName == "($Conflicts)" || currentViewName == "($DBAcl)" || currentViewName == "($FolderAbstracts)" || currentViewName == "($Inbox)" || currentViewName == "($Inbox1)" || currentViewName == "($Inbox2)" || currentViewName == "($Notes4PendingActions)" || currentViewName == "($StdViewErrors)" || currentViewName == "($TemplatesView)" || currentViewName == "($void)" || currentViewName == "($Blogs)")
                                             {
                                                 try
                                                 {
-                                                    folde_node.folderpath = ktBcg8oSDF;
-                                                    folde_node.type = getFolderClass(ktBcg8oSDF);
-                                                    d2ocyj5FQ6.Add(folde_node);
+                                                    folde_node.folderpath = currentViewName;
+                                                    folde_node.type = getFolderClass(currentViewName);
+                                                    folderList.Add(folde_node);
                                                     var subPath = folde_node.folderpath;
                                                     subPath = subPath.Replace(@"\\", "");
                                                     subPath = subPath.Replace(@"\\\", "");
@@ -209,12 +209,12 @@ namespace PelmeVan
                                             {
                                                 try
                                                 {
-                                                    folde_node.type = getFolderClass(ktBcg8oSDF);
+                                                    folde_node.type = getFolderClass(currentViewName);
                                                     // Same nesting as above. The class is computed from
                                                     // the unprefixed name first.
-                                                    ktBcg8oSDF = "($All)" + "\\" + ktBcg8oSDF;
-                                                    folde_node.folderpath = ktBcg8oSDF;
-                                                    d2ocyj5FQ6.Add(folde_node);
+                                                    currentViewName = "($All)" + "\\" + currentViewName;
+                                                    folde_node.folderpath = currentViewName;
+                                                    folderList.Add(folde_node);
                                                     var subPath = folde_node.folderpath;
                                                     subPath = subPath.Replace(@"\\", "");
                                                     subPath = subPath.Replace(@"\\\", "");
@@ -246,7 +246,7 @@ namespace PelmeVan
                             // These assignments run even if listing the views failed, so the item
                             // gets whatever part of the tree and list was built.
                             item.RootNode = rootNode;
-                            item.FolderList = d2ocyj5FQ6;
+                            item.FolderList = folderList;
                         }
                         catch
                         {

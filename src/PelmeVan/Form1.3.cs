@@ -396,7 +396,7 @@ namespace PelmeVan
                 dialog.Owner = this;
                 dialog.pd = pd;
                 dialog.StartPosition = FormStartPosition.CenterScreen;
-                dialog.sourceFileListData = JkkcIjNu7f;
+                dialog.sourceFileListData = sourceFiles;
                 // This handler runs when the modal dialog closes, before ShowDialog returns. Nodes
                 // are added only if the dialog collected at least one root folder.
                 dialog.FormClosed += (sender, args) =>
@@ -414,9 +414,9 @@ namespace PelmeVan
                            
                         }
 
-                        // The tree is refreshed from JkkcIjNu7f after the roots are added, and
+                        // The tree is refreshed from sourceFiles after the roots are added, and
                         // then fully expanded.
-                        UpdateTreeView(folderTreeView.Nodes, JkkcIjNu7f);
+                        UpdateTreeView(folderTreeView.Nodes, sourceFiles);
                         folderTreeView.Invoke(new MethodInvoker(() =>
                         {
                             folderTreeView.ExpandAll();
@@ -464,22 +464,22 @@ namespace PelmeVan
             folderTreeView.Nodes.Clear();
 
             // When the source list is null, the tree is simply left empty.
-            if (JkkcIjNu7f != null)
+            if (sourceFiles != null)
             {
-                foreach (var sourceFile in JkkcIjNu7f)
+                foreach (var sourceFile in sourceFiles)
                 {
                     string rootPath = sourceFile.FilePath;
                     var rootFolderNode = folderTreeView.Nodes.Add(rootPath, rootPath, 0, 0);
 
                     // The field holds the current file's folder list while the tree is built, and
                     // it is written back to that same file at the end.
-                    d2ocyj5FQ6 = sourceFile.FolderList;
-                    if (d2ocyj5FQ6 != null)
+                    folderList = sourceFile.FolderList;
+                    if (folderList != null)
                     {
                         // Folder paths are split on backslashes, and the same character is used to
                         // build the node keys below.
                         char splitPath = '\\';
-                        foreach (var node in d2ocyj5FQ6)
+                        foreach (var node in folderList)
                         {
                             // The path argument selects a filter. With this value, every folder
                             // with a non-null path is shown. The other branches also require the
@@ -740,7 +740,7 @@ namespace PelmeVan
                         }
                         // The same list reference is written back, so any changes made to its
                         // items while the tree was built are kept.
-                        sourceFile.FolderList = d2ocyj5FQ6;
+                        sourceFile.FolderList = folderList;
                     }
                 }
                 // Everything is expanded once at the end, including roots whose children were

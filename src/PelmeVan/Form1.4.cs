@@ -66,7 +66,7 @@ namespace PelmeVan
 				loadingLabel.Text = "Process is running...";
 			}
 			// Runs on the calling thread. Each loader marshals its own list and progress updates.
-			ProcessFolder(c0WcW4HCLD);
+			ProcessFolder(selectedFolder);
 			if (folderTreeView.InvokeRequired)
 			{
 				TreeView invokable2 = folderTreeView;
@@ -101,36 +101,36 @@ namespace PelmeVan
 			{
 				if (folder != null)
 				{
-					ktBcg8oSDF = folder.foldername;
+					currentViewName = folder.foldername;
 					// The checks are ordinary case-sensitive substring tests, run in this order. A
 					// name containing "IPM.Note" loads as mail even if it also contains a later
 					// keyword.
-					if (ktBcg8oSDF.IndexOf("IPM.Note") != -1)
+					if (currentViewName.IndexOf("IPM.Note") != -1)
 					{
-						populateEmailsBox(ktBcg8oSDF);
+						populateEmailsBox(currentViewName);
 					}
-					else if (ktBcg8oSDF.IndexOf("Exchange") != -1)
+					else if (currentViewName.IndexOf("Exchange") != -1)
 					{
 						// Both "Exchange" views and the exact name "ROOT" are read as
 						// appointments.
-						LoadAppointments(ktBcg8oSDF);
+						LoadAppointments(currentViewName);
 					}
-					else if (ktBcg8oSDF == "ROOT")
+					else if (currentViewName == "ROOT")
 					{
-						LoadAppointments(ktBcg8oSDF);
+						LoadAppointments(currentViewName);
 					}
-					else if (ktBcg8oSDF.IndexOf("Task") != -1)
+					else if (currentViewName.IndexOf("Task") != -1)
 					{
 						// Task and Notes views share one loader.
-						LoadTasks(ktBcg8oSDF);
+						LoadTasks(currentViewName);
 					}
-					else if (ktBcg8oSDF.IndexOf("Notes") != -1)
+					else if (currentViewName.IndexOf("Notes") != -1)
 					{
-						LoadTasks(ktBcg8oSDF);
+						LoadTasks(currentViewName);
 					}
 					else
 					{
-						ExtractViewMessages(ktBcg8oSDF);
+						ExtractViewMessages(currentViewName);
 					}
 				}
 			}
@@ -167,13 +167,13 @@ namespace PelmeVan
 			try
 			{
 				// Starts a fresh result list, as the rows are numbered from 1 again.
-				if (hD1cNd88tP.Count > 0)
+				if (messageHeaders.Count > 0)
 				{
-					hD1cNd88tP = new System.Collections.Generic.List<clsMessageHeader>();
+					messageHeaders = new System.Collections.Generic.List<clsMessageHeader>();
 				}
-				if (YAbctQJjRw != null)
+				if (notesDatabase != null)
 				{
-					Domino.NotesViewEntryCollection notesViewCollection = YAbctQJjRw.GetView(e).AllEntries;
+					Domino.NotesViewEntryCollection notesViewCollection = notesDatabase.GetView(e).AllEntries;
 					string szBody = "";
 					string szFrom = "";
 					string locations = "";
@@ -243,7 +243,7 @@ namespace PelmeVan
 								// The row number is appended directly to the prefix, so row 12
 								// writes into prefix + "12". CreateDirectory does nothing if the
 								// folder already exists.
-								string text8 = d3IcG90wLf + rowCount;
+								string text8 = tempFolderPath + rowCount;
 								System.IO.Directory.CreateDirectory(text8);
 								string text9 = text8 + "\\" + attachmentName;
 								AttachmentList attachmentList = new AttachmentList();
@@ -256,7 +256,7 @@ namespace PelmeVan
 							}
 						}
 						num++;
-						StFcKUQKS5 = new clsMessageHeader
+						messageHeader = new clsMessageHeader
 						{
 							no = num,
 							szFrom = szFrom,
@@ -272,16 +272,16 @@ namespace PelmeVan
 						// entry.
 						if (list.Count > 0)
 						{
-							StFcKUQKS5.szATTSTAT = "Attachment";
-							StFcKUQKS5.List_Attachment = list;
+							messageHeader.szATTSTAT = "Attachment";
+							messageHeader.List_Attachment = list;
 						}
 						else
 						{
-							StFcKUQKS5.szATTSTAT = "File";
+							messageHeader.szATTSTAT = "File";
 						}
-						StFcKUQKS5.startdate_timezone = text4;
-						StFcKUQKS5.enddate_timezone = text5;
-						hD1cNd88tP.Add(StFcKUQKS5);
+						messageHeader.startdate_timezone = text4;
+						messageHeader.enddate_timezone = text5;
+						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{
 							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
@@ -290,13 +290,13 @@ namespace PelmeVan
 							// is added.
 							invokable2.Invoke((MethodInvoker)delegate
 							{
-								objectListView.AddObject(StFcKUQKS5);
+								objectListView.AddObject(messageHeader);
 								progressBar.Value = rowCount;
 							});
 						}
 						else
 						{
-							objectListView.AddObject(StFcKUQKS5);
+							objectListView.AddObject(messageHeader);
 							progressBar.Value = rowCount;
 						}
 					}
@@ -313,13 +313,13 @@ namespace PelmeVan
 			try
 			{
 				// Starts a fresh result list for every task load.
-				if (hD1cNd88tP.Count > 0)
+				if (messageHeaders.Count > 0)
 				{
-					hD1cNd88tP = new System.Collections.Generic.List<clsMessageHeader>();
+					messageHeaders = new System.Collections.Generic.List<clsMessageHeader>();
 				}
-				if (YAbctQJjRw != null)
+				if (notesDatabase != null)
 				{
-					Domino.NotesView notesView = YAbctQJjRw.GetView(e);
+					Domino.NotesView notesView = notesDatabase.GetView(e);
 					Domino.NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
 					string szBody = "";
 					string text2 = "";
@@ -356,7 +356,7 @@ namespace PelmeVan
 					{
 						// Checked once per row, so a stop takes effect between entries. Rows
 						// already added stay in the list and the view.
-						if (bcTcVjOkEd)
+						if (stopRequested)
 						{
 							break;
 						}
@@ -417,7 +417,7 @@ namespace PelmeVan
 								{
 									continue;
 								}
-								string text7 = d3IcG90wLf + rowCount;
+								string text7 = tempFolderPath + rowCount;
 								System.IO.Directory.CreateDirectory(text7);
 								string text8 = text7 + "\\" + attachmentName;
 								AttachmentList attachmentList = new AttachmentList();
@@ -428,7 +428,7 @@ namespace PelmeVan
 							}
 						}
 						num++;
-						StFcKUQKS5 = new clsMessageHeader
+						messageHeader = new clsMessageHeader
 						{
 							no = num,
 							szFrom = szFrom,
@@ -441,28 +441,28 @@ namespace PelmeVan
 						};
 						if (list.Count > 0)
 						{
-							StFcKUQKS5.szATTSTAT = "Attachment";
-							StFcKUQKS5.List_Attachment = list;
+							messageHeader.szATTSTAT = "Attachment";
+							messageHeader.List_Attachment = list;
 						}
 						else
 						{
-							StFcKUQKS5.szATTSTAT = "File";
+							messageHeader.szATTSTAT = "File";
 						}
-						StFcKUQKS5.startdate_timezone = text4;
-						StFcKUQKS5.enddate_timezone = text5;
-						hD1cNd88tP.Add(StFcKUQKS5);
+						messageHeader.startdate_timezone = text4;
+						messageHeader.enddate_timezone = text5;
+						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{
 							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
 							invokable2.Invoke((MethodInvoker)delegate
 							{
-								objectListView.AddObject(StFcKUQKS5);
+								objectListView.AddObject(messageHeader);
 								progressBar.Value = rowCount;
 							});
 						}
 						else
 						{
-							objectListView.AddObject(StFcKUQKS5);
+							objectListView.AddObject(messageHeader);
 							progressBar.Value = rowCount;
 						}
 					}

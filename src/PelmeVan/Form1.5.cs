@@ -17,14 +17,14 @@ namespace PelmeVan
                 // A fresh list is assigned rather than the old one cleared, so any caller still
                 // holding the previous list keeps its items. When the list is already empty it is
                 // reused as is.
-                if (hD1cNd88tP.Count>0)
+                if (messageHeaders.Count>0)
                 {
-                    hD1cNd88tP = new List<clsMessageHeader>();
+                    messageHeaders = new List<clsMessageHeader>();
                 }
 
-                if (YAbctQJjRw != null)
+                if (notesDatabase != null)
                 {
-                    NotesView notesView = YAbctQJjRw.GetView(strViewName);
+                    NotesView notesView = notesDatabase.GetView(strViewName);
 
                     NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
 
@@ -63,7 +63,7 @@ namespace PelmeVan
                     {
                         // The stop flag is checked before each entry. Entries already added to the
                         // list and the view stay there after a stop.
-                        if (bcTcVjOkEd)
+                        if (stopRequested)
                         {
                             break;
                         }
@@ -233,83 +233,83 @@ namespace PelmeVan
                             // The header is stored in a field, not a local. The Invoke below is
                             // synchronous, so the delegate still sees this entry's object when it
                             // runs.
-                            StFcKUQKS5 = new clsMessageHeader();
+                            messageHeader = new clsMessageHeader();
 													
-                            StFcKUQKS5.no = rowCount;
+                            messageHeader.no = rowCount;
 
                             // When FullName is empty, the display sender falls back to FirstName,
                             // which may also be empty.
                             if (FullName == "")
                             {
-                                StFcKUQKS5.szFrom = FirstName;
+                                messageHeader.szFrom = FirstName;
                             }
                             else
                             {
-                                StFcKUQKS5.szFrom = FullName;
+                                messageHeader.szFrom = FullName;
                             }
                             // The company name fills the subject column, so contacts show their
                             // company where a message would show its subject.
-                            StFcKUQKS5.szSubject = CompanyName;
-                            StFcKUQKS5.ShortName = ShortName;
-                            StFcKUQKS5.CompanyName = CompanyName;
-                            StFcKUQKS5.JobTitle = JobTitle;
-                            StFcKUQKS5.Department = Department;
-                            StFcKUQKS5.Location = Location;
-                            StFcKUQKS5.Comment = Comment;
-                            StFcKUQKS5.Assistant = Assistant;
-                            StFcKUQKS5.Manager = Manager;
-                            StFcKUQKS5.Spouse = Spouse;
-                            StFcKUQKS5.Children = Children;
-                            StFcKUQKS5.OfficePhoneNumber = OfficePhoneNumber;
-                            StFcKUQKS5.OfficeFAXPhoneNumber = OfficeFAXPhoneNumber;
-                            StFcKUQKS5.CellPhoneNumber = CellPhoneNumber;
-                            StFcKUQKS5.PhoneNumber_6 = PhoneNumber_6;
-                            StFcKUQKS5.PhoneNumber = PhoneNumber;
-                            StFcKUQKS5.HomeFAXPhoneNumber = HomeFAXPhoneNumber;
-                            StFcKUQKS5.WebSite = WebSite;
-                            StFcKUQKS5.OfficeZIP = OfficeZIP;
-                            StFcKUQKS5.OfficeCountry = OfficeCountry;
-                            StFcKUQKS5.Zip = Zip;
-                            StFcKUQKS5.country = country;
-                            StFcKUQKS5.Birthday = Birthday;
-                            StFcKUQKS5.Form = Form;
-                            StFcKUQKS5.HomeAddress = HomeAddress;
-                            StFcKUQKS5.FullName = FullName;
-                            StFcKUQKS5.AreaCodeFromLoc = AreaCodeFromLoc;
-                            StFcKUQKS5.MiscPhone1 = MiscPhone1;
-                            StFcKUQKS5.MiscPhone2 = MiscPhone2;
-                            StFcKUQKS5.MiscPhone3 = MiscPhone3;
-                            StFcKUQKS5.PersPager = PersPager;
-                            StFcKUQKS5.Anniversary = Anniversary;
-                            StFcKUQKS5.AltFullNameSort = AltFullNameSort;
-                            StFcKUQKS5.MailDomain = MailDomain;
-                            StFcKUQKS5.MailSystem = MailSystem;
-                            StFcKUQKS5.NameDisplayPref = NameDisplayPref;
-                            StFcKUQKS5.Title = Title;
-                            StFcKUQKS5.Suffix = Suffix;
-                            StFcKUQKS5.Categories = Categories;
-                            StFcKUQKS5.OfficeStreetAddress = OfficeStreetAddress;
-                            StFcKUQKS5.OfficeCity = OfficeCity;
-                            StFcKUQKS5.OfficeState = OfficeState;
-                            StFcKUQKS5.StreetAddress = StreetAddress;
-                            StFcKUQKS5.City = City;
-                            StFcKUQKS5.State = State;
-                            StFcKUQKS5.FirstName = FirstName;
-                            StFcKUQKS5.MiddleInitial = MiddleInitial;
-                            StFcKUQKS5.LastName = LastName;
-                            StFcKUQKS5.MailAddress = MailAddress;
-                            StFcKUQKS5.AltFullName = AltFullName;
-                            StFcKUQKS5.AltFullNameLanguage = AltFullNameLanguage;
-                            StFcKUQKS5.InternetAddress = InternetAddress;
-                            StFcKUQKS5.BusinessAddress = BusinessAddress;
-                            StFcKUQKS5.htmlbody=htmlBody;
-                            StFcKUQKS5.plainbody = plainBody;
-                            StFcKUQKS5.szDate = strDateValue;
+                            messageHeader.szSubject = CompanyName;
+                            messageHeader.ShortName = ShortName;
+                            messageHeader.CompanyName = CompanyName;
+                            messageHeader.JobTitle = JobTitle;
+                            messageHeader.Department = Department;
+                            messageHeader.Location = Location;
+                            messageHeader.Comment = Comment;
+                            messageHeader.Assistant = Assistant;
+                            messageHeader.Manager = Manager;
+                            messageHeader.Spouse = Spouse;
+                            messageHeader.Children = Children;
+                            messageHeader.OfficePhoneNumber = OfficePhoneNumber;
+                            messageHeader.OfficeFAXPhoneNumber = OfficeFAXPhoneNumber;
+                            messageHeader.CellPhoneNumber = CellPhoneNumber;
+                            messageHeader.PhoneNumber_6 = PhoneNumber_6;
+                            messageHeader.PhoneNumber = PhoneNumber;
+                            messageHeader.HomeFAXPhoneNumber = HomeFAXPhoneNumber;
+                            messageHeader.WebSite = WebSite;
+                            messageHeader.OfficeZIP = OfficeZIP;
+                            messageHeader.OfficeCountry = OfficeCountry;
+                            messageHeader.Zip = Zip;
+                            messageHeader.country = country;
+                            messageHeader.Birthday = Birthday;
+                            messageHeader.Form = Form;
+                            messageHeader.HomeAddress = HomeAddress;
+                            messageHeader.FullName = FullName;
+                            messageHeader.AreaCodeFromLoc = AreaCodeFromLoc;
+                            messageHeader.MiscPhone1 = MiscPhone1;
+                            messageHeader.MiscPhone2 = MiscPhone2;
+                            messageHeader.MiscPhone3 = MiscPhone3;
+                            messageHeader.PersPager = PersPager;
+                            messageHeader.Anniversary = Anniversary;
+                            messageHeader.AltFullNameSort = AltFullNameSort;
+                            messageHeader.MailDomain = MailDomain;
+                            messageHeader.MailSystem = MailSystem;
+                            messageHeader.NameDisplayPref = NameDisplayPref;
+                            messageHeader.Title = Title;
+                            messageHeader.Suffix = Suffix;
+                            messageHeader.Categories = Categories;
+                            messageHeader.OfficeStreetAddress = OfficeStreetAddress;
+                            messageHeader.OfficeCity = OfficeCity;
+                            messageHeader.OfficeState = OfficeState;
+                            messageHeader.StreetAddress = StreetAddress;
+                            messageHeader.City = City;
+                            messageHeader.State = State;
+                            messageHeader.FirstName = FirstName;
+                            messageHeader.MiddleInitial = MiddleInitial;
+                            messageHeader.LastName = LastName;
+                            messageHeader.MailAddress = MailAddress;
+                            messageHeader.AltFullName = AltFullName;
+                            messageHeader.AltFullNameLanguage = AltFullNameLanguage;
+                            messageHeader.InternetAddress = InternetAddress;
+                            messageHeader.BusinessAddress = BusinessAddress;
+                            messageHeader.htmlbody=htmlBody;
+                            messageHeader.plainbody = plainBody;
+                            messageHeader.szDate = strDateValue;
                             // Every entry from this method is tagged as a contact, whatever its
                             // Form item says.
-                            StFcKUQKS5.szTYPE = "IPM.Contact";
-                            StFcKUQKS5.szATTSTAT = "Undefined method: attrs";
-                            hD1cNd88tP.Add(StFcKUQKS5);
+                            messageHeader.szTYPE = "IPM.Contact";
+                            messageHeader.szATTSTAT = "Undefined method: attrs";
+                            messageHeaders.Add(messageHeader);
 
                             // The list view and progress bar are updated together, in one
                             // UI-thread call per entry.
@@ -317,13 +317,13 @@ namespace PelmeVan
                             {
                                 objectListView.Invoke((MethodInvoker)delegate 
                                 {
-                                    objectListView.AddObject(StFcKUQKS5);
+                                    objectListView.AddObject(messageHeader);
                                     progressBar.Value = (rowCount);
                                 });
                             }
                             else
                             {
-                                objectListView.AddObject(StFcKUQKS5);
+                                objectListView.AddObject(messageHeader);
                                 progressBar.Value = (rowCount);
                             }
 
@@ -357,19 +357,19 @@ namespace PelmeVan
 
             try
             {
-                if (usec1uhTnk != null)
+                if (dxlExporter != null)
                 {
-                    if (YAbctQJjRw != null)
+                    if (notesDatabase != null)
                     {
                         // A temporary document is used so that the export holds only the copied
                         // Body item and none of the source document's other items.
-                        NotesDocument docTemp = YAbctQJjRw.CreateDocument();
+                        NotesDocument docTemp = notesDatabase.CreateDocument();
                         
                         // GetFirstItem returns the first item named Body. If the document has
                         // none, the copy fails and the outer catch returns an empty string.
                         docTemp.CopyItem(doc.GetFirstItem("Body"), "Body");
 
-                        string strmessage = usec1uhTnk.Export(docTemp);
+                        string strmessage = dxlExporter.Export(docTemp);
                         // Self-closing empty rich-text elements are removed before parsing, so an
                         // empty rich-text element does not reach the line-based parser.
                         strmessage = strmessage.Replace("<richtext />", "");

@@ -31,7 +31,7 @@ namespace PelmeVan
                 i = Convert.ToInt32(e.no);
                 if (i > 0)
                 {
-                    clist = hD1cNd88tP[i - 1];
+                    clist = messageHeaders[i - 1];
                     strCtype = clist.szTYPE;
                     if (strCtype == StringTable.Get(36074) || strCtype == StringTable.Get(18720))
                     {
@@ -45,10 +45,10 @@ namespace PelmeVan
                                     if (folderTreeView.InvokeRequired)
                                         folderTreeView.Invoke(new MethodInvoker(delegate
                                         {
-                                            attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                            attachmentListView.Items.Add(atlist.fileName, iconListManager.AddFileIcon(atlist.filepath));
                                         }));
                                     else
-                                        attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                        attachmentListView.Items.Add(atlist.fileName, iconListManager.AddFileIcon(atlist.filepath));
                                 }                               
                             }
                         }
@@ -64,7 +64,7 @@ namespace PelmeVan
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
                         strBdy = strBdy?.Replace(StringTable.Get(2068), StringTable.Get(764));
-                        string file = d3IcG90wLf + StringTable.Get(36086);
+                        string file = tempFolderPath + StringTable.Get(36086);
                         StreamWriter sw = new StreamWriter(file);
 
                         if (!string.IsNullOrEmpty(strBdy))
@@ -117,7 +117,7 @@ namespace PelmeVan
                                 List<AttachmentList> elist = clist.List_Attachment;
                                 foreach (AttachmentList atlist in elist)
                                 {
-                                    attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                    attachmentListView.Items.Add(atlist.fileName, iconListManager.AddFileIcon(atlist.filepath));
                                 }
                             }
                         }
@@ -130,7 +130,7 @@ namespace PelmeVan
 
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
-                        String file =  d3IcG90wLf + StringTable.Get(36086);
+                        String file =  tempFolderPath + StringTable.Get(36086);
                         StreamWriter sw = new StreamWriter(file);
                         sw.Write(em);
                         sw.Close();
@@ -154,7 +154,7 @@ namespace PelmeVan
                                 List<AttachmentList> elist = clist.List_Attachment;
                                 foreach (AttachmentList atlist in elist)
                                 {
-                                    attachmentListView.Items.Add(atlist.fileName, w8FcAy96Zg.AddFileIcon(atlist.filepath));
+                                    attachmentListView.Items.Add(atlist.fileName, iconListManager.AddFileIcon(atlist.filepath));
                                 }
                             }
                         }
@@ -166,7 +166,7 @@ namespace PelmeVan
                         dateLabel.Text = clist.szDate;
                         strBdy = clist.htmlbody;
                         strBdyP = clist.plainbody;
-                        String file = d3IcG90wLf + StringTable.Get(36086);
+                        String file = tempFolderPath + StringTable.Get(36086);
                         StreamWriter sw = new StreamWriter(file);
                         sw.Write(em);
                         sw.Close();
@@ -334,7 +334,7 @@ namespace PelmeVan
                         if (clist.BusinessAddress != string.Empty)
                             UserDetail = UserDetail + StringTable.Get(38818) + HtmlText(clist.BusinessAddress) + StringTable.Get(22498);
         
-                        string file =  d3IcG90wLf + StringTable.Get(36086);
+                        string file =  tempFolderPath + StringTable.Get(36086);
                         StreamWriter sw = new StreamWriter(file);
                         sw.Write(UserDetail);
                         sw.Close();
@@ -368,17 +368,17 @@ namespace PelmeVan
             if (folderTreeView.Nodes.Count == 0)
                 return;
 
-            bcTcVjOkEd = true;
+            stopRequested = true;
             SaveData NewFrm = new SaveData
             {
                 Owner = this,
-                tempPath = d3IcG90wLf,
-                SoftwareAs = CZncsweb38,
-                SourceOSTPath = mJZcfxdqc7,
+                tempPath = tempFolderPath,
+                SoftwareAs = softwareName,
+                SourceOSTPath = sourceFilePath,
                 extactBodyByDXL = extactBodyByDXL,
-                sourceFileListData = JkkcIjNu7f,
+                sourceFileListData = sourceFiles,
                 pd = pd,
-                DestinationStoreName = kK2ccCcM8c,
+                DestinationStoreName = sourceFileName,
                 StartPosition = FormStartPosition.CenterParent
             };
             NewFrm.FormClosed += op_FormClosed;

@@ -42,15 +42,15 @@ namespace PelmeVan
             if (objectListView.Items.Count == 0) { return; }
             RightExportItems rei = new RightExportItems();
             rei.Owner = this;
-            rei.tempPath = d3IcG90wLf;
-            rei.folderClass = XIFcDIgKKq;
-            rei.SoftwareAs = CZncsweb38;
-            rei.SourceOSTPath = mJZcfxdqc7;
+            rei.tempPath = tempFolderPath;
+            rei.folderClass = selectedFolderClass;
+            rei.SoftwareAs = softwareName;
+            rei.SourceOSTPath = sourceFilePath;
             rei.objectListView1 = objectListView;
-            rei.tempMessageList = pSqceylk28;
+            rei.tempMessageList = tempMessageList;
             rei.pd = pd;
-            rei.SelectedFolder = bgGcTZhpB3;
-            rei.DestinationStoreName = kK2ccCcM8c;
+            rei.SelectedFolder = selectedFolderName;
+            rei.DestinationStoreName = sourceFileName;
 
             rei.StartPosition = FormStartPosition.CenterScreen;
 
@@ -96,19 +96,19 @@ namespace PelmeVan
             // Migration needs a loaded folder tree. With no nodes the dialog is not shown.
             if (folderTreeView.Nodes.Count == 0) { return; }
             // The flag is set before the dialog opens, even if the user cancels it.
-            bcTcVjOkEd = true;
+            stopRequested = true;
 
             Office365  op = new Office365();
             op.Owner = this;
-            op.tempPath = d3IcG90wLf;
-                op.SoftwareAs = this.CZncsweb38;
-                op.SourceOSTPath = mJZcfxdqc7;
+            op.tempPath = tempFolderPath;
+                op.SoftwareAs = this.softwareName;
+                op.SourceOSTPath = sourceFilePath;
                 op.extactBodyByDXL = extactBodyByDXL;
-                op.sourceFileListData = JkkcIjNu7f;
+                op.sourceFileListData = sourceFiles;
             op.pd = pd;
             op.pd = pd;
             op.Plan = lc.Plan;
-            op.DestinationStoreName = kK2ccCcM8c;
+            op.DestinationStoreName = sourceFileName;
             op.StartPosition = FormStartPosition.CenterParent;
 
             op.FormClosed += new FormClosedEventHandler(op_FormClosed);
@@ -120,7 +120,7 @@ namespace PelmeVan
 
         private void commitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bcTcVjOkEd = true;
+            stopRequested = true;
         }
 
       
@@ -154,18 +154,18 @@ namespace PelmeVan
         private void menuItem2_Click(object sender, EventArgs e)
         {
             if (this.folderTreeView.Nodes.Count == 0) { return; }
-            this.bcTcVjOkEd = true;
+            this.stopRequested = true;
 
             GMailMigration op = new GMailMigration();
             op.Owner = this;
-            op.tempPath = d3IcG90wLf;
-            op.SoftwareAs = this.CZncsweb38;
-            op.SourceOSTPath = mJZcfxdqc7;
+            op.tempPath = tempFolderPath;
+            op.SoftwareAs = this.softwareName;
+            op.SourceOSTPath = sourceFilePath;
             op.extactBodyByDXL = extactBodyByDXL;
-            op.sourceFileListData = JkkcIjNu7f;
+            op.sourceFileListData = sourceFiles;
             op.pd = pd;
             op.Plan = lc.Plan;
-            op.DestinationStoreName = kK2ccCcM8c;
+            op.DestinationStoreName = sourceFileName;
             op.StartPosition = FormStartPosition.CenterParent;
 
             op.FormClosed += new FormClosedEventHandler(op_FormClosed);
@@ -179,7 +179,7 @@ namespace PelmeVan
                 try
                 {
                     PdName = pd.pd_title;
-                    CZncsweb38 = "Selmerex Data File Converter";
+                    softwareName = "Selmerex Data File Converter";
                     // The title is the product title and its version, joined by one space.
                     this.Text = PdName +" "+ pd.pd_version;
                 }
@@ -195,7 +195,7 @@ namespace PelmeVan
                 try
                 {
                     PdName = pd.pd_title;
-                    CZncsweb38 = "Selmerex Data File Converter";
+                    softwareName = "Selmerex Data File Converter";
                     this.Text = PdName + " " + pd.pd_version;
                 }
                 catch (Exception ex)

@@ -91,13 +91,13 @@ namespace PelmeVan
         /// without holding a form.
         /// </summary>
         public static string PdName;
-        private string mJZcfxdqc7;
+        private string sourceFilePath;
         private string targetPath;
-        private string kK2ccCcM8c;
-        private string ktBcg8oSDF;
-        private string d3IcG90wLf;
+        private string sourceFileName;
+        private string currentViewName;
+        private string tempFolderPath;
         private string exportFormat;
-        private string bgGcTZhpB3;
+        private string selectedFolderName;
         /// <summary>
         /// The Aspose.Email PersonalStorage type represents an opened or created Outlook storage
         /// file. Release it before the file on disk is reused.
@@ -108,18 +108,18 @@ namespace PelmeVan
         private string htmlBody;
         private ImageList smallImageList;
         private ImageList largeImageList;
-        private IconListManager w8FcAy96Zg;
+        private IconListManager iconListManager;
         private string currentFolderPath;
-        private List<FolderList> d2ocyj5FQ6;
-        private List<MapiMessage> pSqceylk28;
-        private List<clsMessageHeader> hD1cNd88tP = new List<clsMessageHeader>();
-        private FolderList c0WcW4HCLD;
+        private List<FolderList> folderList;
+        private List<MapiMessage> tempMessageList;
+        private List<clsMessageHeader> messageHeaders = new List<clsMessageHeader>();
+        private FolderList selectedFolder;
         /// <summary>
         /// The Domino NotesSession and NotesDatabase objects are COM interop objects, so the
         /// database handle depends on the session it was opened from.
         /// </summary>
-        private NotesSession SGDcvnPBEm;
-        private NotesDatabase YAbctQJjRw;
+        private NotesSession notesSession;
+        private NotesDatabase notesDatabase;
         private bool isMaximized;
         private Point lastLocation;
         private Point lastMousePosition;
@@ -128,14 +128,14 @@ namespace PelmeVan
         private string logFilePath;
         public Lisense lc;
         public Product pd;
-        private List<clsMessageHeader> ftGc7mbB9b;
-        private bool bcTcVjOkEd;
+        private List<clsMessageHeader> tempMessageHeaders;
+        private bool stopRequested;
         public bool extactBodyByDXL;
-        private clsMessageHeader StFcKUQKS5;
-        private NotesDXLExporter usec1uhTnk;
-        private string XIFcDIgKKq;
-        private string CZncsweb38;
-        private List<sourceFileList> JkkcIjNu7f = new List<sourceFileList>();
+        private clsMessageHeader messageHeader;
+        private NotesDXLExporter dxlExporter;
+        private string selectedFolderClass;
+        private string softwareName;
+        private List<sourceFileList> sourceFiles = new List<sourceFileList>();
         /// <summary>
         /// With disposing false (the finalizer path), other managed objects must not be touched, so
         /// components is released only on an explicit Dispose call. base.Dispose runs in both cases
@@ -147,9 +147,9 @@ namespace PelmeVan
         public Form1()
         {
             InitializeComponent();
-            d3IcG90wLf = Path.Combine(Path.GetTempPath(), GetType().Namespace) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(d3IcG90wLf);
-            w8FcAy96Zg = new IconListManager(smallImageList, largeImageList);
+            tempFolderPath = Path.Combine(Path.GetTempPath(), GetType().Namespace) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(tempFolderPath);
+            iconListManager = new IconListManager(smallImageList, largeImageList);
             FolderTree_ImageList();
             SetASEPOSELicense();
             Load += (sender, e) => Form1_Load();
@@ -173,9 +173,9 @@ namespace PelmeVan
             {
                 foreach (string file in dialog.FileNames)
                 {
-                    JkkcIjNu7f.Add(new sourceFileList { FilePath = file, FileName = Path.GetFileNameWithoutExtension(file) });
+                    sourceFiles.Add(new sourceFileList { FilePath = file, FileName = Path.GetFileNameWithoutExtension(file) });
                 }
-                UpdateTreeView(folderTreeView.Nodes, JkkcIjNu7f);
+                UpdateTreeView(folderTreeView.Nodes, sourceFiles);
             }
         }
 

@@ -74,7 +74,7 @@ namespace PelmeVan.Tests
             File.WriteAllText(big, "<database><view name='($Inbox)'><document><item name='Subject'><text>Too big</text></item><item name='Body'><richtext>"
                 + new string('x', 150000) + "</richtext></item></document><document><item name='Subject'><text>Small</text></item></document></view></database>");
             Form1 main = Ui.MainWindow(Ui.Sample, big);
-            Ui.Set(main, "d3IcG90wLf", dir + Path.DirectorySeparatorChar);
+            Ui.Set(main, "tempFolderPath", dir + Path.DirectorySeparatorChar);
             ExceptionDispatchInfo failure = null;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>

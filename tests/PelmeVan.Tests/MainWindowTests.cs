@@ -39,7 +39,7 @@ namespace PelmeVan.Tests
 
             Assert.Equal(new[] { Ui.Sample, damaged, Ui.Sample }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Empty(tree.Nodes[1].Nodes);
-            Assert.Empty(Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f").Single(f => f.FilePath == damaged).FolderList);
+            Assert.Empty(Ui.Get<List<sourceFileList>>(form, "sourceFiles").Single(f => f.FilePath == damaged).FolderList);
             TreeNode root = tree.Nodes[0];
             Assert.Equal(new[] { "($Inbox)", "($All)" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "($Sent)", "Projects", "($Contacts)", "($Calendar)", "($ToDo)" }, root.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -64,7 +64,7 @@ namespace PelmeVan.Tests
 
             // ($All) is listed after the views nested under it, so its node already exists; it
             // must still be found by its full path, or selecting it loads nothing.
-            List<FolderList> folders = Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].FolderList;
+            List<FolderList> folders = Ui.Get<List<sourceFileList>>(form, "sourceFiles")[0].FolderList;
             FolderList all = folders.Single(f => f.foldername == "($All)");
             Assert.Equal(Ui.Sample + "\\($All)", all.FullPath);
             Assert.Same(Ui.Node(Ui.Get<TreeView>(form, "folderTreeView"), "\\($All)"), all.TreeNode);
@@ -77,7 +77,7 @@ namespace PelmeVan.Tests
         {
             Form1 form = Ui.MainWindow(Ui.Sample);
             form.extactBodyByDXL = true;
-            Domino.NotesDocument mail = Ui.Get<Domino.NotesDatabase>(form, "YAbctQJjRw").GetView("($Inbox)").AllEntries.GetNthEntry(1).Document;
+            Domino.NotesDocument mail = Ui.Get<Domino.NotesDatabase>(form, "notesDatabase").GetView("($Inbox)").AllEntries.GetNthEntry(1).Document;
             Assert.Equal("Lunch on Friday at noon in the cafeteria.", form.extactDXLBody(mail));
             Ui.Close(form);
         }
@@ -94,7 +94,7 @@ namespace PelmeVan.Tests
             Ui.Pump(() => done);
             loading.VisibleChanged -= hidden;
             Assert.Equal(seen, Ui.Messages.Count);
-            return Ui.Get<List<clsMessageHeader>>(form, "hD1cNd88tP");
+            return Ui.Get<List<clsMessageHeader>>(form, "messageHeaders");
         }
 
         [Fact]
@@ -134,7 +134,7 @@ namespace PelmeVan.Tests
 
             AttachmentList attachment = mail.List_Attachment.Single();
             Assert.Equal("agenda.txt", attachment.fileName);
-            Assert.StartsWith(Ui.Get<string>(form, "d3IcG90wLf"), attachment.filepath);
+            Assert.StartsWith(Ui.Get<string>(form, "tempFolderPath"), attachment.filepath);
             Assert.StartsWith("Agenda for the kickoff", File.ReadAllText(attachment.filepath));
             Ui.Close(form);
         }
@@ -181,10 +181,10 @@ namespace PelmeVan.Tests
             Assert.Equal("", rows[1].szSubject);
 
             // Stop sets the flag every mail load checks before each row.
-            Ui.Set(form, "YAbctQJjRw", Ui.Get<List<sourceFileList>>(form, "JkkcIjNu7f")[0].database);
+            Ui.Set(form, "notesDatabase", Ui.Get<List<sourceFileList>>(form, "sourceFiles")[0].database);
             Ui.Call(form, "commitToolStripMenuItem_Click", null, EventArgs.Empty);
             Ui.Call(form, "ExtractViewMessages", "($Inbox)");
-            Assert.Empty(Ui.Get<List<clsMessageHeader>>(form, "hD1cNd88tP"));
+            Assert.Empty(Ui.Get<List<clsMessageHeader>>(form, "messageHeaders"));
             Ui.Close(form);
             File.Delete(big);
         }

@@ -36,8 +36,8 @@ namespace PelmeVan.Tests
             Form1 main = Ui.MainWindow(Ui.Sample);
             // Checked in the main window only: the dialog's own tree decides.
             Ui.Node(Ui.Get<TreeView>(main, "folderTreeView"), "\\($All)").Checked = true;
-            Office365 op = new Office365 { Owner = main, tempPath = dir + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "CZncsweb38"), pd = main.pd };
-            op.sourceFileListData = Ui.Get<List<sourceFileList>>(main, "JkkcIjNu7f");
+            Office365 op = new Office365 { Owner = main, tempPath = dir + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "softwareName"), pd = main.pd };
+            op.sourceFileListData = Ui.Get<List<sourceFileList>>(main, "sourceFiles");
             op.Show();
             Ui.Get<TextBox>(op, "email_txt").Text = "alice@example.com";
             Ui.Get<TextBox>(op, "password_txt").Text = "secret";

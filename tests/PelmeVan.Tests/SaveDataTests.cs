@@ -29,7 +29,7 @@ namespace PelmeVan.Tests
         {
             Form1 main = Ui.MainWindow(Ui.Sample);
             int seen = Ui.Messages.Count;
-            save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "CZncsweb38"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "JkkcIjNu7f"), pd = main.pd };
+            save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "softwareName"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "sourceFiles"), pd = main.pd };
             save.Show();
             TreeView tree = Ui.Get<TreeView>(save, "treeView1");
             tree.Nodes[0].Checked = false;
@@ -104,7 +104,7 @@ namespace PelmeVan.Tests
             string mail = "<document><item name='Subject'><text>Mail</text></item><item name='SendTo'><text>alice@example.com</text></item><item name='Body'><richtext>Hello</richtext></item></document>";
             File.WriteAllText(nsf, "<database><view name='($Inbox)'>" + string.Concat(Enumerable.Repeat(mail, 600)) + "</view></database>");
             Form1 main = Ui.MainWindow(nsf);
-            SaveData save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "CZncsweb38"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "JkkcIjNu7f"), pd = main.pd };
+            SaveData save = new SaveData { Owner = main, tempPath = Directory.CreateDirectory(Path.Combine(dir, "t")).FullName + Path.DirectorySeparatorChar, SoftwareAs = Ui.Get<string>(main, "softwareName"), sourceFileListData = Ui.Get<List<sourceFileList>>(main, "sourceFiles"), pd = main.pd };
             save.Show();
             Ui.Set(save, "destPath", dir + Path.DirectorySeparatorChar);
             Ui.WhileAnswering(Ui.Get<Button>(save, "btnBrowser").PerformClick);

@@ -146,7 +146,7 @@ namespace PelmeVan.Tests
             form.Show();
             if (files.Length > 0)
             {
-                List<sourceFileList> sources = Get<List<sourceFileList>>(form, "JkkcIjNu7f");
+                List<sourceFileList> sources = Get<List<sourceFileList>>(form, "sourceFiles");
                 foreach (string file in files)
                 {
                     sources.Add(new sourceFileList { FilePath = file, FileName = System.IO.Path.GetFileNameWithoutExtension(file) });
