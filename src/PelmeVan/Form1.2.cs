@@ -18,9 +18,9 @@ namespace PelmeVan
         /// that do not exist are skipped without any message.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void vjNTjBETCD(object e, DoWorkEventArgs i)
+        private void LoadSourceFiles_DoWork(object sender, DoWorkEventArgs e)
         {
-            CVQTcriva2();
+            ClearFolderTree();
             foreach (var item in sourceFiles)
             {
                 sourceFilePath = item.FilePath;

@@ -15,251 +15,251 @@ namespace PelmeVan
         /// hit and false when nothing matches. A null name throws at the first ToLower call.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool IsMail(string e)
+        private bool IsMail(string name)
         {
-            bool i = false;
+            bool found = false;
 
             // Each check lower-cases the name and looks for a term anywhere in it, so any name
             // that contains a term counts, not only exact matches. Every branch gives the same
             // result, so the order of the checks does not change the outcome.
-            if (e.ToLower().Contains(StringTable.Get(28808)))
+            if (name.ToLower().Contains(StringTable.Get(28808)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(28862)))
+            else if (name.ToLower().Contains(StringTable.Get(28862)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(28896)))
+            else if (name.ToLower().Contains(StringTable.Get(28896)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(28918)))
+            else if (name.ToLower().Contains(StringTable.Get(28918)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(28996)))
+            else if (name.ToLower().Contains(StringTable.Get(28996)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29036)))
+            else if (name.ToLower().Contains(StringTable.Get(29036)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29078)))
+            else if (name.ToLower().Contains(StringTable.Get(29078)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29126)))
+            else if (name.ToLower().Contains(StringTable.Get(29126)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29172)))
+            else if (name.ToLower().Contains(StringTable.Get(29172)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29198)))
+            else if (name.ToLower().Contains(StringTable.Get(29198)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29226)))
+            else if (name.ToLower().Contains(StringTable.Get(29226)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29246)))
+            else if (name.ToLower().Contains(StringTable.Get(29246)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29266)))
+            else if (name.ToLower().Contains(StringTable.Get(29266)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29288)))
+            else if (name.ToLower().Contains(StringTable.Get(29288)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29310)))
+            else if (name.ToLower().Contains(StringTable.Get(29310)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29324)))
+            else if (name.ToLower().Contains(StringTable.Get(29324)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29338)))
+            else if (name.ToLower().Contains(StringTable.Get(29338)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29352)))
+            else if (name.ToLower().Contains(StringTable.Get(29352)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29368)))
+            else if (name.ToLower().Contains(StringTable.Get(29368)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29384)))
+            else if (name.ToLower().Contains(StringTable.Get(29384)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29404)))
+            else if (name.ToLower().Contains(StringTable.Get(29404)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29424)))
+            else if (name.ToLower().Contains(StringTable.Get(29424)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29448)))
+            else if (name.ToLower().Contains(StringTable.Get(29448)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29484)))
+            else if (name.ToLower().Contains(StringTable.Get(29484)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29504)))
+            else if (name.ToLower().Contains(StringTable.Get(29504)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29534)))
+            else if (name.ToLower().Contains(StringTable.Get(29534)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29550)))
+            else if (name.ToLower().Contains(StringTable.Get(29550)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29560)))
+            else if (name.ToLower().Contains(StringTable.Get(29560)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29584)))
+            else if (name.ToLower().Contains(StringTable.Get(29584)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29612)))
+            else if (name.ToLower().Contains(StringTable.Get(29612)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29628)))
+            else if (name.ToLower().Contains(StringTable.Get(29628)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29504)))
+            else if (name.ToLower().Contains(StringTable.Get(29504)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29658)))
+            else if (name.ToLower().Contains(StringTable.Get(29658)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29674)))
+            else if (name.ToLower().Contains(StringTable.Get(29674)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29704)))
+            else if (name.ToLower().Contains(StringTable.Get(29704)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29716)))
+            else if (name.ToLower().Contains(StringTable.Get(29716)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29736)))
+            else if (name.ToLower().Contains(StringTable.Get(29736)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29766)))
+            else if (name.ToLower().Contains(StringTable.Get(29766)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29780)))
+            else if (name.ToLower().Contains(StringTable.Get(29780)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29808)))
+            else if (name.ToLower().Contains(StringTable.Get(29808)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29824)))
+            else if (name.ToLower().Contains(StringTable.Get(29824)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29846)))
+            else if (name.ToLower().Contains(StringTable.Get(29846)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29880)))
+            else if (name.ToLower().Contains(StringTable.Get(29880)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29914)))
+            else if (name.ToLower().Contains(StringTable.Get(29914)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29940)))
+            else if (name.ToLower().Contains(StringTable.Get(29940)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29964)))
+            else if (name.ToLower().Contains(StringTable.Get(29964)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(29980)))
+            else if (name.ToLower().Contains(StringTable.Get(29980)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30004)))
+            else if (name.ToLower().Contains(StringTable.Get(30004)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30058)))
+            else if (name.ToLower().Contains(StringTable.Get(30058)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30078)))
+            else if (name.ToLower().Contains(StringTable.Get(30078)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30104)))
+            else if (name.ToLower().Contains(StringTable.Get(30104)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30144)))
+            else if (name.ToLower().Contains(StringTable.Get(30144)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30172)))
+            else if (name.ToLower().Contains(StringTable.Get(30172)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30210)))
+            else if (name.ToLower().Contains(StringTable.Get(30210)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30252)))
+            else if (name.ToLower().Contains(StringTable.Get(30252)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30284)))
+            else if (name.ToLower().Contains(StringTable.Get(30284)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30322)))
+            else if (name.ToLower().Contains(StringTable.Get(30322)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30352)))
+            else if (name.ToLower().Contains(StringTable.Get(30352)))
             {
-                i = true;
+                found = true;
             }
-            else if (e.ToLower().Contains(StringTable.Get(30376)))
+            else if (name.ToLower().Contains(StringTable.Get(30376)))
             {
-                i = true;
+                found = true;
             }
             // The result is false only when none of the terms appear in the lower-cased name.
-            return i;
+            return found;
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace PelmeVan
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void browse_Click(object e, System.EventArgs i)
+        private void browse_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -437,7 +437,7 @@ namespace PelmeVan
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FolderTree_AfterCheck(object e, System.Windows.Forms.TreeViewEventArgs i)
+        private void FolderTree_AfterCheck(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
             // autoCheckBox is set to true around the propagation call and set back to false
             // afterwards. If the call throws, it stays true.
@@ -446,10 +446,10 @@ namespace PelmeVan
                 autoCheckBox.Checked = true;
             }));
             // The node's new checked state is passed on unchanged.
-            if (i.Node.Checked)
-                V0KTYAR7YP(i.Node, true);
+            if (e.Node.Checked)
+                CheckChildNodes(e.Node, true);
             else
-                V0KTYAR7YP(i.Node, false);
+                CheckChildNodes(e.Node, false);
             folderTreeView.Invoke(new MethodInvoker(() =>
             {
                 autoCheckBox.Checked = false;

@@ -4,10 +4,10 @@ namespace PelmeVan
 {
 	public partial class Form1 : Form
 	{
-		private void OutlookBar_ButtonClick(object e, OutlookStyleControls.OutlookBar.ButtonClickEventArgs i)
+		private void OutlookBar_ButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
 		{
 			// A button missing from the bar gives -1 and falls to the default, which shows Mail.
-			int num = outlookBar.Buttons.IndexOf(i.SelectedButton);
+			int num = outlookBar.Buttons.IndexOf(e.SelectedButton);
 			int num2 = num;
 			switch (num2)
 			{
@@ -43,7 +43,7 @@ namespace PelmeVan
 			}
 		}
 
-		private void BackgroundWorker1_DoWork(object e, System.ComponentModel.DoWorkEventArgs i)
+		private void BackgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			// DoWork runs off the UI thread, so control changes are marshalled through Invoke. The
 			// direct branch covers a call made on the UI thread.
@@ -162,7 +162,7 @@ namespace PelmeVan
 			return System.Text.Encoding.UTF8.GetString(bytes);
 		}
 
-		private void LoadAppointments(string e)
+		private void LoadAppointments(string viewName)
 		{
 			try
 			{
@@ -173,17 +173,17 @@ namespace PelmeVan
 				}
 				if (notesDatabase != null)
 				{
-					Domino.NotesViewEntryCollection notesViewCollection = notesDatabase.GetView(e).AllEntries;
+					Domino.NotesViewEntryCollection notesViewCollection = notesDatabase.GetView(viewName).AllEntries;
 					string szBody = "";
 					string szFrom = "";
 					string locations = "";
 					string szSubject = "";
-					string szSendby = "";
+					string szStartDate = "";
 					string szEndDate = "";
-					string text4 = "";
-					string text5 = "";
-					string text6 = "";
-					int num = 0;
+					string startTimeZone = "";
+					string endTimeZone = "";
+					string szDate = "";
+					int rowNumber = 0;
 					if (folderTreeView.InvokeRequired)
 					{
 						TreeView invokable = folderTreeView;
@@ -216,16 +216,16 @@ namespace PelmeVan
 						szFrom = getValue(document.GetItemValue("SendTo"));
 						locations = getValue(document.GetItemValue("Location"));
 						szSubject = getValue(document.GetItemValue("Subject"));
-						szSendby = getValue(document.GetItemValue("StartDateTime"));
+						szStartDate = getValue(document.GetItemValue("StartDateTime"));
 						szEndDate = getValue(document.GetItemValue("EndDateTime"));
-						text4 = getValue(document.GetItemValue("$StartTimeZone"));
-						text5 = getValue(document.GetItemValue("$EndTimeZone"));
+						startTimeZone = getValue(document.GetItemValue("$StartTimeZone"));
+						endTimeZone = getValue(document.GetItemValue("$EndTimeZone"));
 						szBody = getValue(document.GetItemValue("Body"));
 						System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
 						if (document.HasEmbedded)
 						{
-							object[] array = (object[])document.Items;
-							foreach (Domino.NotesItem notesItem in array)
+							object[] items = (object[])document.Items;
+							foreach (Domino.NotesItem notesItem in items)
 							{
 								// Only the Body item is examined. Its first value is treated as
 								// the attachment name.
@@ -233,9 +233,9 @@ namespace PelmeVan
 								{
 									continue;
 								}
-								object[] array2 = (object[])notesItem.Values;
-								string text7 = array2[0].ToString();
-								string attachmentName = AttachmentFileName(text7);
+								object[] values = (object[])notesItem.Values;
+								string storedName = values[0].ToString();
+								string attachmentName = AttachmentFileName(storedName);
 								if (attachmentName == null)
 								{
 									continue;
@@ -243,28 +243,28 @@ namespace PelmeVan
 								// The row number is appended directly to the prefix, so row 12
 								// writes into prefix + "12". CreateDirectory does nothing if the
 								// folder already exists.
-								string text8 = tempFolderPath + rowCount;
-								System.IO.Directory.CreateDirectory(text8);
-								string text9 = text8 + "\\" + attachmentName;
+								string rowFolder = tempFolderPath + rowCount;
+								System.IO.Directory.CreateDirectory(rowFolder);
+								string extractPath = rowFolder + "\\" + attachmentName;
 								AttachmentList attachmentList = new AttachmentList();
-								attachmentList.fileName = text7;
-								attachmentList.filepath = text9;
+								attachmentList.fileName = storedName;
+								attachmentList.filepath = extractPath;
 								list.Add(attachmentList);
 								// Extracts by the stored name, which may include path parts. The
 								// target is the trimmed name inside the row folder.
-								document.GetAttachment(array2[0].ToString()).ExtractFile(text9);
+								document.GetAttachment(values[0].ToString()).ExtractFile(extractPath);
 							}
 						}
-						num++;
+						rowNumber++;
 						messageHeader = new clsMessageHeader
 						{
-							no = num,
+							no = rowNumber,
 							szFrom = szFrom,
 							locations = locations,
 							szSubject = szSubject,
 							htmlbody = szBody,
-							szDate = text6,
-							startdate = szSendby,
+							szDate = szDate,
+							startdate = szStartDate,
 							enddate = szEndDate,
 							szTYPE = "Appointment"
 						};
@@ -279,8 +279,8 @@ namespace PelmeVan
 						{
 							messageHeader.szATTSTAT = "File";
 						}
-						messageHeader.startdate_timezone = text4;
-						messageHeader.enddate_timezone = text5;
+						messageHeader.startdate_timezone = startTimeZone;
+						messageHeader.enddate_timezone = endTimeZone;
 						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{
@@ -308,7 +308,7 @@ namespace PelmeVan
 			}
 		}
 
-		private void LoadTasks(string e)
+		private void LoadTasks(string viewName)
 		{
 			try
 			{
@@ -319,17 +319,17 @@ namespace PelmeVan
 				}
 				if (notesDatabase != null)
 				{
-					Domino.NotesView notesView = notesDatabase.GetView(e);
+					Domino.NotesView notesView = notesDatabase.GetView(viewName);
 					Domino.NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
 					string szBody = "";
-					string text2 = "";
-					string text3 = "";
+					string szDate = "";
+					string szStartDate = "";
 					string szEndDate = "";
 					string szFrom = "";
 					string szSubject = "";
-					string text4 = "";
-					string text5 = "";
-					int num = 0;
+					string startTimeZone = "";
+					string endTimeZone = "";
+					int rowNumber = 0;
 					System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
 					if (folderTreeView.InvokeRequired)
 					{
@@ -364,9 +364,9 @@ namespace PelmeVan
 						Domino.NotesDocument document = nthEntry.Document;
 						// A field the document lacks stays empty rather than keeping the previous
 						// row's value.
-						szBody = szFrom = szSubject = text2 = text3 = szEndDate = text4 = text5 = "";
-						System.Array array = (System.Array)document.Items;
-						foreach (Domino.NotesItem notesItem in array)
+						szBody = szFrom = szSubject = szDate = szStartDate = szEndDate = startTimeZone = endTimeZone = "";
+						System.Array items = (System.Array)document.Items;
+						foreach (Domino.NotesItem notesItem in items)
 						{
 							if (notesItem.Name == "SendTo")
 							{
@@ -383,8 +383,8 @@ namespace PelmeVan
 							if (notesItem.Name == "StartDateTime")
 							{
 								// The start time fills both the date and the start-date columns.
-								text2 = notesItem.Text;
-								text3 = text2;
+								szDate = notesItem.Text;
+								szStartDate = szDate;
 							}
 							if (notesItem.Name == "EndDateTime")
 							{
@@ -392,50 +392,50 @@ namespace PelmeVan
 							}
 							if (notesItem.Name == "$StartTimeZone")
 							{
-								text4 = notesItem.Text;
+								startTimeZone = notesItem.Text;
 							}
 							if (notesItem.Name == "$EndTimeZone")
 							{
-								text5 = notesItem.Text;
+								endTimeZone = notesItem.Text;
 							}
 							list = new System.Collections.Generic.List<AttachmentList>();
 							if (!document.HasEmbedded)
 							{
 								continue;
 							}
-							object[] array2 = (object[])document.Items;
-							foreach (Domino.NotesItem notesItem2 in array2)
+							object[] documentItems = (object[])document.Items;
+							foreach (Domino.NotesItem notesItem2 in documentItems)
 							{
 								if (!notesItem2.Name.Equals("Body"))
 								{
 									continue;
 								}
-								object[] array3 = (object[])notesItem2.Values;
-								string text6 = array3[0].ToString();
-								string attachmentName = AttachmentFileName(text6);
+								object[] values = (object[])notesItem2.Values;
+								string storedName = values[0].ToString();
+								string attachmentName = AttachmentFileName(storedName);
 								if (attachmentName == null)
 								{
 									continue;
 								}
-								string text7 = tempFolderPath + rowCount;
-								System.IO.Directory.CreateDirectory(text7);
-								string text8 = text7 + "\\" + attachmentName;
+								string rowFolder = tempFolderPath + rowCount;
+								System.IO.Directory.CreateDirectory(rowFolder);
+								string extractPath = rowFolder + "\\" + attachmentName;
 								AttachmentList attachmentList = new AttachmentList();
-								attachmentList.fileName = text6;
-								attachmentList.filepath = text8;
+								attachmentList.fileName = storedName;
+								attachmentList.filepath = extractPath;
 								list.Add(attachmentList);
-								document.GetAttachment(array3[0].ToString()).ExtractFile(text8);
+								document.GetAttachment(values[0].ToString()).ExtractFile(extractPath);
 							}
 						}
-						num++;
+						rowNumber++;
 						messageHeader = new clsMessageHeader
 						{
-							no = num,
+							no = rowNumber,
 							szFrom = szFrom,
 							szSubject = szSubject,
 							htmlbody = szBody,
-							szDate = text2,
-							startdate = text3,
+							szDate = szDate,
+							startdate = szStartDate,
 							enddate = szEndDate,
 							szTYPE = "Calendar"
 						};
@@ -448,8 +448,8 @@ namespace PelmeVan
 						{
 							messageHeader.szATTSTAT = "File";
 						}
-						messageHeader.startdate_timezone = text4;
-						messageHeader.enddate_timezone = text5;
+						messageHeader.startdate_timezone = startTimeZone;
+						messageHeader.enddate_timezone = endTimeZone;
 						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{

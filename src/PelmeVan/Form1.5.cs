@@ -76,7 +76,7 @@ namespace PelmeVan
                         // failure from repeating the same index forever.
                         try
                         {
-                            NotesViewEntry r = notesViewCollection.GetNthEntry(rowCount);
+                            NotesViewEntry entry = notesViewCollection.GetNthEntry(rowCount);
 
                             string ShortName = "";
                             string CompanyName = "";
@@ -134,14 +134,14 @@ namespace PelmeVan
 
                             string strDateValue = "";
 
-                            if (r != null)
+                            if (entry != null)
                             {
                                 // A failure while reading items goes on to the entry's own
                                 // catch, so an incomplete contact is shown as an error and not
                                 // added.
                                 try
                                 {
-                                    NotesDocument pDoc = r.Document;
+                                    NotesDocument pDoc = entry.Document;
                                     // The Body item goes into htmlBody. plainBody is never filled
                                     // here and stays empty.
                                     htmlBody = getValue(pDoc.GetItemValue("Body"));
@@ -228,7 +228,7 @@ namespace PelmeVan
 
                             // This drops the reference to the view entry once its document has
                             // been read, so it is not held while the header is built.
-                            r = null;
+                            entry = null;
 
                             // The header is stored in a field, not a local. The Invoke below is
                             // synchronous, so the delegate still sees this entry's object when it
@@ -378,8 +378,8 @@ namespace PelmeVan
                         // which the parser receives unchanged.
                         string[] strArray = strmessage.Split(new Char[] { '\n' });
 
-                        DXLConverter ur = new DXLConverter();
-                        dxlfiledataobject ssfParser = ur.dxltoobjectconverter(strArray);
+                        DXLConverter converter = new DXLConverter();
+                        dxlfiledataobject parsedDxl = converter.dxltoobjectconverter(strArray);
 
                         // The temporary document is removed with force = true after parsing. A
                         // failed removal is ignored so the parsed result is still used.
@@ -389,17 +389,17 @@ namespace PelmeVan
                         }
                         catch { }
 
-                        if (ssfParser != null)
+                        if (parsedDxl != null)
                         {
-                            if (ssfParser.dxldata != null)
+                            if (parsedDxl.dxldata != null)
                             {
                                 // The first entry whose key is Body wins, and any later Body
                                 // entries are ignored.
-                                foreach (NodeDataValue bk in ssfParser.dxldata)
+                                foreach (NodeDataValue nodeData in parsedDxl.dxldata)
                                 {
-                                    if (bk.Key == "Body")
+                                    if (nodeData.Key == "Body")
                                     {
-                                        dxlmessage = bk.Value; 
+                                        dxlmessage = nodeData.Value; 
                                         break;
                                     }
                                 }

@@ -9,9 +9,9 @@ namespace PelmeVan
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private void ShowItemPreview(clsMessageHeader e)
+        private void ShowItemPreview(clsMessageHeader header)
         {
-            int i = 0;
+            int rowNumber = 0;
             clsMessageHeader clist;
             string em, strCtype, strBdy, strBdyP;
 
@@ -26,12 +26,12 @@ namespace PelmeVan
             else
                 attachmentListView.Items.Clear();
 
-            if (e != null)
+            if (header != null)
             {
-                i = Convert.ToInt32(e.no);
-                if (i > 0)
+                rowNumber = Convert.ToInt32(header.no);
+                if (rowNumber > 0)
                 {
-                    clist = messageHeaders[i - 1];
+                    clist = messageHeaders[rowNumber - 1];
                     strCtype = clist.szTYPE;
                     if (strCtype == StringTable.Get(36074) || strCtype == StringTable.Get(18720))
                     {

@@ -67,14 +67,14 @@ namespace PelmeVan
         /// checked; its subtree is counted instead. For example, a root with two checked leaves and
         /// one unchecked leaf gives 2. A null collection gives 0.
         /// </summary>
-        int GetSelectedItem(TreeNodeCollection e)
+        int GetSelectedItem(TreeNodeCollection nodes)
         {
             int selCount = 0;
 
 
-            if (e != null)
+            if (nodes != null)
             {
-                foreach (TreeNode n in e)
+                foreach (TreeNode n in nodes)
                 {
                     if (n.Nodes.Count == 0 && n.Checked)
                     {

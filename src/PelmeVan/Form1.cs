@@ -185,14 +185,14 @@ namespace PelmeVan
         private void UpdateTreeView(TreeNodeCollection nodes, List<sourceFileList> files)
         {
             BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += vjNTjBETCD;
+            worker.DoWork += LoadSourceFiles_DoWork;
             worker.RunWorkerAsync();
         }
 
         /// <summary>
         /// Clears the tree, as every file of the source list is added again.
         /// </summary>
-        private void CVQTcriva2()
+        private void ClearFolderTree()
         {
             folderTreeView.Invoke((MethodInvoker)delegate { folderTreeView.Nodes.Clear(); });
         }
@@ -206,7 +206,7 @@ namespace PelmeVan
         /// Gives every child of a checked or unchecked node the same state; each child's AfterCheck
         /// passes it further down.
         /// </summary>
-        private void V0KTYAR7YP(TreeNode node, bool check)
+        private void CheckChildNodes(TreeNode node, bool check)
         {
             foreach (TreeNode child in node.Nodes)
             {
