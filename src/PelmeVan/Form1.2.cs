@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Domino;
 
@@ -17,7 +16,6 @@ namespace PelmeVan
         /// session and turns every view into a FolderList entry and a branch of the tree. Files
         /// that do not exist are skipped without any message.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSourceFiles_DoWork(object sender, DoWorkEventArgs e)
         {
             ClearFolderTree();
@@ -305,7 +303,6 @@ namespace PelmeVan
         /// "($All)\($Inbox)" matches "($inbox)" before "($all)" is tested. "($Inbox1)" does not
         /// contain "($inbox)", because the closing bracket differs.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string getFolderClass(string subPath)
         {
             subPath = subPath.Replace(@"\\", "");
@@ -377,7 +374,6 @@ namespace PelmeVan
         /// where the first match wins. Names that contain "Addresses" or "People" get 7, and
         /// everything else gets 0.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int getImageIndex(string subPath)
         {
             subPath = subPath.Replace(@"\\", "");
@@ -460,7 +456,6 @@ namespace PelmeVan
         /// the file's root node. Each new node is keyed by its running path and uses the segment's
         /// icon.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SplitByMultipleCharacters(TreeNode treeView, string path, char splitter, FolderList folde_node)
         {
             var lastNode = default(TreeNode);

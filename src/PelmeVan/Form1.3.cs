@@ -14,7 +14,6 @@ namespace PelmeVan
         /// Reports whether a name contains any of the listed terms. The result is true on the first
         /// hit and false when nothing matches. A null name throws at the first ToLower call.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool IsMail(string name)
         {
             bool found = false;
@@ -267,7 +266,6 @@ namespace PelmeVan
         /// image list. The first matching branch wins, and any name not listed falls through to
         /// index 10.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int getImageIndex(string imagePath, string path)
         {
             int imageIndex = 0;
@@ -385,7 +383,6 @@ namespace PelmeVan
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void browse_Click(object sender, System.EventArgs e)
         {
             try
@@ -436,7 +433,6 @@ namespace PelmeVan
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FolderTree_AfterCheck(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
             // autoCheckBox is set to true around the propagation call and set back to false
@@ -456,7 +452,6 @@ namespace PelmeVan
             }));
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateTreeView(string path)
         {
             // The tree is cleared and rebuilt from scratch, so every call replaces all existing

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace PelmeVan
 {
@@ -34,14 +33,10 @@ namespace PelmeVan
 
         public string FilePath
         {
-            // NoInlining keeps each accessor a real call, so a field read or write shows up as its
-            // own stack frame.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._filePath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._filePath = value;
@@ -50,12 +45,10 @@ namespace PelmeVan
 
         public string FileName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._fileName;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._fileName = value;
@@ -64,12 +57,10 @@ namespace PelmeVan
 
         public string tempPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._tempPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._tempPath = value;
@@ -78,12 +69,10 @@ namespace PelmeVan
 
         public Domino.NotesSession session
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._session;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._session = value;
@@ -91,12 +80,10 @@ namespace PelmeVan
         }
         public Domino.NotesDatabase database
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._database;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._database = value;
@@ -104,12 +91,10 @@ namespace PelmeVan
         }
         public System.Windows.Forms.TreeNode RootNode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._rootNode;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._rootNode = value;
@@ -117,12 +102,10 @@ namespace PelmeVan
         }
         public Domino.NotesDXLExporter exporter
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._exporter;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._exporter = value;
@@ -134,12 +117,10 @@ namespace PelmeVan
         /// </summary>
         public System.Collections.Generic.List<FolderList> FolderList
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._folderList;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._folderList = value;
@@ -151,12 +132,10 @@ namespace PelmeVan
         /// </summary>
         public System.Collections.Generic.List<FolderList> ExportMessageFolderList
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._exportMessageFolderList;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._exportMessageFolderList = value;
@@ -181,12 +160,10 @@ namespace PelmeVan
 
         public string ExportOption
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._exportOption;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._exportOption = value;
@@ -195,12 +172,10 @@ namespace PelmeVan
 
         public string ExportDesc
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._exportDesc;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._exportDesc = value;
@@ -209,12 +184,10 @@ namespace PelmeVan
 
         public bool exportcheck
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._exportCheck;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._exportCheck = value;
