@@ -7,9 +7,8 @@ namespace PelmeVan
 		private void OutlookBar_ButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
 		{
 			// A button missing from the bar gives -1 and falls to the default, which shows Mail.
-			int num = outlookBar.Buttons.IndexOf(e.SelectedButton);
-			int num2 = num;
-			switch (num2)
+			int index = outlookBar.Buttons.IndexOf(e.SelectedButton);
+			switch (index)
 			{
 			case 0:
 				ShowFolderView("Mail");
@@ -49,8 +48,7 @@ namespace PelmeVan
 			// direct branch covers a call made on the UI thread.
 			if (folderTreeView.InvokeRequired)
 			{
-				TreeView invokable = folderTreeView;
-				invokable.Invoke((MethodInvoker)delegate
+				folderTreeView.Invoke((MethodInvoker)delegate
 				{
 					folderTreeView.Enabled = false;
 					loadingPanel.Visible = true;
@@ -69,8 +67,7 @@ namespace PelmeVan
 			ProcessFolder(selectedFolder);
 			if (folderTreeView.InvokeRequired)
 			{
-				TreeView invokable2 = folderTreeView;
-				invokable2.Invoke((MethodInvoker)delegate
+				folderTreeView.Invoke((MethodInvoker)delegate
 				{
 					folderTreeView.Enabled = true;
 					loadingPanel.Visible = false;
@@ -186,8 +183,7 @@ namespace PelmeVan
 					int rowNumber = 0;
 					if (folderTreeView.InvokeRequired)
 					{
-						TreeView invokable = folderTreeView;
-						invokable.Invoke((MethodInvoker)delegate
+						folderTreeView.Invoke((MethodInvoker)delegate
 						{
 							folderTreeView.Enabled = false;
 							loadingPanel.Visible = true;
@@ -284,11 +280,10 @@ namespace PelmeVan
 						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{
-							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
 							// Invoke blocks until the UI thread has run the delegate, so the
 							// shared header field and rowCount still refer to this entry when it
 							// is added.
-							invokable2.Invoke((MethodInvoker)delegate
+							objectListView.Invoke((MethodInvoker)delegate
 							{
 								objectListView.AddObject(messageHeader);
 								progressBar.Value = rowCount;
@@ -333,8 +328,7 @@ namespace PelmeVan
 					System.Collections.Generic.List<AttachmentList> list = new System.Collections.Generic.List<AttachmentList>();
 					if (folderTreeView.InvokeRequired)
 					{
-						TreeView invokable = folderTreeView;
-						invokable.Invoke((MethodInvoker)delegate
+						folderTreeView.Invoke((MethodInvoker)delegate
 						{
 							folderTreeView.Enabled = false;
 							loadingPanel.Visible = true;
@@ -453,8 +447,7 @@ namespace PelmeVan
 						messageHeaders.Add(messageHeader);
 						if (objectListView.InvokeRequired)
 						{
-							BrightIdeasSoftware.FastObjectListView invokable2 = objectListView;
-							invokable2.Invoke((MethodInvoker)delegate
+							objectListView.Invoke((MethodInvoker)delegate
 							{
 								objectListView.AddObject(messageHeader);
 								progressBar.Value = rowCount;

@@ -28,7 +28,7 @@ namespace PelmeVan
 
             if (header != null)
             {
-                rowNumber = Convert.ToInt32(header.no);
+                rowNumber = header.no;
                 if (rowNumber > 0)
                 {
                     clist = messageHeaders[rowNumber - 1];
