@@ -92,7 +92,7 @@ namespace PelmeVan
             menuItem4.Text = "&Open NSF File...";
             menuItem4.Click += AnalysisToolStripMenuItem_Click;
             menuItem5.Text = "&Stop";
-            menuItem5.Click += commitToolStripMenuItem_Click;
+            menuItem5.Click += StopToolStripMenuItem_Click;
             menuItem6.Text = "E&xit";
             menuItem6.Click += ExitToolStripMenuItem_Click;
             menuItem7.DropDownItems.AddRange(new ToolStripItem[] { menuItem3, menuItem2 });
@@ -337,7 +337,7 @@ namespace PelmeVan
             cancelButton.Location = new Point(170, 76);
             cancelButton.Size = new Size(80, 26);
             cancelButton.Text = "Stop";
-            cancelButton.Click += commitToolStripMenuItem_Click;
+            cancelButton.Click += StopToolStripMenuItem_Click;
             // 
             // autoCheckBox
             // 

@@ -118,7 +118,7 @@ namespace PelmeVan
         }
 
 
-        private void commitToolStripMenuItem_Click(object sender, EventArgs e)
+        private void StopToolStripMenuItem_Click(object sender, EventArgs e)
         {
             stopRequested = true;
         }
@@ -280,7 +280,7 @@ namespace PelmeVan
         }
 
 
-        private void ObjectList_Clear()
+        private void AttachmentList_Clear()
         {
             attachmentListView.Items.Clear();
         }

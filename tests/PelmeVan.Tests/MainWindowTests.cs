@@ -182,7 +182,7 @@ namespace PelmeVan.Tests
 
             // Stop sets the flag every mail load checks before each row.
             Ui.Set(form, "notesDatabase", Ui.Get<List<sourceFileList>>(form, "sourceFiles")[0].database);
-            Ui.Call(form, "commitToolStripMenuItem_Click", null, EventArgs.Empty);
+            Ui.Call(form, "StopToolStripMenuItem_Click", null, EventArgs.Empty);
             Ui.Call(form, "ExtractViewMessages", "($Inbox)");
             Assert.Empty(Ui.Get<List<clsMessageHeader>>(form, "messageHeaders"));
             Ui.Close(form);
