@@ -608,7 +608,7 @@ namespace PelmeVan
         /// Converts the text to ASCII. Characters outside ASCII become '?', so "café" becomes
         /// "caf?".
         /// </summary>
-        public string leftshift(string text)
+        public string ToAscii(string text)
         {
             byte[] utf8Bytes = Encoding.UTF8.GetBytes(text);
             // Encoding.Convert uses the ASCII encoder's replacement fallback, so no exception is
