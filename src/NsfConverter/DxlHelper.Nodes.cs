@@ -114,30 +114,30 @@ namespace NsfConverter
             // Only the id and width attributes of the source element are copied onto the table
             // tag, and each one is followed by a space, so a table with both reads <table id="t1"
             // width="100" >.
-            string adobe_xml = "<table ";
-            string strAttributes2 = "";
+            string tableMarkup = "<table ";
+            string tableAttributes = "";
             if (xml.Attributes.Count > 0)
             {
                 for (int i = 0; i < xml.Attributes.Count; i++)
                 {
                     System.Xml.XmlAttribute attribute = xml.Attributes[i];
-                    string strAttributes = attribute.Name;
-                    if (strAttributes == "id")
+                    string attributeName = attribute.Name;
+                    if (attributeName == "id")
                     {
-                        strAttributes2 += attribute.Name + "=\"" + attribute.Value + "\" ";
+                        tableAttributes += attribute.Name + "=\"" + attribute.Value + "\" ";
                     }
-                    else if (strAttributes == "width")
+                    else if (attributeName == "width")
                     {
-                        strAttributes2 += attribute.Name + "=\"" + attribute.Value + "\" ";
+                        tableAttributes += attribute.Name + "=\"" + attribute.Value + "\" ";
                     }
                 }
             }
-            adobe_xml += strAttributes2 + ">";
-            foreach (System.Xml.XmlNode subxml in xml.ChildNodes)
+            tableMarkup += tableAttributes + ">";
+            foreach (System.Xml.XmlNode child in xml.ChildNodes)
             {
-                if (subxml.Name == "tbody")
+                if (child.Name == "tbody")
                 {
-                    string str = subxml.InnerXml;
+                    string str = child.InnerXml;
                     // Each section repeats the same cleanup: empty font, div and font elements
                     // that carry no content are removed before the section's inner markup is
                     // copied between new section tags.
@@ -145,63 +145,63 @@ namespace NsfConverter
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
-                    adobe_xml += "<tbody>" + str + "</tbody>";
+                    tableMarkup += "<tbody>" + str + "</tbody>";
                 }
-                else if (subxml.Name == "thead")
+                else if (child.Name == "thead")
                 {
-                    string str = subxml.InnerXml;
+                    string str = child.InnerXml;
                     str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
-                    adobe_xml += "<thead>" + str + "</thead>";
+                    tableMarkup += "<thead>" + str + "</thead>";
                 }
-                else if (subxml.Name == "tfoot")
+                else if (child.Name == "tfoot")
                 {
-                    string str = subxml.InnerXml;
+                    string str = child.InnerXml;
                     str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
-                    adobe_xml += "<tfoot>" + str + "</tfoot>";
+                    tableMarkup += "<tfoot>" + str + "</tfoot>";
                 }
-                else if (subxml.Name == "col")
+                else if (child.Name == "col")
                 {
-                    string str = subxml.InnerXml;
+                    string str = child.InnerXml;
                     str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
-                    adobe_xml += "<col>" + str + "</col>";
+                    tableMarkup += "<col>" + str + "</col>";
                 }
-                else if (subxml.Name == "tr")
+                else if (child.Name == "tr")
                 {
-                    string strAttributes = "";
-                    if (subxml.Attributes.Count > 0)
+                    string rowAttributes = "";
+                    if (child.Attributes.Count > 0)
                     {
-                        for (int i = 0; i < subxml.Attributes.Count; i++)
+                        for (int i = 0; i < child.Attributes.Count; i++)
                         {
-                            System.Xml.XmlAttribute attribute = subxml.Attributes[i];
-                            string strAttributes04 = attribute.Name;
-                            if (strAttributes04 == "valign")
+                            System.Xml.XmlAttribute attribute = child.Attributes[i];
+                            string attributeName = attribute.Name;
+                            if (attributeName == "valign")
                             {
-                                strAttributes = " valign=\"" + attribute.Value + "\"";
+                                rowAttributes = " valign=\"" + attribute.Value + "\"";
                             }
                         }
                     }
-                    adobe_xml += "<tr" + strAttributes + ">" + subxml.InnerXml + "</tr>";
+                    tableMarkup += "<tr" + rowAttributes + ">" + child.InnerXml + "</tr>";
                 }
                 else
                 {
-                    string str = subxml.InnerXml;
+                    string str = child.InnerXml;
                     str = new NsfConverter.TextHelper().ReplaceText(new StringBuilder(str, str.Length * 2), "<font size=\"3\"/>", "");
                     str = str.Replace("<font size=\"3\"/>", "");
                     str = str.Replace("<div/>", "");
                     str = str.Replace("<font/>", "");
-                    adobe_xml += "<tr>" + str + "</tr>";
+                    tableMarkup += "<tr>" + str + "</tr>";
                 }
             }
-            return adobe_xml;
+            return tableMarkup;
         }
         public string ConvertNodeText(XmlNode xmlNode)
         {
@@ -210,209 +210,209 @@ namespace NsfConverter
             // symbol, which add nothing else.
             string xmlValue = "";
             bool NewLine = true;//enable new line after some nodes
-            foreach (XmlNode xx in xmlNode.ChildNodes)
+            foreach (XmlNode child in xmlNode.ChildNodes)
             {
-                if (xx.Name == "paragraph")
+                if (child.Name == "paragraph")
                 {
                     // A paragraph without children adds nothing at all, not even the line break.
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        xmlValue += ConvertNodeText(xx);
+                        xmlValue += ConvertNodeText(child);
                         if (NewLine)
                         {
                             xmlValue += Environment.NewLine;
                         }
                     }
                 }
-                else if (xx.Name == "char")
+                else if (child.Name == "char")
                 {
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "span")
+                else if (child.Name == "span")
                 {
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "symbol")
+                else if (child.Name == "symbol")
                 {
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "bodytext")
+                else if (child.Name == "bodytext")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
                         // A bodytext child is always wrapped in a paragraph element, whether or
                         // not it has children of its own.
-                        xmlValue += "<paragraph>" + ConvertNodeText(xx) + "</paragraph>";
+                        xmlValue += "<paragraph>" + ConvertNodeText(child) + "</paragraph>";
                     }
                     else
                     {
-                        xmlValue += "<paragraph>" + xx.InnerText + "</paragraph>";
+                        xmlValue += "<paragraph>" + child.InnerText + "</paragraph>";
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "n")
+                else if (child.Name == "n")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        string x1 = ConvertNodeText(xx);
+                        string childText = ConvertNodeText(child);
                         // When recursion yields nothing, the element's plain InnerText is used
                         // instead, so text held directly inside the node is not lost.
-                        if (string.IsNullOrEmpty(x1))
+                        if (string.IsNullOrEmpty(childText))
                         {
-                            xmlValue += xx.InnerText;
+                            xmlValue += child.InnerText;
                         }
                         else
                         {
-                            xmlValue += x1;
+                            xmlValue += childText;
                         }
                     }
                     else
                     {
-                        xmlValue += xx.InnerText;
+                        xmlValue += child.InnerText;
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "r")
+                else if (child.Name == "r")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        xmlValue += ConvertNodeText(xx);
+                        xmlValue += ConvertNodeText(child);
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "textdisplay")
+                else if (child.Name == "textdisplay")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
                         // A textdisplay element is handed to ConvertTable, which treats the
                         // element itself as the table root.
-                        xmlValue += ConvertTable(xx);
+                        xmlValue += ConvertTable(child);
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "richtext")
+                else if (child.Name == "richtext")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        string x1 = ConvertNodeText(xx);
-                        if (string.IsNullOrEmpty(x1))
+                        string childText = ConvertNodeText(child);
+                        if (string.IsNullOrEmpty(childText))
                         {
-                            xmlValue += xx.InnerText;
+                            xmlValue += child.InnerText;
                         }
                         else
                         {
                             // Non-empty converted content of richtext, blob and ole2link is
                             // wrapped in bodytext. Empty converted content falls back to the raw
                             // InnerText without the wrapper.
-                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                            xmlValue += "<bodytext>" + childText + "</bodytext>";
                         }
                     }
                     else
                     {
                         // A richtext node without children copies its InnerXml, while blob and
                         // ole2link copy InnerText in the same case.
-                        xmlValue += "<bodytext>" + xx.InnerXml + "</bodytext>";
+                        xmlValue += "<bodytext>" + child.InnerXml + "</bodytext>";
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "blob")
+                else if (child.Name == "blob")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        string x1 = ConvertNodeText(xx);
-                        if (string.IsNullOrEmpty(x1))
+                        string childText = ConvertNodeText(child);
+                        if (string.IsNullOrEmpty(childText))
                         {
-                            xmlValue += xx.InnerText;
+                            xmlValue += child.InnerText;
                         }
                         else
                         {
-                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                            xmlValue += "<bodytext>" + childText + "</bodytext>";
                         }
                     }
                     else
                     {
-                        xmlValue += "<bodytext>" + xx.InnerText + "</bodytext>";
+                        xmlValue += "<bodytext>" + child.InnerText + "</bodytext>";
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "ole2link")
+                else if (child.Name == "ole2link")
                 {
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        string x1 = ConvertNodeText(xx);
-                        if (string.IsNullOrEmpty(x1))
+                        string childText = ConvertNodeText(child);
+                        if (string.IsNullOrEmpty(childText))
                         {
-                            xmlValue += xx.InnerText;
+                            xmlValue += child.InnerText;
                         }
                         else
                         {
-                            xmlValue += "<bodytext>" + x1 + "</bodytext>";
+                            xmlValue += "<bodytext>" + childText + "</bodytext>";
                         }
                     }
                     else
                     {
-                        xmlValue += "<bodytext>" + xx.InnerText + "</bodytext>";
+                        xmlValue += "<bodytext>" + child.InnerText + "</bodytext>";
                     }
                     if (NewLine)
                     {
                         xmlValue += Environment.NewLine;
                     }
                 }
-                else if (xx.Name == "bitmap")
+                else if (child.Name == "bitmap")
                 {
-                    string xmlcomment = "";
-                    if (xx.Attributes.Count > 0)
+                    string bitmapAttributes = "";
+                    if (child.Attributes.Count > 0)
                     {
-                        for (int i1 = 0; i1 < xx.Attributes.Count; i1++)
+                        for (int i1 = 0; i1 < child.Attributes.Count; i1++)
                         {
-                            System.Xml.XmlAttribute attribute = xx.Attributes[i1];
-                            string strAttributes = attribute.Name;
-                            if (strAttributes == "href")
+                            System.Xml.XmlAttribute attribute = child.Attributes[i1];
+                            string attributeName = attribute.Name;
+                            if (attributeName == "href")
                             {
                                 // Only href and width are carried over to the bitmap tag. Their
                                 // values are copied as they stand, without escaping.
-                                xmlcomment += attribute.Name + "=\"" + attribute.Value + "\" ";
+                                bitmapAttributes += attribute.Name + "=\"" + attribute.Value + "\" ";
                             }
-                            else if (strAttributes == "width")
+                            else if (attributeName == "width")
                             {
-                                xmlcomment += attribute.Name + "=\"" + attribute.Value + "\" ";
+                                bitmapAttributes += attribute.Name + "=\"" + attribute.Value + "\" ";
                             }
                         }
                     }
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        xmlValue += "<bitmap " + xmlcomment + ">" + ConvertNodeText(xx) + "</bitmap>";
+                        xmlValue += "<bitmap " + bitmapAttributes + ">" + ConvertNodeText(child) + "</bitmap>";
                     }
                     else
                     {
-                        xmlValue += "<bitmap " + xmlcomment + ">" + xx.InnerText + "</bitmap>";
+                        xmlValue += "<bitmap " + bitmapAttributes + ">" + child.InnerText + "</bitmap>";
                     }
                     if (NewLine)
                     {
@@ -423,21 +423,21 @@ namespace NsfConverter
                 {
                     // Any element name not listed above is flattened to its converted content, or
                     // to its InnerText when that comes out empty, with no wrapper tags.
-                    if (xx.HasChildNodes)
+                    if (child.HasChildNodes)
                     {
-                        string x1 = ConvertNodeText(xx);
-                        if (string.IsNullOrEmpty(x1))
+                        string childText = ConvertNodeText(child);
+                        if (string.IsNullOrEmpty(childText))
                         {
-                            xmlValue += xx.InnerText;
+                            xmlValue += child.InnerText;
                         }
                         else
                         {
-                            xmlValue += x1;
+                            xmlValue += childText;
                         }
                     }
                     else
                     {
-                        xmlValue += xx.InnerText;
+                        xmlValue += child.InnerText;
                     }
                     if (NewLine)
                     {
