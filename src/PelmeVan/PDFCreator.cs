@@ -16,14 +16,12 @@ namespace PelmeVan
         public string tempPath
 
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return BHRda8OyPe;
             }
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 BHRda8OyPe = value;
@@ -49,8 +47,6 @@ namespace PelmeVan
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
         public string GetFormNumber()
         {
             byte[] array = Guid.NewGuid().ToByteArray();
@@ -63,8 +59,6 @@ namespace PelmeVan
             return num.ToString("TMsnaQAf44");
         }
 
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         public string GetReciepent(MapiMessage message, MapiRecipientType type)
         {
@@ -99,8 +93,6 @@ namespace PelmeVan
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
         public string GetReciepent(MailAddressCollection address)
         {
             string text = "";
@@ -125,8 +117,6 @@ namespace PelmeVan
             return text;
         }
 
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         public void CreatePDFFromHTMLFile(MailMessage message, string FileName)
         {
@@ -301,8 +291,6 @@ namespace PelmeVan
             }
         }
 
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         public void CreatePDFFromHTMLFile(MapiMessage message, string FileName)
         {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using System.Runtime.CompilerServices;
 using Microsoft.Exchange.WebServices.Data;
 using System.Text.RegularExpressions;
 using MRG.Controls.UI;
@@ -21,7 +20,6 @@ namespace PelmeVan
         /// Tags are stripped in a fixed order, so a later pattern only sees what the earlier passes
         /// left behind.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertHtmlToText(string source)
         {
             // Bare style and script tags become comment-like markers first, so the pair patterns
@@ -84,7 +82,6 @@ namespace PelmeVan
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string RemoveSpecialCharacters(string str)
         {
             // The escapes are octal. Tab (\011), vertical tab, form feed, the other control
@@ -94,7 +91,6 @@ namespace PelmeVan
                                  RegexOptions.Compiled);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string getValidPathName(string path)
         {
             // Characters a file name may not hold are dropped; the '\' separators are kept.
@@ -103,7 +99,6 @@ namespace PelmeVan
             return path;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string decodequotedprintable(string text)
         {
             // Soft line breaks are joined, then each run of =XX escapes is decoded as UTF-8 bytes.
@@ -111,7 +106,6 @@ namespace PelmeVan
             return Regex.Replace(text, "(=[0-9A-Fa-f]{2})+", m => Encoding.UTF8.GetString(m.Value.Split('=').Skip(1).Select(h => Convert.ToByte(h, 16)).ToArray()));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DecodeFrom64(string encodedData)
         {
             // Convert.FromBase64String throws FormatException on input that is not valid Base64.
@@ -119,7 +113,6 @@ namespace PelmeVan
             return Encoding.UTF8.GetString(encodedDataAsBytes);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string replaceNull(object aAddressCol)
         {
             if (aAddressCol == null)
@@ -135,7 +128,6 @@ namespace PelmeVan
         /// Searches depth-first and returns the first node in pre-order whose FullPath matches, or
         /// null. FullPath is joined with the TreeView's PathSeparator.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TreeNode GetNodeFromPath(TreeNodeCollection nodes, string path)
         {
             TreeNode item = null;
@@ -151,7 +143,6 @@ namespace PelmeVan
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button2_Click(object sender, EventArgs e)
         {
             var fbd = new FolderBrowserDialog();
@@ -176,7 +167,6 @@ namespace PelmeVan
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string getPSTPath(string SelectedFolder)
         {
             if (checkBox1.Checked)
@@ -217,7 +207,6 @@ namespace PelmeVan
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button3_Click(object sender, EventArgs e)
         {
 
@@ -251,7 +240,6 @@ namespace PelmeVan
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A running export stops after the message it is converting; the window is going.
@@ -275,7 +263,6 @@ namespace PelmeVan
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetToolId(string version, string NameUserAgent)
         {
             var developers = 0;

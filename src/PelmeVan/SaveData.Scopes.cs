@@ -7,8 +7,6 @@ namespace PelmeVan
     public partial class SaveData : Form
     {
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
         private void BeginOptionsUpdate()
 
         {
@@ -17,8 +15,6 @@ namespace PelmeVan
             this.treeView1.BeginUpdate();
         }
 
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         private void EndOptionsUpdate()
 
@@ -32,8 +28,6 @@ namespace PelmeVan
         /// progress value and labels, and then opens destPath with the shell. It blocks on the
         /// message box before it starts the process.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
         private void ResetAfterSave()
 
         {
@@ -77,8 +71,6 @@ namespace PelmeVan
             public SaveData form;
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
             public void DisableControls()
 
             {
@@ -119,8 +111,6 @@ namespace PelmeVan
             public FolderList fol;
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
             public void ShowFolder()
 
             {
@@ -152,8 +142,6 @@ namespace PelmeVan
 
             public SaveData form;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void RestoreControls()
 
@@ -190,8 +178,6 @@ namespace PelmeVan
             public SaveData form;
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
             public void SetMaximum()
 
             {
@@ -206,8 +192,6 @@ namespace PelmeVan
 
             public int rowCount;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void ShowProgress()
 
@@ -228,8 +212,6 @@ namespace PelmeVan
             public SaveData form;
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
             public void SetMaximum()
 
             {
@@ -244,8 +226,6 @@ namespace PelmeVan
 
             public int rowCount;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void ShowProgress()
 
@@ -264,8 +244,6 @@ namespace PelmeVan
             public SaveData form;
 
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-
             public void SetMaximum()
 
             {
@@ -280,8 +258,6 @@ namespace PelmeVan
 
             public int rowCount;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void ShowProgress()
 
@@ -301,8 +277,6 @@ namespace PelmeVan
 
             public SaveData form;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void SetMaximum()
 
@@ -339,8 +313,6 @@ namespace PelmeVan
 
             public string subject;
 
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
             public void ShowProgress()
 

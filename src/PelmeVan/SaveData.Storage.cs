@@ -7,14 +7,12 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Timers;
-using System.Runtime.CompilerServices;
 using LumiSoft.Net.Mime;
 
 namespace PelmeVan
 {		
 	public partial class SaveData : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetMessageHeader(Mime tempmime,Aspose.Email.Mapi.MapiMessage msg)
 		{
 			// Every MIME entity is scanned, so a later entity's From overwrites the sender and a
@@ -150,7 +148,6 @@ namespace PelmeVan
 		}
 		
 		//添加邮件到PST文件 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddMail(String emlPath)
 		{
 			// Nothing is parsed or added while AqTjR9IcVb is null.
@@ -234,7 +231,6 @@ namespace PelmeVan
 		/// <summary>
 		/// Uses StreamReader's default UTF-8, with byte order mark detection.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string BytesToString(byte[] SourceData)
 		{
 			using (System.IO.MemoryStream ms = new System.IO.MemoryStream(SourceData))
@@ -247,7 +243,6 @@ namespace PelmeVan
 		}
 
 		// 得到字符串长度 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetStringLength (string s)
 		{
 			int num2 = 0;
@@ -266,7 +261,6 @@ namespace PelmeVan
 		/// "&lt;" and "&gt;" are removed before the tag patterns are matched, e.g.
 		/// "a&lt;BR&gt;b\r\n" becomes "aBRb".
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string CleanText(string str)
 		{
 			str = str.Replace("<DIV>", "").Replace("<", "").Replace(">", "").Replace("<DIV>", "").Replace("\n", "").Replace("<br>", "").Replace("</br>", "").Replace("<BR>", "").Replace("\r", "").Replace("\0", string.Empty);
@@ -274,7 +268,6 @@ namespace PelmeVan
 		}
 
 		//一个将字节数组表示的数据写入到文件中的方法
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
 		{
 			// FileMode.Create truncates an existing file. Any failure is logged to the console and
@@ -297,7 +290,6 @@ namespace PelmeVan
 			return false;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string initFolder(string FolderPath)
 		{
 			   try
@@ -346,7 +338,6 @@ namespace PelmeVan
 			return AqTjR9IcVb.RetrieveFullPath();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CreatePST(string Path, string PSTStoreName)
 		{
 			// Both branches give the same value, so the passed PSTStoreName is never used.
@@ -385,7 +376,6 @@ namespace PelmeVan
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReleaseStore()
 		{
 			try
@@ -397,7 +387,6 @@ namespace PelmeVan
 		
 		
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string AddFolder(string  folderPath, string  FolderType)
 		{
 			if(!string.IsNullOrEmpty(folderPath))
@@ -472,7 +461,6 @@ namespace PelmeVan
 			return XRoj81kqA8.RootFolder.RetrieveFullPath();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private List<String> GetParam(object obj)
 		{
 			List<String> apath = new List<String>();
@@ -489,7 +477,6 @@ namespace PelmeVan
 			return apath;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string saveaspose(string FilePath, string Reserved, string Body, string Format, List<AttachmentList> AttachPath, string From, string To, string Cc, string Bcc, string sendate, string Subject, object MessageID)
 		{
 			string displayname = "";
@@ -732,7 +719,6 @@ namespace PelmeVan
 			return FilePath;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string ReadFileText(string FilePath)
 		{
 		    // Byte order marks override UTF-8. NUL characters are dropped from the result.

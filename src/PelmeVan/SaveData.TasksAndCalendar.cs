@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
@@ -14,7 +13,6 @@ namespace PelmeVan
 {
 public partial class SaveData : Form
 {
-           [MethodImplAttribute(MethodImplOptions.NoInlining)]
            private void Function1(String view_name, String outputFolder)
            {
                try
@@ -279,7 +277,6 @@ public partial class SaveData : Form
         }
 
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void Function3(String view_name, String outputFolder)
         {
             try
