@@ -128,18 +128,18 @@ namespace PelmeVan
                     // The progress bar's Maximum must be set before the loop, because Value is
                     // later set to rowCount, which never exceeds totalcountitems. Setting Value
                     // above Maximum would throw.
-                    if (this.OTmdYqhfdj.InvokeRequired)
+                    if (this.progressBar1.InvokeRequired)
                     {
                         // Invoke is synchronous, so the worker thread waits until the UI thread
                         // has applied Maximum before any Value is set.
-                        this.OTmdYqhfdj.Invoke(methodInvoker1 ?? (methodInvoker1 = new MethodInvoker(() =>
+                        this.progressBar1.Invoke(methodInvoker1 ?? (methodInvoker1 = new MethodInvoker(() =>
                         {
-                            this.OTmdYqhfdj.Maximum = totalcountitems;
+                            this.progressBar1.Maximum = totalcountitems;
                         })));
                     }
                     else
                     {
-                        this.OTmdYqhfdj.Maximum = totalcountitems;
+                        this.progressBar1.Maximum = totalcountitems;
                     }
                     MethodInvoker progressInvoker = null;
 
@@ -739,14 +739,14 @@ namespace PelmeVan
                             // shows the current row.
                             this.treeView1.Invoke(progressInvoker ?? (progressInvoker = new MethodInvoker(() =>
                             {
-                                this.s5FdL2JSKN.Text = "正在迁移名片: " + rowCount.ToString();
-                                this.OTmdYqhfdj.Value = rowCount;
+                                this.label2.Text = "正在迁移名片: " + rowCount.ToString();
+                                this.progressBar1.Value = rowCount;
                             })));
                         }
                         else
                         {
-                            this.s5FdL2JSKN.Text = "正在迁移名片: " + rowCount.ToString();
-                            this.OTmdYqhfdj.Value = rowCount;
+                            this.label2.Text = "正在迁移名片: " + rowCount.ToString();
+                            this.progressBar1.Value = rowCount;
                         }
                         // The increment comes after the progress update, so the label and bar show
                         // the row that was just processed.

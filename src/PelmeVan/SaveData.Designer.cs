@@ -30,8 +30,8 @@ namespace PelmeVan
             linkSelectPST = new LinkLabel();
             btnBrowser = new Button();
             button3 = new Button();
-            OTmdYqhfdj = new ProgressBar();
-            s5FdL2JSKN = new Label();
+            progressBar1 = new ProgressBar();
+            label2 = new Label();
             folderBrowserDialog1 = new FolderBrowserDialog();
             linkLabel2 = new LinkLabel();
             treeView1 = new TreeView();
@@ -246,18 +246,18 @@ namespace PelmeVan
             // 
             // progressBar1
             // 
-            OTmdYqhfdj.Location = new Point(211, 473);
-            OTmdYqhfdj.Name = "progressBar1";
-            OTmdYqhfdj.Size = new Size(484, 12);
-            OTmdYqhfdj.TabIndex = 17;
+            progressBar1.Location = new Point(211, 473);
+            progressBar1.Name = "progressBar1";
+            progressBar1.Size = new Size(484, 12);
+            progressBar1.TabIndex = 17;
             // 
             // label2
             // 
-            s5FdL2JSKN.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            s5FdL2JSKN.Location = new Point(7, 58);
-            s5FdL2JSKN.Name = "label2";
-            s5FdL2JSKN.Size = new Size(470, 29);
-            s5FdL2JSKN.TabIndex = 18;
+            label2.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            label2.Location = new Point(7, 58);
+            label2.Name = "label2";
+            label2.Size = new Size(470, 29);
+            label2.TabIndex = 18;
             // 
             // linkLabel2
             // 
@@ -320,7 +320,7 @@ namespace PelmeVan
             // 
             checkBox1.AutoSize = true;
             checkBox1.Location = new Point(6, 0);
-            checkBox1.Name = "FtLdtWNjT6";
+            checkBox1.Name = "checkBox1";
             checkBox1.Size = new Size(70, 17);
             checkBox1.TabIndex = 24;
             checkBox1.Text = "Items on";
@@ -425,7 +425,7 @@ namespace PelmeVan
             // groupBox6
             // 
             groupBox6.Controls.Add(linkLabel2);
-            groupBox6.Controls.Add(s5FdL2JSKN);
+            groupBox6.Controls.Add(label2);
             groupBox6.Location = new Point(212, 370);
             groupBox6.Name = "groupBox6";
             groupBox6.Size = new Size(484, 96);
@@ -534,7 +534,7 @@ namespace PelmeVan
             Controls.Add(PN_Explorer);
             Controls.Add(statusStrip1);
             Controls.Add(treeView1);
-            Controls.Add(OTmdYqhfdj);
+            Controls.Add(progressBar1);
             Controls.Add(button3);
             Controls.Add(btnBrowser);
             Controls.Add(linkSelectPST);

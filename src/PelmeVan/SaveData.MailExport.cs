@@ -144,11 +144,11 @@ namespace PelmeVan
                             // entries gives Maximum 100, and the bar stops at 40.
                             if (notesViewCollection.Count > 100)
                             {
-                                OTmdYqhfdj.Maximum = notesViewCollection.Count;
+                                progressBar1.Maximum = notesViewCollection.Count;
                             }
                             else
                             {
-                                OTmdYqhfdj.Maximum = 100;
+                                progressBar1.Maximum = 100;
                             }
                         });
                     }
@@ -159,11 +159,11 @@ namespace PelmeVan
 
                         if (notesViewCollection.Count > 100)
                         {
-                            OTmdYqhfdj.Maximum = notesViewCollection.Count;
+                            progressBar1.Maximum = notesViewCollection.Count;
                         }
                         else
                         {
-                            OTmdYqhfdj.Maximum = 100;
+                            progressBar1.Maximum = 100;
                         }
                     }
 
@@ -785,14 +785,14 @@ namespace PelmeVan
                             {
                                 treeView1.Invoke((MethodInvoker)delegate
                                 {
-                                    s5FdL2JSKN.Text = "Converting Email " + rowCount.ToString() + "  -> " + subject;
-                                    OTmdYqhfdj.Value = rowCount;
+                                    label2.Text = "Converting Email " + rowCount.ToString() + "  -> " + subject;
+                                    progressBar1.Value = rowCount;
                                 });
                             }
                             else
                             {
-                                s5FdL2JSKN.Text = "Converting Email " + rowCount.ToString() + "  -> " + subject;
-                                OTmdYqhfdj.Value = rowCount;
+                                label2.Text = "Converting Email " + rowCount.ToString() + "  -> " + subject;
+                                progressBar1.Value = rowCount;
                             }
                         }
                         catch (Exception ex)

@@ -41,7 +41,7 @@ namespace PelmeVan
 
             this.groupBox4.Enabled = true;
 
-            this.OTmdYqhfdj.Value = 0;
+            this.progressBar1.Value = 0;
 
             this.linkLabel2.Text = "";
 
@@ -51,7 +51,7 @@ namespace PelmeVan
 
             this.btnBrowser.Text = "TMsA=LB8";
 
-            this.s5FdL2JSKN.Text = "TMD4=IP8";
+            this.label2.Text = "TMD4=IP8";
 
             MessageBox.Show("TMD4=IP8", this.pd.pd_title);
 
@@ -133,7 +133,7 @@ namespace PelmeVan
 
         /// <summary>
         /// This undoes DisableControls after a failure and puts the exception message in
-        /// s5FdL2JSKN. Its steps mirror ResetAfterSave, but it does not show a message box or start
+        /// label2. Its steps mirror ResetAfterSave, but it does not show a message box or start
         /// a process.
         /// </summary>
         private sealed class ErrorScope
@@ -156,7 +156,7 @@ namespace PelmeVan
 
                 this.form.groupBox4.Enabled = true;
 
-                this.form.OTmdYqhfdj.Value = 0;
+                this.form.progressBar1.Value = 0;
 
                 this.form.linkLabel2.Text = "";
 
@@ -164,7 +164,7 @@ namespace PelmeVan
 
                 this.form.loadingCircle2.Active = false;
 
-                this.form.s5FdL2JSKN.Text = "TMzeZhFEA2" + this.ex.Message;
+                this.form.label2.Text = "TMzeZhFEA2" + this.ex.Message;
             }
         }
 
@@ -181,7 +181,7 @@ namespace PelmeVan
             public void SetMaximum()
 
             {
-                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+                this.form.progressBar1.Maximum = this.totalcountitems;
             }
         }
 
@@ -198,9 +198,9 @@ namespace PelmeVan
             {
                 // The Value must lie between the Minimum and the Maximum set by SetMaximum, so
                 // rowCount must not exceed totalcountitems.
-                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+                this.countScope.form.progressBar1.Value = this.rowCount;
 
-                this.countScope.form.s5FdL2JSKN.Text = "TMs2sogH0P" + this.rowCount.ToString() + ") " + this.countScope.subject;
+                this.countScope.form.label2.Text = "TMs2sogH0P" + this.rowCount.ToString() + ") " + this.countScope.subject;
             }
         }
 
@@ -215,7 +215,7 @@ namespace PelmeVan
             public void SetMaximum()
 
             {
-                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+                this.form.progressBar1.Maximum = this.totalcountitems;
             }
         }
 
@@ -230,9 +230,9 @@ namespace PelmeVan
             public void ShowProgress()
 
             {
-                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+                this.countScope.form.progressBar1.Value = this.rowCount;
 
-                this.countScope.form.s5FdL2JSKN.Text = "TMs2sogH0P" + this.rowCount.ToString();
+                this.countScope.form.label2.Text = "TMs2sogH0P" + this.rowCount.ToString();
             }
         }
 
@@ -247,7 +247,7 @@ namespace PelmeVan
             public void SetMaximum()
 
             {
-                this.form.OTmdYqhfdj.Maximum = this.totalcountitems;
+                this.form.progressBar1.Maximum = this.totalcountitems;
             }
         }
 
@@ -264,9 +264,9 @@ namespace PelmeVan
             {
                 // Unlike the other progress scopes, this one sets the label before the value. An
                 // out-of-range rowCount therefore still updates the text before it throws.
-                this.countScope.form.s5FdL2JSKN.Text = "TMs7dq9RKI" + this.rowCount.ToString();
+                this.countScope.form.label2.Text = "TMs7dq9RKI" + this.rowCount.ToString();
 
-                this.countScope.form.OTmdYqhfdj.Value = this.rowCount;
+                this.countScope.form.progressBar1.Value = this.rowCount;
             }
         }
 
@@ -289,12 +289,12 @@ namespace PelmeVan
 
                     // Above 100 entries the maximum follows the entry count exactly, so each row
                     // index maps to one step.
-                    this.form.OTmdYqhfdj.Maximum = this.notesViewCollection.Count;
+                    this.form.progressBar1.Maximum = this.notesViewCollection.Count;
 
                     return;
                 }
 
-                this.form.OTmdYqhfdj.Maximum = 100;
+                this.form.progressBar1.Maximum = 100;
             }
         }
 
@@ -317,9 +317,9 @@ namespace PelmeVan
             public void ShowProgress()
 
             {
-                this.viewScope.form.s5FdL2JSKN.Text = "TMzdSHlHxt" + this.rowScope.rowCount.ToString() + "TMs2xcSl3M" + this.subject;
+                this.viewScope.form.label2.Text = "TMzdSHlHxt" + this.rowScope.rowCount.ToString() + "TMs2xcSl3M" + this.subject;
 
-                this.viewScope.form.OTmdYqhfdj.Value = this.rowScope.rowCount;
+                this.viewScope.form.progressBar1.Value = this.rowScope.rowCount;
             }
         }
     }

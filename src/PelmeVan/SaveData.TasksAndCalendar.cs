@@ -49,9 +49,9 @@ public partial class SaveData : Form
                         // This method can run off the UI thread, so the progress bar is set
                         // through Invoke when required. Maximum has to be set before any Value,
                         // because a Value above Maximum throws.
-                        if (this.OTmdYqhfdj.InvokeRequired)
-                            this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { OTmdYqhfdj.Maximum = totalcountitems; }));
-                        else OTmdYqhfdj.Maximum = totalcountitems;
+                        if (this.progressBar1.InvokeRequired)
+                            this.progressBar1.Invoke(new MethodInvoker(delegate { progressBar1.Maximum = totalcountitems; }));
+                        else progressBar1.Maximum = totalcountitems;
 
                         // Notes view entries are numbered from 1, so the loop runs from 1 to
                         // totalcountitems inclusive. The same number is used as the progress
@@ -251,21 +251,21 @@ public partial class SaveData : Form
                                         // Off the UI thread only the progress value is updated.
                                         // The status text changes only when this already runs on
                                         // the UI thread.
-                                        if (this.OTmdYqhfdj.InvokeRequired)
-                                            this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { OTmdYqhfdj.Value = rowCount; }));
+                                        if (this.progressBar1.InvokeRequired)
+                                            this.progressBar1.Invoke(new MethodInvoker(delegate { progressBar1.Value = rowCount; }));
                                         else
                                         {
-                                            OTmdYqhfdj.Value = rowCount;
+                                            progressBar1.Value = rowCount;
 
                                             // The text reads "Exporting N of <subject>", with the
                                             // item's subject and not a total count.
-                                            s5FdL2JSKN.Text = "Exporting " + rowCount.ToString() + " of " + subject;
+                                            label2.Text = "Exporting " + rowCount.ToString() + " of " + subject;
 
                                         }
                                     }
                                     catch (Exception ex)
                                     {
-                                        this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
+                                        this.progressBar1.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
                                     }
                         }
                     }
@@ -308,9 +308,9 @@ public partial class SaveData : Form
                         totalcountitems = view_ECol.Count;
                     }
 
-                    if (this.OTmdYqhfdj.InvokeRequired)
-                        this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { OTmdYqhfdj.Maximum = totalcountitems; }));
-                    else OTmdYqhfdj.Maximum = totalcountitems;
+                    if (this.progressBar1.InvokeRequired)
+                        this.progressBar1.Invoke(new MethodInvoker(delegate { progressBar1.Maximum = totalcountitems; }));
+                    else progressBar1.Maximum = totalcountitems;
 
                     for (int rowCount = 1; rowCount <= totalcountitems; rowCount++)
                     {
@@ -477,21 +477,21 @@ public partial class SaveData : Form
                                 }
                             }
 
-                            if (this.OTmdYqhfdj.InvokeRequired)
-                                this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { OTmdYqhfdj.Value = rowCount; }));
+                            if (this.progressBar1.InvokeRequired)
+                                this.progressBar1.Invoke(new MethodInvoker(delegate { progressBar1.Value = rowCount; }));
                             else
                             {
-                                OTmdYqhfdj.Value = rowCount;
+                                progressBar1.Value = rowCount;
 
                                 // Unlike the task export, this status text shows only the row
                                 // number.
-                                s5FdL2JSKN.Text = "Exporting " + rowCount.ToString();
+                                label2.Text = "Exporting " + rowCount.ToString();
 
                             }
                         }
                         catch (Exception ex)
                         {
-                            this.OTmdYqhfdj.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
+                            this.progressBar1.Invoke(new MethodInvoker(delegate { MessageBox.Show(ex.Message); }));
                         }
                     }
                 }

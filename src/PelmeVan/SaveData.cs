@@ -59,8 +59,8 @@ namespace PelmeVan
         private Button button2;
         private Button btnBrowser;
         private Button button3;
-        private ProgressBar OTmdYqhfdj;
-        private Label s5FdL2JSKN;
+        private ProgressBar progressBar1;
+        private Label label2;
         private FolderBrowserDialog folderBrowserDialog1;
         private LinkLabel linkLabel2;      
         private TreeView treeView1;
@@ -536,9 +536,9 @@ namespace PelmeVan
                                                 _objfol.folderpath = _objfol.folderpath.Replace(_objfl.FilePath, "");
                                             }
                                         };
-                                        if (this.OTmdYqhfdj.InvokeRequired)
+                                        if (this.progressBar1.InvokeRequired)
                                         {
-                                            this.OTmdYqhfdj.Invoke(statusInvoker);
+                                            this.progressBar1.Invoke(statusInvoker);
                                         }
                                         else
                                         {
@@ -729,12 +729,12 @@ namespace PelmeVan
                         groupBox1.Enabled = true;
                         groupBox3.Enabled = true;
                         groupBox4.Enabled = true;
-                        this.OTmdYqhfdj.Value = 0;
+                        this.progressBar1.Value = 0;
                         linkLabel2.Text = "";
                         panel1.Visible = false;
                         loadingCircle2.Active = false;
                         btnBrowser.Text = StringTable.Get(6984);
-                        s5FdL2JSKN.Text = StringTable.Get(9582);
+                        label2.Text = StringTable.Get(9582);
                         MessageBox.Show(StringTable.Get(9582), this.pd.pd_title);
                         Process.Start(destPath);
                     };
@@ -759,11 +759,11 @@ namespace PelmeVan
                         groupBox1.Enabled = true;
                         groupBox3.Enabled = true;
                         groupBox4.Enabled = true;
-                        OTmdYqhfdj.Value = 0;
+                        progressBar1.Value = 0;
                         linkLabel2.Text = "";
                         panel1.Visible = false;
                         loadingCircle2.Active = false;
-                        s5FdL2JSKN.Text = StringTable.Get(19062) + ex.Message;
+                        label2.Text = StringTable.Get(19062) + ex.Message;
                     };
                     if (this.btnBrowser.InvokeRequired)
                     {
