@@ -443,9 +443,9 @@ namespace PelmeVan
 
 
 
-                                    // The contact is added to the open AqTjR9IcVb. Saving or
+                                    // The contact is added to the open currentFolder. Saving or
                                     // closing that store happens outside this method.
-                                    AqTjR9IcVb.AddMapiMessageItem(mc);
+                                    currentFolder.AddMapiMessageItem(mc);
                                 }
                                 else if (exportFormat == "VCF")
                                 {

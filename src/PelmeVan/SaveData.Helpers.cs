@@ -171,20 +171,20 @@ namespace PelmeVan
         {
             if (checkBox1.Checked)
             {
-                D1ojbcS82h = DestinationStoreName;
-                D1ojbcS82h = D1ojbcS82h.Replace(".pst", "");
-                D1ojbcS82h = D1ojbcS82h.Replace(".ost", "");
+                pstName = DestinationStoreName;
+                pstName = pstName.Replace(".pst", "");
+                pstName = pstName.Replace(".ost", "");
                 // The part counter grows after each use, so successive calls give Part1, Part2 and
                 // so on.
-                D1ojbcS82h = D1ojbcS82h + "(Part" + qNIj5lg2wK.ToString() + ")";
-                qNIj5lg2wK++;
+                pstName = pstName + "(Part" + partNumber.ToString() + ")";
+                partNumber++;
             }
             else
             {
-                D1ojbcS82h = DestinationStoreName;
+                pstName = DestinationStoreName;
             }
 
-            var path = destPath + "\\" + D1ojbcS82h + ".pst";
+            var path = destPath + "\\" + pstName + ".pst";
 
             // An existing file gets a timestamp suffix instead of being overwritten. AM/PM is not
             // stripped here.
@@ -198,7 +198,7 @@ namespace PelmeVan
                 dt = dt.Replace(":", "");
                 dt = dt.Replace(" ", "");
 
-                path = destPath + "\\" + D1ojbcS82h + dt + ".pst";
+                path = destPath + "\\" + pstName + dt + ".pst";
             }
 
             DestinationFilePath = path;
@@ -213,17 +213,17 @@ namespace PelmeVan
             var ds = MessageBox.Show("Are you sure exit?", @pd.pd_title, MessageBoxButtons.YesNo);
             if (ds == DialogResult.Yes)
             {
-                SwFj631fIF = 1;
+                exitFlag = 1;
 
                 try
                 {
 
                     // Only a thread that is currently Running is stopped. Any exception is
                     // swallowed so the exit still goes ahead.
-                    if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
+                    if ((exportThread.ThreadState.ToString() == ThreadState.Running.ToString()) && (exportThread != null))
                     {
-                        jw1jloO92H.Abort();
-                        BSiji0rqIx = null;
+                        exportThread.Abort();
+                        exportThreadStart = null;
                     }
                 }
 
@@ -243,16 +243,16 @@ namespace PelmeVan
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A running export stops after the message it is converting; the window is going.
-            DR8jw1dGTm = true;
+            isCancelled = true;
 
             try
             {
 
-                if ((jw1jloO92H.ThreadState.ToString() == ThreadState.Running.ToString()) && (jw1jloO92H != null))
+                if ((exportThread.ThreadState.ToString() == ThreadState.Running.ToString()) && (exportThread != null))
                 {
 
-                    jw1jloO92H.Abort();
-                    BSiji0rqIx = null;
+                    exportThread.Abort();
+                    exportThreadStart = null;
                 }
             }
 

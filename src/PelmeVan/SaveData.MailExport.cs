@@ -106,7 +106,7 @@ namespace PelmeVan
         }
 
         /// <summary>
-        /// Converts every entry of the named view to the format held in BiPjFedq2O and writes the
+        /// Converts every entry of the named view to the format held in outputFormat and writes the
         /// output under prePath. Each row is wrapped in its own try/catch, so one bad message is
         /// shown and skipped, and the loop moves on.
         /// </summary>
@@ -192,7 +192,7 @@ namespace PelmeVan
                     // One mbox writer is shared by the whole view, so every message goes into a
                     // single ViewName.mbox file under prePath (PST mode passes none). It is disposed
                     // after the loop.
-                    if (BiPjFedq2O == ".mbox" && prePath != "")
+                    if (outputFormat == ".mbox" && prePath != "")
                     {
                         string outputPath = prePath + "\\" + ViewName + ".mbox";
                         mbsw = new MboxrdStorageWriter(outputPath, true);
@@ -209,7 +209,7 @@ namespace PelmeVan
                             
                             // The flag is checked at the start of each row, so the message being
                             // converted is always finished before the loop stops.
-                            if (DR8jw1dGTm)
+                            if (isCancelled)
                             {
                                 break;
                             }
@@ -579,7 +579,7 @@ namespace PelmeVan
 
                                 
 
-                                    if (BiPjFedq2O == ".mbox" && prePath == "")
+                                    if (outputFormat == ".mbox" && prePath == "")
                                     {
                                         // In PST mode (no prePath) every message goes into the
                                         // current storage folder through the same temp file,
@@ -592,7 +592,7 @@ namespace PelmeVan
 
 
                                     }
-                                    else if (BiPjFedq2O == ".eml")
+                                    else if (outputFormat == ".eml")
                                     { 
                                     string subject1 = subject;
                                         subject1 = RemoveSpecialCharacters(subject1);
@@ -606,7 +606,7 @@ namespace PelmeVan
                                         saveaspose(outfilepath, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
                                         
                                     }
-                                    else if (BiPjFedq2O == ".msg" || BiPjFedq2O == ".html" || BiPjFedq2O == ".eml" || BiPjFedq2O == ".pdf")
+                                    else if (outputFormat == ".msg" || outputFormat == ".html" || outputFormat == ".eml" || outputFormat == ".pdf")
                                     {
                                         // The message is first written as a temp EML file and then
                                         // loaded back, so every target format starts from the same
@@ -615,10 +615,10 @@ namespace PelmeVan
                                     saveaspose(tempfile, "", emailbody, fileType, emailAttlist, senderEmailAddress, sendTo, copyTo, blindCopyTo, receivemlItem, subject, obj);
                                     string subject1 = subject;
                                         subject1 = RemoveSpecialCharacters(subject1);
-                                    string outfilepath = prePath + @"\" + subject1 + rowCount + BiPjFedq2O;
+                                    string outfilepath = prePath + @"\" + subject1 + rowCount + outputFormat;
                                         if (outfilepath.Length > 250)
                                         {
-                                            outfilepath = prePath + @"\" + subject1.Substring(0, Math.Min(50, subject1.Length)) + rowCount + BiPjFedq2O;
+                                            outfilepath = prePath + @"\" + subject1.Substring(0, Math.Min(50, subject1.Length)) + rowCount + outputFormat;
                                         }
                                         try
                                         {
@@ -723,20 +723,20 @@ namespace PelmeVan
                                                 }
                                             }
 
-                                            if (BiPjFedq2O == ".msg")
+                                            if (outputFormat == ".msg")
                                             {
                                                 msg.Save(outfilepath, Aspose.Email.SaveOptions.CreateSaveOptions(MailMessageSaveType.OutlookMessageFormat));
                                             }
-                                            else if (BiPjFedq2O == ".html")
+                                            else if (outputFormat == ".html")
                                             {
                                                 msg.Save(outfilepath, Aspose.Email.SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 
                                             }
-                                            else if (BiPjFedq2O == ".pdf")
+                                            else if (outputFormat == ".pdf")
                                             {
                                                 ice.CreatePDFFromHTMLFile(msg, outfilepath);
                                             }
-                                            else if (BiPjFedq2O == ".eml")
+                                            else if (outputFormat == ".eml")
                                             {
                                                 msg.Save(outfilepath, Aspose.Email.SaveOptions.CreateSaveOptions(MailMessageSaveType.OutlookMessageFormat));
                                             }
@@ -748,7 +748,7 @@ namespace PelmeVan
                                         }
 
                                     }
-                                    else if (BiPjFedq2O == ".mbox")
+                                    else if (outputFormat == ".mbox")
                                     {
                                         try
                                         {
@@ -803,7 +803,7 @@ namespace PelmeVan
                     }
 
 
-                    if (BiPjFedq2O == ".mbox")
+                    if (outputFormat == ".mbox")
                     {
                         try
                         {

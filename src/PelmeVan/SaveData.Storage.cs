@@ -150,8 +150,8 @@ namespace PelmeVan
 		//添加邮件到PST文件 
 		public void AddMail(String emlPath)
 		{
-			// Nothing is parsed or added while AqTjR9IcVb is null.
-			if(AqTjR9IcVb != null)
+			// Nothing is parsed or added while currentFolder is null.
+			if(currentFolder != null)
 			{
 				Mime temp = Mime.Parse(emlPath);
 				MimeEntity[] me = temp.MimeEntities;
@@ -225,7 +225,7 @@ namespace PelmeVan
 						}
 					}catch { };
 				}
-				AqTjR9IcVb.AddMessage(msg);
+				currentFolder.AddMessage(msg);
 			}
 		}
 		/// <summary>
@@ -303,10 +303,10 @@ namespace PelmeVan
 				// Splits on '\', skipping empty segments, e.g. "收件箱\(驿站)\项目" becomes "收件箱\项目" and
 				// then the segments "收件箱" and "项目".
 				string[] MyFolderPath = FolderPath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);//得到各个文件夹start
-				Aspose.Email.Storage.Pst.FolderInfo m_folder = XRoj81kqA8.RootFolder;
+				Aspose.Email.Storage.Pst.FolderInfo m_folder = personalStorage.RootFolder;
 				foreach (string PathItem in MyFolderPath)//遍历各个文件夹名
 				{
-					if(XRoj81kqA8 != null)
+					if(personalStorage != null)
 					{
 						try
 						{
@@ -331,11 +331,11 @@ namespace PelmeVan
 						} catch {}
 					}
 				}
-				AqTjR9IcVb = m_folder;
+				currentFolder = m_folder;
 			}catch{}
-			// A null FolderPath fails in Split, so AqTjR9IcVb keeps its previous folder and that
+			// A null FolderPath fails in Split, so currentFolder keeps its previous folder and that
 			// folder's path is returned.
-			return AqTjR9IcVb.RetrieveFullPath();
+			return currentFolder.RetrieveFullPath();
 		}
 		
 		public void CreatePST(string Path, string PSTStoreName)
@@ -343,35 +343,35 @@ namespace PelmeVan
 			// Both branches give the same value, so the passed PSTStoreName is never used.
 			if(checkBox1.Checked)
 			{
-				PSTStoreName = D1ojbcS82h;
+				PSTStoreName = pstName;
 			}else{
-				PSTStoreName = D1ojbcS82h;
+				PSTStoreName = pstName;
 			}
 			
 			// An existing file is opened for writing and kept as it is. Only a new file is created
 			// in Unicode format.
 			if(!File.Exists(Path))
 			{
-				XRoj81kqA8 = Aspose.Email.Storage.Pst.PersonalStorage.Create(Path,Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+				personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.Create(Path,Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
 			}
 			else
 			{
-				XRoj81kqA8 =Aspose.Email.Storage.Pst.PersonalStorage.FromFile(Path,true);
+				personalStorage =Aspose.Email.Storage.Pst.PersonalStorage.FromFile(Path,true);
 			}
 			if(PSTStoreName != "")
 			{
-				XRoj81kqA8.Store.ChangeDisplayName(PSTStoreName);
+				personalStorage.Store.ChangeDisplayName(PSTStoreName);
 				// All predefined folders share one try, so the first failure skips the ones after
 				// it.
 				try
 				{
-					XRoj81kqA8.CreatePredefinedFolder("发件箱",Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
-					XRoj81kqA8.CreatePredefinedFolder("已删除邮件",Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
-					XRoj81kqA8.CreatePredefinedFolder("草稿",Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
-					XRoj81kqA8.CreatePredefinedFolder("收件箱",Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
-					XRoj81kqA8.CreatePredefinedFolder("垃圾邮件",Aspose.Email.Storage.Pst.StandardIpmFolder.JunkEmail);
-					XRoj81kqA8.CreatePredefinedFolder("日记",Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
-					XRoj81kqA8.CreatePredefinedFolder("联系人",Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
+					personalStorage.CreatePredefinedFolder("发件箱",Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
+					personalStorage.CreatePredefinedFolder("已删除邮件",Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
+					personalStorage.CreatePredefinedFolder("草稿",Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
+					personalStorage.CreatePredefinedFolder("收件箱",Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
+					personalStorage.CreatePredefinedFolder("垃圾邮件",Aspose.Email.Storage.Pst.StandardIpmFolder.JunkEmail);
+					personalStorage.CreatePredefinedFolder("日记",Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
+					personalStorage.CreatePredefinedFolder("联系人",Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
 				}catch{ };
 			}
 		}
@@ -381,7 +381,7 @@ namespace PelmeVan
 			try
 			{
 				// Errors from Dispose are ignored.
-				XRoj81kqA8.Dispose();
+				personalStorage.Dispose();
 			}catch{};
 		}
 		
@@ -411,10 +411,10 @@ namespace PelmeVan
 			{
 				FolderType = "Notes";
 			};
-			Aspose.Email.Storage.Pst.FolderInfo m_folder = XRoj81kqA8.RootFolder;
+			Aspose.Email.Storage.Pst.FolderInfo m_folder = personalStorage.RootFolder;
 			foreach(string PathItem in MyFolderPath)//遍历各个文件夹名
 			{
-				if(XRoj81kqA8 != null)
+				if(personalStorage != null)
 				{
 					try
 					{
@@ -458,7 +458,7 @@ namespace PelmeVan
 				}
 			}
 			// This returns the root folder's path, not the path of the last folder reached.
-			return XRoj81kqA8.RootFolder.RetrieveFullPath();
+			return personalStorage.RootFolder.RetrieveFullPath();
 		}
 		
 		private List<String> GetParam(object obj)

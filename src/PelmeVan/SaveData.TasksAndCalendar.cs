@@ -91,7 +91,7 @@ public partial class SaveData : Form
                                             }
                                         }
 
-                                      if (BiPjFedq2O == "mbox")
+                                      if (outputFormat == "mbox")
                                       {
                                             MapiTask task = new MapiTask();
                                             if (task != null)
@@ -160,13 +160,13 @@ public partial class SaveData : Form
                                                     // A failure anywhere in building or adding the item
                                                     // goes on to the entry's catch, which shows it and
                                                     // skips only that item.
-                                                    AqTjR9IcVb.AddMapiMessageItem(task);
+                                                    currentFolder.AddMapiMessageItem(task);
                                                 }
                                                 catch
                                                 { throw; }
                                             }
                                         }
-                                        else if (BiPjFedq2O == "msg")
+                                        else if (outputFormat == "msg")
                                         {
                                             string fileextllname = subject;
                                             // This fallback assigns the same subject back, so an
@@ -335,7 +335,7 @@ public partial class SaveData : Form
                             replaceNull(document.GetItemValue("AuthorName"));
                             replaceNull(document.GetItemValue("ReplyRequiredBy"));
 
-                            if (BiPjFedq2O == "mbox")
+                            if (outputFormat == "mbox")
                             {
                                 MapiCalendar calendar = new MapiCalendar();
                                 try
@@ -391,12 +391,12 @@ public partial class SaveData : Form
                                         }
                                     }
 
-                                    AqTjR9IcVb.AddMapiMessageItem(calendar);
+                                    currentFolder.AddMapiMessageItem(calendar);
                                 }
                                 catch
                                 { throw; }
                             }
-                            else if (BiPjFedq2O == "msg" || BiPjFedq2O == "ics")
+                            else if (outputFormat == "msg" || outputFormat == "ics")
                             {
                                 string fileextllname = subject;
                                 if (fileextllname == "")
@@ -406,10 +406,10 @@ public partial class SaveData : Form
 
                                 // The output format name also serves as the file extension, so
                                 // "msg" and "ics" give ".msg" and ".ics" files.
-                                string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + "." + BiPjFedq2O;
+                                string filename = outputFolder + "\\" + fileextllname + ".Task_" + rowCount.ToString() + "." + outputFormat;
 
                                 if (filename.Length > 250)
-                                    filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + "." + BiPjFedq2O;
+                                    filename = outputFolder + "\\" + fileextllname.Substring(0, Math.Min(50, fileextllname.Length)) + ".Task_" + rowCount.ToString() + "." + outputFormat;
 
                                 MapiCalendar message = new MapiCalendar();
 
@@ -466,7 +466,7 @@ public partial class SaveData : Form
 
                                     // Only ics is saved as iCalendar. Everything that reaches this
                                     // branch otherwise is saved as msg.
-                                    if (BiPjFedq2O == "ics")
+                                    if (outputFormat == "ics")
                                         message.Save(filename, AppointmentSaveFormat.Ics);
                                     else
                                         message.Save(filename, AppointmentSaveFormat.Msg);

@@ -22,22 +22,22 @@ namespace PelmeVan
     public partial class SaveData : Form
     {
         string PSTFormatMSG;
-        string BiPjFedq2O = ".mbox"; // export() writes ".mbox" into the current PST folder (AddMail)
+        string outputFormat = ".mbox"; // export() writes ".mbox" into the current PST folder (AddMail)
         string exportFormat;
         StreamWriter streamWri;
-        bool DR8jw1dGTm;
-        int SwFj631fIF;
-        int qNIj5lg2wK = 1;
+        bool isCancelled;
+        int exitFlag;
+        int partNumber = 1;
         string destPath;
         Mime mime;
-        Thread jw1jloO92H;
-        ThreadStart BSiji0rqIx;
-        PersonalStorage XRoj81kqA8;
+        Thread exportThread;
+        ThreadStart exportThreadStart;
+        PersonalStorage personalStorage;
         PersonalStorage storage;
-        FolderInfo AqTjR9IcVb;
+        FolderInfo currentFolder;
         string pstLocation;
         int emlsize;
-        string D1ojbcS82h;
+        string pstName;
         string DestinationFilePath;
         int textFileSize;
         long splitFileSize;
@@ -502,7 +502,7 @@ namespace PelmeVan
                             dxlExporter = _objfl.exporter;
                             folderList = _objfl.ExportMessageFolderList;
                             DestinationStoreName = _objfl.FileName;
-                            D1ojbcS82h = "";
+                            pstName = "";
                             // PSTFormatMSG is set to StringTable.Get(0) in the constructor, so the
                             // PST branch is the default path unless another handler changes it.
                             if (PSTFormatMSG == StringTable.Get(0))
