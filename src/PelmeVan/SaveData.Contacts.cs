@@ -17,7 +17,7 @@ namespace PelmeVan
         /// file per contact. A contact that fails is shown and skipped; any other exception ends the
         /// whole pass and goes on to the caller.
         /// </summary>
-        private void GoAherad(string viewName, string outputFolder)
+        private void ExportContacts(string viewName, string outputFolder)
         {
             try
             {

@@ -549,7 +549,7 @@ namespace PelmeVan
             StartPosition = FormStartPosition.CenterParent;
             Text = "TorveNia NSF Converter";
             Load += new EventHandler(SaveData_Load);
-            FormClosing += new FormClosingEventHandler(Form2_FormClosing);
+            FormClosing += new FormClosingEventHandler(SaveData_FormClosing);
             groupBox1.ResumeLayout(false);
             groupBox1.PerformLayout();
             groupBox4.ResumeLayout(false);

@@ -240,7 +240,7 @@ namespace PelmeVan
             }
         }
 
-        private void Form2_FormClosing(object sender, FormClosingEventArgs e)
+        private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A running export stops after the message it is converting; the window is going.
             isCancelled = true;

@@ -13,7 +13,7 @@ namespace PelmeVan
 {
 public partial class SaveData : Form
 {
-           private void Function1(String view_name, String outputFolder)
+           private void ExportTasks(String view_name, String outputFolder)
            {
                try
                {
@@ -277,7 +277,7 @@ public partial class SaveData : Form
         }
 
 
-        private void Function3(String view_name, String outputFolder)
+        private void ExportCalendar(String view_name, String outputFolder)
         {
             try
             {

@@ -801,11 +801,11 @@ namespace PelmeVan
             }
             else if (NSFFolder.IndexOf(StringTable.Get(6904)) != -1)
             {
-                GoAherad(NSFFolder, DestPath);
+                ExportContacts(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Get(6886)) != -1)
             {
-                GoAherad(NSFFolder, DestPath);
+                ExportContacts(NSFFolder, DestPath);
             }
             else
             {
