@@ -10,7 +10,7 @@ namespace PelmeVan
     public class PDFCreator
     {
 
-        private string BHRda8OyPe;
+        private string tempFolder;
 
 
         public string tempPath
@@ -18,13 +18,13 @@ namespace PelmeVan
         {
             get
             {
-                return BHRda8OyPe;
+                return tempFolder;
             }
 
 
             set
             {
-                BHRda8OyPe = value;
+                tempFolder = value;
             }
         }
 
@@ -134,24 +134,24 @@ namespace PelmeVan
 
                 // A fresh random name is generated for each call, so concurrent or repeated
                 // conversions do not overwrite each other's intermediate file.
-                string text = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
+                string htmlPath = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
 
-                string text2 = "TMslE6RBo7";
+                string header = "TMslE6RBo7";
                 try
                 {
 
-                    text2 = text2 + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.From.DisplayName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.From.Address) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.From.DisplayName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.From.Address) + "TMDe0IFAF" + Environment.NewLine;
 
-                    text2 = text2 + "TMsCpLBrLc" + message.Date.ToString() + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsCpLBrLc" + message.Date.ToString() + "TMDe0IFAF" + Environment.NewLine;
 
-                    text2 = text2 + "TMsh6XYy3R" + GetReciepent(message.To) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsh6XYy3R" + GetReciepent(message.To) + "TMDe0IFAF" + Environment.NewLine;
 
                     // GetReciepent is called twice per list, once for the test and once for the
                     // text. An empty result means that header line is left out entirely.
                     if (!string.IsNullOrEmpty(GetReciepent(message.CC)))
                     {
 
-                        text2 = text2 + "TMsjcBAUam" + GetReciepent(message.CC) + "TMDe0IFAF" + Environment.NewLine;
+                        header = header + "TMsjcBAUam" + GetReciepent(message.CC) + "TMDe0IFAF" + Environment.NewLine;
 
                     }
 
@@ -159,40 +159,40 @@ namespace PelmeVan
                     if (!string.IsNullOrEmpty(GetReciepent(message.Bcc)))
                     {
 
-                        text2 = text2 + "TMswGufe0X" + GetReciepent(message.Bcc) + "TMDe0IFAF" + Environment.NewLine;
+                        header = header + "TMswGufe0X" + GetReciepent(message.Bcc) + "TMDe0IFAF" + Environment.NewLine;
 
                     }
 
 
-                    text2 = text2 + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
                     try
                     {
                         if ((message.Attachments != null) && (message.Attachments.Count > 0))
                         {
 
-                            text2 += "TMskRC20nx";
+                            header += "TMskRC20nx";
 
                             foreach (Aspose.Email.Attachment attachment in message.Attachments)
                             {
 
-                                text2 = text2 + WebUtility.HtmlEncode(attachment.Name) + "TMsvHdI7Im";
+                                header = header + WebUtility.HtmlEncode(attachment.Name) + "TMsvHdI7Im";
 
                                 // Attachments are written beside the intermediate file in
                                 // tempPath, and those files are not deleted afterwards. An
                                 // attachment with the same name as an earlier one overwrites it.
-                                string text4 = GetAttachmentPath(this.tempPath, attachment.Name);
+                                string attachmentPath = GetAttachmentPath(this.tempPath, attachment.Name);
 
-                                if (text4 != null)
+                                if (attachmentPath != null)
                                 {
 
-                                    attachment.Save(text4);
+                                    attachment.Save(attachmentPath);
 
                                 }
 
                             }
 
 
-                            text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+                            header = header + "TMDe0IFAF" + Environment.NewLine;
 
                         }
                     }
@@ -202,7 +202,7 @@ namespace PelmeVan
                     }
 
 
-                    text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMDe0IFAF" + Environment.NewLine;
                 }
                 catch
                 {
@@ -210,7 +210,7 @@ namespace PelmeVan
                 }
 
 
-                text2 = text2 + "TMwqrfRam4" + Environment.NewLine;
+                header = header + "TMwqrfRam4" + Environment.NewLine;
 
                 try
                 {
@@ -220,11 +220,11 @@ namespace PelmeVan
                         // The message is saved as HTML first, and then the header text is
                         // prepended by rewriting the same file. If either step fails, the failure
                         // goes on and the external tool is not run.
-                        message.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                        message.Save(htmlPath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 
-                        string contents = text2 + Environment.NewLine + File.ReadAllText(text);
+                        string contents = header + Environment.NewLine + File.ReadAllText(htmlPath);
 
-                        File.WriteAllText(text, contents);
+                        File.WriteAllText(htmlPath, contents);
 
                     }
                     catch
@@ -233,18 +233,18 @@ namespace PelmeVan
                     }
 
 
-                    string text5 = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
+                    string converterPath = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
 
                     // The converter is resolved against the current working directory, not the
                     // directory of the executable. Input and output paths are each quoted in the
                     // argument string, so paths containing spaces stay whole arguments.
                     Process process = Process.Start(new ProcessStartInfo
                     {
-                        FileName = text5,
+                        FileName = converterPath,
                         UseShellExecute = false,
                         CreateNoWindow = true,
                         WindowStyle = ProcessWindowStyle.Hidden,
-                        Arguments = " \"" + text + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
+                        Arguments = " \"" + htmlPath + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
                     });
 
                     try
@@ -274,13 +274,13 @@ namespace PelmeVan
                     }
 
                     // The intermediate file is deleted only after the converter has finished.
-                    File.Delete(text);
+                    File.Delete(htmlPath);
                 }
                 catch (Exception)
                 {
                     // A failure removes the intermediate file too and goes on to the caller,
                     // which must not take the PDF as written.
-                    File.Delete(text);
+                    File.Delete(htmlPath);
                     throw;
                 }
 
@@ -304,61 +304,61 @@ namespace PelmeVan
                 }
 
 
-                string text = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
+                string htmlPath = Path.Combine(this.tempPath, GetFormNumber() + "TMD4toKrAf");
 
-                string text2 = "TMslE6RBo7";
+                string header = "TMslE6RBo7";
                 try
                 {
 
-                    text2 = text2 + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.SenderName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.SenderEmailAddress) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsqdMAtlf" + WebUtility.HtmlEncode(message.SenderName) + "TMsb37kyRl" + WebUtility.HtmlEncode(message.SenderEmailAddress) + "TMDe0IFAF" + Environment.NewLine;
 
                     // DeliveryTime is formatted with the current culture, so the header text
                     // varies with the machine's locale settings.
-                    text2 = text2 + "TMsCpLBrLc" + message.DeliveryTime.ToString() + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsCpLBrLc" + message.DeliveryTime.ToString() + "TMDe0IFAF" + Environment.NewLine;
 
-                    text2 = text2 + "TMsh6XYy3R" + GetReciepent(message, MapiRecipientType.MAPI_TO) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsh6XYy3R" + GetReciepent(message, MapiRecipientType.MAPI_TO) + "TMDe0IFAF" + Environment.NewLine;
 
                     if (!string.IsNullOrEmpty(GetReciepent(message, MapiRecipientType.MAPI_CC)))
                     {
 
-                        text2 = text2 + "TMsjcBAUam" + GetReciepent(message, MapiRecipientType.MAPI_CC) + "TMDe0IFAF" + Environment.NewLine;
+                        header = header + "TMsjcBAUam" + GetReciepent(message, MapiRecipientType.MAPI_CC) + "TMDe0IFAF" + Environment.NewLine;
 
                     }
 
                     if (!string.IsNullOrEmpty(GetReciepent(message, MapiRecipientType.MAPI_BCC)))
                     {
 
-                        text2 = text2 + "TMswGufe0X" + GetReciepent(message, MapiRecipientType.MAPI_BCC) + "TMDe0IFAF" + Environment.NewLine;
+                        header = header + "TMswGufe0X" + GetReciepent(message, MapiRecipientType.MAPI_BCC) + "TMDe0IFAF" + Environment.NewLine;
 
                     }
 
 
-                    text2 = text2 + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
+                    header = header + "TMsrYhgHoi" + WebUtility.HtmlEncode(message.Subject) + "TMDe0IFAF" + Environment.NewLine;
                     try
                     {
                         if ((message.Attachments != null) && (message.Attachments.Count > 0))
                         {
 
-                            text2 += "TMskRC20nx";
+                            header += "TMskRC20nx";
 
                             foreach (MapiAttachment attachment in message.Attachments)
                             {
 
-                                text2 = text2 + WebUtility.HtmlEncode(attachment.FileName) + "TMsvHdI7Im";
+                                header = header + WebUtility.HtmlEncode(attachment.FileName) + "TMsvHdI7Im";
 
-                                string text4 = GetAttachmentPath(this.tempPath, attachment.FileName);
+                                string attachmentPath = GetAttachmentPath(this.tempPath, attachment.FileName);
 
-                                if (text4 != null)
+                                if (attachmentPath != null)
                                 {
 
-                                    attachment.Save(text4);
+                                    attachment.Save(attachmentPath);
 
                                 }
 
                             }
 
 
-                            text2 = text2 + "TMDe0IFAF" + Environment.NewLine;
+                            header = header + "TMDe0IFAF" + Environment.NewLine;
 
                         }
                     }
@@ -368,7 +368,7 @@ namespace PelmeVan
                     }
 
 
-                    text2 = text2 + "TMs4sv7DJH" + Environment.NewLine;
+                    header = header + "TMs4sv7DJH" + Environment.NewLine;
                 }
                 catch
                 {
@@ -376,18 +376,18 @@ namespace PelmeVan
                 }
 
 
-                text2 = text2 + "TMwqrfRam4" + Environment.NewLine;
+                header = header + "TMwqrfRam4" + Environment.NewLine;
 
                 try
                 {
                     try
                     {
 
-                        message.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                        message.Save(htmlPath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 
-                        string contents = text2 + Environment.NewLine + File.ReadAllText(text);
+                        string contents = header + Environment.NewLine + File.ReadAllText(htmlPath);
 
-                        File.WriteAllText(text, contents);
+                        File.WriteAllText(htmlPath, contents);
 
                     }
                     catch
@@ -396,15 +396,15 @@ namespace PelmeVan
                     }
 
 
-                    string text5 = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
+                    string converterPath = Path.Combine(Directory.GetCurrentDirectory(), "TMw3NkMCTx");
 
                     Process process = Process.Start(new ProcessStartInfo
                     {
-                        FileName = text5,
+                        FileName = converterPath,
                         UseShellExecute = false,
                         CreateNoWindow = true,
                         WindowStyle = ProcessWindowStyle.Hidden,
-                        Arguments = " \"" + text + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
+                        Arguments = " \"" + htmlPath + "\"" + "TMwA3qKVua" + "\"" + FileName + "\" ",
                     });
 
                     try
@@ -430,11 +430,11 @@ namespace PelmeVan
                         throw new FileNotFoundException(null, FileName);
                     }
 
-                    File.Delete(text);
+                    File.Delete(htmlPath);
                 }
                 catch (Exception)
                 {
-                    File.Delete(text);
+                    File.Delete(htmlPath);
                     throw;
                 }
 
