@@ -427,12 +427,12 @@ namespace PelmeVan
                                 try
                                 {
                                     NotesDocument notesDoc = viewEntrys.Document;
-                                    subject = replaceNull((object)notesDoc.GetItemValue("Subject"));
-                                    sendTo = replaceNull((object)notesDoc.GetItemValue("SendTo"));
-                                    copyTo = replaceNull((object)notesDoc.GetItemValue("CopyTo"));
-                                    blindCopyTo = replaceNull((object)notesDoc.GetItemValue("BlindCopyTo"));
-                                    senderEmailAddress = replaceNull((object)notesDoc.GetItemValue("From"));
-                                    receivemlItem = replaceNull((object)notesDoc.GetItemValue("DeliveredDate"));
+                                    subject = replaceNull(notesDoc.GetItemValue("Subject"));
+                                    sendTo = replaceNull(notesDoc.GetItemValue("SendTo"));
+                                    copyTo = replaceNull(notesDoc.GetItemValue("CopyTo"));
+                                    blindCopyTo = replaceNull(notesDoc.GetItemValue("BlindCopyTo"));
+                                    senderEmailAddress = replaceNull(notesDoc.GetItemValue("From"));
+                                    receivemlItem = replaceNull(notesDoc.GetItemValue("DeliveredDate"));
                                     // The received-header text is kept as an object and passed
                                     // through unchanged to saveaspose.
                                     obj = notesDoc.GetReceivedItemText();
@@ -460,7 +460,7 @@ namespace PelmeVan
                                     // fallback. This value is also what the date filter parses.
                                     if (receivemlItem == "" || receivemlItem == null)
                                     {
-                                        receivemlItem = replaceNull((object)notesDoc.GetItemValue("PostedDate"));
+                                        receivemlItem = replaceNull(notesDoc.GetItemValue("PostedDate"));
                                     }
 
                                     filepath = "";

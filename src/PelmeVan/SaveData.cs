@@ -496,7 +496,7 @@ namespace PelmeVan
                     {
                         while (enumerator.MoveNext())
                         {
-                            var _objfl = (sourceFileList)enumerator.Current;
+                            var _objfl = enumerator.Current;
                             session1 = _objfl.session;
                             database = _objfl.database;
                             dxlExporter = _objfl.exporter;
@@ -518,7 +518,7 @@ namespace PelmeVan
                             {
                                 while (enumerator2.MoveNext())
                                 {
-                                    var _objfol = (FolderList)enumerator2.Current;
+                                    var _objfol = enumerator2.Current;
 
                                     try
                                     {
