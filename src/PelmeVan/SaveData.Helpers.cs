@@ -118,7 +118,6 @@ namespace PelmeVan
             if (aAddressCol == null)
                 return "";
 
-            var aType = aAddressCol.GetType();
             // Only the first element is returned. The value must be an object[] with at least one
             // item.
             return ((object[])aAddressCol)[0].ToString();
@@ -210,7 +209,7 @@ namespace PelmeVan
         private void button3_Click(object sender, EventArgs e)
         {
 
-            var ds = MessageBox.Show("Are you sure exit?", @pd.pd_title, MessageBoxButtons.YesNo);
+            var ds = MessageBox.Show("Are you sure exit?", pd.pd_title, MessageBoxButtons.YesNo);
             if (ds == DialogResult.Yes)
             {
                 exitFlag = 1;

@@ -382,8 +382,7 @@ namespace PelmeVan
                                                 }
                                                 else
                                                 {
-                                                    String tempstr = emailItem.Text;
-                                                    bodyParts = tempstr;
+                                                    bodyParts = emailItem.Text;
                                                 }
 
                                             }

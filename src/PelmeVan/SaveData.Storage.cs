@@ -141,7 +141,6 @@ namespace PelmeVan
 				}	
 				// The dates come only from the main entity and are set only when MimeEntities is
 				// not null.
-				DateTime systemdatetime = tempmime.MainEntity.Date;
 				msg.DeliveryTime = tempmime.MainEntity.Date;
 				msg.ClientSubmitTime = tempmime.MainEntity.Date;
 			}
@@ -468,7 +467,6 @@ namespace PelmeVan
 			{
 				return null;
 			}
-			Type type = obj.GetType();
 			object[] obj_attch=(object[])obj;
 			foreach(object att in obj_attch)
 			{
@@ -724,7 +722,6 @@ namespace PelmeVan
 		    // Byte order marks override UTF-8. NUL characters are dropped from the result.
 		    StreamReader streamReader = new StreamReader(FilePath, Encoding.UTF8, true);
 		    string strk = "";
-		    int y = 0;			
 		    do	// do Loop
 		   {	    	
 		        char s = (char) streamReader.Read();
@@ -732,7 +729,6 @@ namespace PelmeVan
 		        {
 		            strk = strk + s;
 		        }
-		        y++;
 		    }while(!streamReader.EndOfStream);	// do Loop 
 		    streamReader.Close();
     		streamReader.Dispose();			

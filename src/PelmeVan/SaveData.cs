@@ -555,7 +555,7 @@ namespace PelmeVan
                                                 if (PSTFormatMSG == StringTable.Get(0))
                                                 {
 
-                                                    if (checkBox1.Checked == true && textFileSize1 != 00)
+                                                    if (checkBox1.Checked == true && textFileSize1 != 0)
                                                     {
                                                         // textFileSize1 counts units of 1048576 * 1024 bytes;
                                                         // the product is taken as a long so it cannot wrap.
