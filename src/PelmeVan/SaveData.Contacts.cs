@@ -27,16 +27,16 @@ namespace PelmeVan
                 NotesViewEntryCollection emp;
                 string strBody;
                 NotesViewEntry emp1;
-                string strNickName, strCompanyName, strjobtilte, strDepartment, straddress, strComments, strExtra1, strExtra2, strSpouseName, strchildrens, strOfficephone, strFax, strCarphone, strOfficephone2, strHomePhone, strHomeFax, strHomepage, strofficepincode, strOfficeCountry, strHomepincode, strHomeCountry, strBirthAnniversary, strEmailDisplayname, strEmailAddress, strFirstName, strExtra3, strPhone3, strPrefix, strExtra4, strPager, strWeddingAnniversary, strExtra5, strExtra6, strExtra7, strExtra8, strMiddlename, strLastname, strExtra9, strOfficeStreet, strOfficeCity, strOfficestate, strHomestreet, strHomecity, strHomestate, PhFnme, MidDnme, PhLname, hADdre, PhHa, mobHa, OtADdre, WADdre, strExtra10, Noath;
+                string strNickName, strCompanyName, strjobtilte, strDepartment, straddress, strComments, strExtra1, strExtra2, strSpouseName, strchildrens, strOfficephone, strFax, strCarphone, strOfficephone2, strHomePhone, strHomeFax, strHomepage, strofficepincode, strOfficeCountry, strHomepincode, strHomeCountry, strBirthAnniversary, strEmailDisplayname, strEmailAddress, strFirstName, strExtra3, strPhone3, strPrefix, strExtra4, strPager, strWeddingAnniversary, strExtra5, strExtra6, strExtra7, strExtra8, strMiddlename, strLastname, strExtra9, strOfficeStreet, strOfficeCity, strOfficestate, strHomestreet, strHomecity, strHomestate, PhFnme, MidDnme, PhLname, hADdre, PhHa, mobHa, OtADdre, WADdre, strExtra10, attachmentNames;
                 NotesDocument doc;
                 Aspose.Email.Mapi.MapiContact mc;
                 object[] items;
                 Aspose.Email.Mapi.MapiContact mc1;
                 object[] items1;
-                string ftempDirectory, ftempFileName, fmaxtime, ffileName;
+                string ftempDirectory, ftempFileName, msgName, ffileName;
                 Aspose.Email.Mapi.MapiContact mc2;
                 object[] items2;
-                string cmaxtime, cfileName;
+                string vcfName, cfileName;
                 DateTime date;
                 MethodInvoker methodInvoker1 = null;
                 int totalcountitems = 0;
@@ -161,7 +161,7 @@ namespace PelmeVan
                             emp1 = emp.GetNthEntry(rowCount);
                             // Every field is reset for each entry, so values from the previous
                             // contact never carry over when an item is missing or its read throws.
-                            strNickName = ""; strCompanyName = ""; strjobtilte = ""; strDepartment = ""; straddress = ""; strComments = ""; strExtra1 = ""; strExtra2 = ""; strSpouseName = ""; strchildrens = ""; strOfficephone = ""; strFax = ""; strCarphone = ""; strOfficephone2 = ""; strHomePhone = ""; strHomeFax = ""; strHomepage = ""; strofficepincode = ""; strOfficeCountry = ""; strHomepincode = ""; strHomeCountry = ""; strBirthAnniversary = ""; strEmailDisplayname = ""; strEmailAddress = ""; strFirstName = ""; strExtra3 = ""; strPhone3 = ""; strPrefix = ""; strExtra4 = ""; strPager = ""; strWeddingAnniversary = ""; strExtra5 = ""; strExtra6 = ""; strExtra7 = ""; strExtra8 = ""; strMiddlename = ""; strLastname = ""; strExtra9 = ""; strOfficeStreet = ""; strOfficeCity = ""; strOfficestate = ""; strHomestreet = ""; strHomecity = ""; strHomestate = ""; PhFnme = ""; MidDnme = ""; PhLname = ""; hADdre = ""; PhHa = ""; mobHa = ""; OtADdre = ""; WADdre = ""; strExtra10 = ""; Noath = "";
+                            strNickName = ""; strCompanyName = ""; strjobtilte = ""; strDepartment = ""; straddress = ""; strComments = ""; strExtra1 = ""; strExtra2 = ""; strSpouseName = ""; strchildrens = ""; strOfficephone = ""; strFax = ""; strCarphone = ""; strOfficephone2 = ""; strHomePhone = ""; strHomeFax = ""; strHomepage = ""; strofficepincode = ""; strOfficeCountry = ""; strHomepincode = ""; strHomeCountry = ""; strBirthAnniversary = ""; strEmailDisplayname = ""; strEmailAddress = ""; strFirstName = ""; strExtra3 = ""; strPhone3 = ""; strPrefix = ""; strExtra4 = ""; strPager = ""; strWeddingAnniversary = ""; strExtra5 = ""; strExtra6 = ""; strExtra7 = ""; strExtra8 = ""; strMiddlename = ""; strLastname = ""; strExtra9 = ""; strOfficeStreet = ""; strOfficeCity = ""; strOfficestate = ""; strHomestreet = ""; strHomecity = ""; strHomestate = ""; PhFnme = ""; MidDnme = ""; PhLname = ""; hADdre = ""; PhHa = ""; mobHa = ""; OtADdre = ""; WADdre = ""; strExtra10 = ""; attachmentNames = "";
                             doc = emp1.Document;
                             if (emp1 != null)
                             {
@@ -220,7 +220,7 @@ namespace PelmeVan
                                     hADdre = replaceNull(doc.GetItemValue("UAddress"));
                                     OtADdre = replaceNull(doc.GetItemValue("EAddress"));
                                     WADdre = replaceNull(doc.GetItemValue("BAddress"));
-                                    Noath = "";
+                                    attachmentNames = "";
                                 }
                                 catch (Exception ex)
                                 {
@@ -407,9 +407,9 @@ namespace PelmeVan
                                             if (itemsa.Name.Equals("$FILE"))
                                             {
                                                 items1 = (object[])itemsa.Values;
-                                                // Noath accumulates attachment names across the loop
+                                                // attachmentNames accumulates attachment names across the loop
                                                 // for this contact.
-                                                Noath = Noath + items1[0].ToString() + Environment.NewLine;
+                                                attachmentNames = attachmentNames + items1[0].ToString() + Environment.NewLine;
 
                                                 // tempPath is joined without a separator, so it must
                                                 // end with one. A folder per row number keeps
@@ -452,25 +452,25 @@ namespace PelmeVan
                                     // The file name uses the first name, falling back to PhFnme.
                                     // Both come from the same FirstName item, so an empty first
                                     // name yields a name such as "-7.vcf".
-                                    cmaxtime = strFirstName;
-                                    if (cmaxtime == "")
+                                    vcfName = strFirstName;
+                                    if (vcfName == "")
                                     {
-                                        cmaxtime = PhFnme;
+                                        vcfName = PhFnme;
                                     }
                                     // RemoveSpecialCharacters is applied before the name is used
                                     // in a path, so text from the document does not end up as raw
                                     // path characters.
-                                    cmaxtime = RemoveSpecialCharacters(cmaxtime);
+                                    vcfName = RemoveSpecialCharacters(vcfName);
 
                                     // The row number suffix keeps names unique when contacts share
                                     // a first name. For example, "Anna" at row 7 becomes
                                     // outputFolder\Anna-7.vcf.
-                                    cfileName = outputFolder + @"\" + cmaxtime + "-" + rowCount.ToString() + ".vcf";
+                                    cfileName = outputFolder + @"\" + vcfName + "-" + rowCount.ToString() + ".vcf";
                                     // Paths longer than 250 characters are rebuilt with the name
                                     // cut to at most its first 50 characters.
                                     if (cfileName.Length > 250)
                                     {
-                                        cfileName = outputFolder + @"\" + cmaxtime.Substring(0, Math.Min(50, cmaxtime.Length)) + "-" + rowCount.ToString() + ".vcf";
+                                        cfileName = outputFolder + @"\" + vcfName.Substring(0, Math.Min(50, vcfName.Length)) + "-" + rowCount.ToString() + ".vcf";
                                     }
                                     mc1 = new Aspose.Email.Mapi.MapiContact();
                                     if (strNickName != "")
@@ -566,7 +566,7 @@ namespace PelmeVan
                                             if (itemsa.Name.Equals("$FILE"))
                                             {
                                                 items1 = (object[])itemsa.Values;
-                                                Noath = Noath + items1[0].ToString() + Environment.NewLine;
+                                                attachmentNames = attachmentNames + items1[0].ToString() + Environment.NewLine;
 
                                                 ftempDirectory = tempPath + rowCount.ToString();
 
@@ -595,17 +595,17 @@ namespace PelmeVan
                                 {
                                     // The .msg naming follows the same first-name, row-number and
                                     // length rules as the vCard branch.
-                                    fmaxtime = strFirstName;
-                                    if (fmaxtime == "")
+                                    msgName = strFirstName;
+                                    if (msgName == "")
                                     {
-                                        fmaxtime = PhFnme;
+                                        msgName = PhFnme;
                                     }
-                                    fmaxtime = RemoveSpecialCharacters(fmaxtime);
+                                    msgName = RemoveSpecialCharacters(msgName);
 
-                                    ffileName = outputFolder + @"\" + fmaxtime + "-" + rowCount.ToString() + ".msg";
+                                    ffileName = outputFolder + @"\" + msgName + "-" + rowCount.ToString() + ".msg";
                                     if (ffileName.Length > 250)
                                     {
-                                        ffileName = outputFolder + @"\" + fmaxtime.Substring(0, Math.Min(50, fmaxtime.Length)) + "-" + rowCount.ToString() + ".msg";
+                                        ffileName = outputFolder + @"\" + msgName.Substring(0, Math.Min(50, msgName.Length)) + "-" + rowCount.ToString() + ".msg";
                                     }
                                     mc2 = new Aspose.Email.Mapi.MapiContact();
                                     if (strNickName != "")
@@ -699,7 +699,7 @@ namespace PelmeVan
                                             if (itemsa.Name.Equals("$FILE"))
                                             {
                                                 items2 = (object[])itemsa.Values;
-                                                Noath = Noath + items2[0].ToString() + Environment.NewLine;
+                                                attachmentNames = attachmentNames + items2[0].ToString() + Environment.NewLine;
 
                                                 ftempDirectory = tempPath + rowCount.ToString();
 

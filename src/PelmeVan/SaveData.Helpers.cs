@@ -264,36 +264,36 @@ namespace PelmeVan
 
         private int GetToolId(string version, string NameUserAgent)
         {
-            var developers = 0;
+            var toolId = 0;
             // The first match wins, and the product name is tested before the fixed names.
             // NameUserAgent is read only when none of the earlier versions match. Unknown values
             // fall back to 10.
             if (version == this.ProductName)
-                developers = 0;
+                toolId = 0;
             else if (version == "1" || version == "2013")
-                developers = 3;
+                toolId = 3;
             else if (version == "2" || version == "2010")
-                developers = 10;
+                toolId = 10;
             else if (version == "2007")
-                developers = 9;
+                toolId = 9;
             else if (version == "2003")
-                developers = 7;
+                toolId = 7;
             else if (version == "Outlook 2000")
-                developers = 5;
+                toolId = 5;
             else if (version == "Outlook 8")
-                developers = 10;
+                toolId = 10;
             else if (version == "Lotus Notes 7.0.2 July 20, 2017")
-                developers = 4;
+                toolId = 4;
             else if (version == "Exchange Mailbox" || NameUserAgent.Contains("civilserviceworld.com"))
-                developers = 2;
+                toolId = 2;
             else if (version == "Office365")
-                developers = 1;
+                toolId = 1;
             else
-                developers = 10;
+                toolId = 10;
 
 
 
-            return developers;
+            return toolId;
         }
 
     }

@@ -46,8 +46,8 @@ namespace PelmeVan
                     dxl = dxl.Replace("&#x2028;", "");
                     String[] lines = dxl.Split('\n');
 
-                    DXLConverter smeil = new DXLConverter();
-                    dxlfiledataobject dataobj =  smeil.dxltoobjectconverter(lines);
+                    DXLConverter dxlConverter = new DXLConverter();
+                    dxlfiledataobject dataobj =  dxlConverter.dxltoobjectconverter(lines);
 
                     try
                     {
@@ -122,8 +122,8 @@ namespace PelmeVan
 
 
 
-            PDFCreator ice = new PDFCreator();
-            ice.tempPath = System.IO.Path.GetTempPath();
+            PDFCreator pdfCreator = new PDFCreator();
+            pdfCreator.tempPath = System.IO.Path.GetTempPath();
             try
             {
 
@@ -733,7 +733,7 @@ namespace PelmeVan
                                             }
                                             else if (outputFormat == ".pdf")
                                             {
-                                                ice.CreatePDFFromHTMLFile(msg, outfilepath);
+                                                pdfCreator.CreatePDFFromHTMLFile(msg, outfilepath);
                                             }
                                             else if (outputFormat == ".eml")
                                             {

@@ -69,8 +69,8 @@ public partial class SaveData : Form
                                         // document lacks that item.
                                         taskOrgMessageBody = "";
 
-                                        NotesViewEntry local = view_ECol.GetNthEntry(rowCount);
-                                        Domino.NotesDocument document = local.Document;
+                                        NotesViewEntry viewEntry = view_ECol.GetNthEntry(rowCount);
+                                        Domino.NotesDocument document = viewEntry.Document;
                                       object[] items = (object[])document.Items;
                                     // The last item with a matching name wins. If a document holds
                                     // a name twice, its later value overwrites the earlier one.
@@ -320,8 +320,8 @@ public partial class SaveData : Form
                             // overwritten on every pass by the calls below.
                             attachmentNames = "";
 
-                            NotesViewEntry local = view_ECol.GetNthEntry(rowCount);
-                            Domino.NotesDocument document = local.Document;
+                            NotesViewEntry viewEntry = view_ECol.GetNthEntry(rowCount);
+                            Domino.NotesDocument document = viewEntry.Document;
 
                             // Each field is taken from a fixed Notes item. The body comes from
                             // "Owner" and the location from "LastModified". The results of the
