@@ -244,16 +244,16 @@ namespace PelmeVan
 		// 得到字符串长度 
 		private int GetStringLength (string s)
 		{
-			int num2 = 0;
+			int length = 0;
 			try
 			{
-				num2 = s.Length;
+				length = s.Length;
 			}
 			catch
 			{
 				
 			}
-			return num2;
+			return length;
 		}
 
 		/// <summary>

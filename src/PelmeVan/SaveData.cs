@@ -311,22 +311,22 @@ namespace PelmeVan
                         registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Office", false);
                         if (registryKey != null)
                         {
-                            double num = 0.0;
-                            double num2 = 0.0;
+                            double highestVersion = 0.0;
+                            double version = 0.0;
                             string[] subKeyNames = registryKey.GetSubKeyNames();
                             for (int i = 0; i < subKeyNames.Length; i++)
                             {
-                                // num2 is never assigned from a subkey name, so num stays 0.0 and
+                                // version is never assigned from a subkey name, so highestVersion stays 0.0 and
                                 // the versioned ProgID lookup below is never reached.
-                                if (num2 > num)
+                                if (version > highestVersion)
                                 {
-                                    num = num2;
+                                    highestVersion = version;
                                 }
                             }
                             registryKey.Close();
-                            if (num != 0.0)
+                            if (highestVersion != 0.0)
                             {
-                                type = Type.GetTypeFromProgID("Outlook.Application." + num.ToString().Replace(".", ""), false);
+                                type = Type.GetTypeFromProgID("Outlook.Application." + highestVersion.ToString().Replace(".", ""), false);
                             }
                         }
                     }
